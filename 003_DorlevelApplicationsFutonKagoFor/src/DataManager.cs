@@ -1,0 +1,15 @@
+using Dorlevel.Applications.FutonKago.Prints;
+using Dorlevel.Applications.FutonKago.DataWrapper;
+
+namespace Dorlevel.Applications.FutonKago.Forms
+{
+    /// <summary>
+    /// Has no members yet, so creating one only allocates an empty object.
+    /// </summary>
+    public class DataManager
+    {
+        public DataManager()
+        {
+        }
+    }
+}
