@@ -144,10 +144,10 @@ namespace Dorlevel.Applications.FutonKago.CadExport
             if (m_data == null)
                 return false;
 
-            // For road earthwork, a gravity wall has a battered face on both sides, so the slope
+            // For a virtual wall, a gravity wall has a battered face on both sides, so the slope
             // run H1*N1 is counted twice. For example, H1 = 3, N1 = 0.3 and B1 = 0.5 give a width
             // of 2.3. A leaning wall counts the run once, giving 1.4.
-            if (m_data.CompressiveEvaluateMethod == ReferencesBookType.Dourodokou)
+            if (m_data.KagoMethod == KagoMethodType.Quadrangle)
             {
                 RetainingWallType targetRetainingWall = m_data.RetainingWall;
                 if (targetRetainingWall == RetainingWallType.Gravity)
@@ -163,7 +163,7 @@ namespace Dorlevel.Applications.FutonKago.CadExport
                     return true;
                 }
             }
-            else if (m_data.CompressiveEvaluateMethod == ReferencesBookType.Donou || m_data.CompressiveEvaluateMethod == ReferencesBookType.Rubblenet || m_data.CompressiveEvaluateMethod == ReferencesBookType.Jakago)  // 土留め協会系、自由設計
+            else if (m_data.KagoMethod == KagoMethodType.Manual)  // 土留め協会系、自由設計
             {
                 RetainingWallType targetWall = m_data.RetainingWall;
 
@@ -243,7 +243,7 @@ namespace Dorlevel.Applications.FutonKago.CadExport
             if (!calcWallSize(ref width, ref height))
                 return false;
 
-            if (m_data.CompressiveEvaluateMethod == ReferencesBookType.Dourodokou)
+            if (m_data.KagoMethod == KagoMethodType.Quadrangle)
             {
                 RetainingWallType targetRetainingWall = m_data.RetainingWall;
                 if (targetRetainingWall == RetainingWallType.Gravity)
@@ -261,7 +261,7 @@ namespace Dorlevel.Applications.FutonKago.CadExport
                     return true;
                 }
             }
-            else if (m_data.CompressiveEvaluateMethod == ReferencesBookType.Donou || m_data.CompressiveEvaluateMethod == ReferencesBookType.Rubblenet || m_data.CompressiveEvaluateMethod == ReferencesBookType.Jakago) // 土留め協会系、自由工法
+            else if (m_data.KagoMethod == KagoMethodType.Manual) // 土留め協会系、自由工法
             {
                 RetainingWallType targetWall = m_data.RetainingWall;
                 switch (targetWall)
@@ -342,9 +342,9 @@ namespace Dorlevel.Applications.FutonKago.CadExport
 
             Cad.PosD grd = new Cad.PosD(grc);
             grd.X += rightFlatWidth();
-            // Here grd.X is absolute while wallWidth is relative. When the comparison hits, the
-            // right end is pushed to the wall's right edge.
-            if (grd.X < wallWidth)
+            // When the ground ends short of the wall's right edge, the right end is pushed to
+            // that edge.
+            if (grd.X < wallWidth + m_ox)
                 grd.X = wallWidth + m_ox;
 
             width = grd.X - gr.X;
@@ -391,7 +391,7 @@ namespace Dorlevel.Applications.FutonKago.CadExport
             cross.X = 0;
             cross.Y = m_oy + y;
 
-            if (m_data.CompressiveEvaluateMethod == ReferencesBookType.Dourodokou)
+            if (m_data.KagoMethod == KagoMethodType.Quadrangle)
             {
                 RetainingWallType targetWall = m_data.RetainingWall;
                 if (targetWall == RetainingWallType.Gravity || targetWall == RetainingWallType.Leaning)
@@ -400,7 +400,7 @@ namespace Dorlevel.Applications.FutonKago.CadExport
                     return true;
                 }
             }
-            else if (m_data.CompressiveEvaluateMethod == ReferencesBookType.Donou || m_data.CompressiveEvaluateMethod == ReferencesBookType.Rubblenet || m_data.CompressiveEvaluateMethod == ReferencesBookType.Jakago) // 土留め協会系、自由設計
+            else if (m_data.KagoMethod == KagoMethodType.Manual) // 土留め協会系、自由設計
             {
                 // A level that falls exactly on a joint counts as the row below. For example, with
                 // H = 0.5 and y = 1.0, the row is 1, not 2.
@@ -450,7 +450,7 @@ namespace Dorlevel.Applications.FutonKago.CadExport
 
             cross.X = 0;
             cross.Y = m_oy + y;
-            if (m_data.CompressiveEvaluateMethod == ReferencesBookType.Dourodokou)
+            if (m_data.KagoMethod == KagoMethodType.Quadrangle)
             {
 
                 // The right face is measured down from the top-right corner H1*N1 + B1. A gravity
@@ -470,7 +470,7 @@ namespace Dorlevel.Applications.FutonKago.CadExport
                     return true;
                 }
             }
-            else if (m_data.CompressiveEvaluateMethod == ReferencesBookType.Donou || m_data.CompressiveEvaluateMethod == ReferencesBookType.Rubblenet || m_data.CompressiveEvaluateMethod == ReferencesBookType.Jakago) // 土留め協会系、自由工法
+            else if (m_data.KagoMethod == KagoMethodType.Manual) // 土留め協会系、自由工法
             {
 
                 int blockRowN = (int)(y / m_data.H);
@@ -518,7 +518,7 @@ namespace Dorlevel.Applications.FutonKago.CadExport
             if (m_data == null)
                 return;
 
-            if (m_data.CompressiveEvaluateMethod == ReferencesBookType.Dourodokou)
+            if (m_data.KagoMethod == KagoMethodType.Quadrangle)
             {
                 RetainingWallType targetRetainingWall = m_data.RetainingWall;
                 if (targetRetainingWall == RetainingWallType.Gravity)
@@ -532,7 +532,7 @@ namespace Dorlevel.Applications.FutonKago.CadExport
                     return;
                 }
             }
-            else if (m_data.CompressiveEvaluateMethod == ReferencesBookType.Donou || m_data.CompressiveEvaluateMethod == ReferencesBookType.Rubblenet || m_data.CompressiveEvaluateMethod == ReferencesBookType.Jakago) // 土留め協会系、自由設計
+            else if (m_data.KagoMethod == KagoMethodType.Manual) // 土留め協会系、自由設計
             {
                 RetainingWallType targetWall = m_data.RetainingWall;
 
@@ -768,7 +768,7 @@ namespace Dorlevel.Applications.FutonKago.CadExport
                 return;
 
             // Shifts the block coordinates so that the first block's corner lands at m_ox.
-            double adjustX = System.Math.Abs(m_resultData.KagoPlacementPolygons[0][0].X);
+            double adjustX = -m_resultData.KagoPlacementPolygons[0][0].X;
 
             for (int i = 0; i < m_resultData.KagoPlacementPolygons.Count; ++i)
             {

@@ -157,7 +157,7 @@ namespace Dorlevel.Applications.FutonKago.CadExport
 			m_gcr5.SetPropLineType(m_linetype[(int)CadExport.LineType.Structure]);
 			//構造物を全部初めから描く
 			//正面構造物の重ね
-			if (m_data.CompressiveEvaluateMethod == ReferencesBookType.Dourodokou)
+			if (m_data.KagoMethod == KagoMethodType.Quadrangle)
 			{
 				m_gcr5.DrawLine(m_ox, m_oy + m_data.H1, m_ox + FRONTLEN, m_oy + m_data.H1);
 				m_gcr5.DrawLine(m_ox, m_oy,m_ox + FRONTLEN, m_oy);

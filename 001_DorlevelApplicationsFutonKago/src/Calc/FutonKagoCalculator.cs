@@ -26,7 +26,7 @@ namespace Dorlevel.Applications.FutonKago.Calc
             // trapezoid, so only B1, B2 and H1 are needed for it.
             switch(value.KagoMethod)
             {
-                case KagoMethodType.Normal:
+                case KagoMethodType.Manual:
                     switch(value.RetainingWall)
                     {
                         case RetainingWallType.Gravity:
@@ -93,7 +93,7 @@ namespace Dorlevel.Applications.FutonKago.Calc
             }
             switch(value.DeltaMethod)
             {
-                case DeltaType.SameAsPhi:
+                case DeltaType.Phi:
                     value.Delta = value.Phi;
                     break;
                 case DeltaType.TwoThirdsPhi:
@@ -142,7 +142,7 @@ namespace Dorlevel.Applications.FutonKago.Calc
             // produces the trapezoid split at the front water level.
             switch(Values.KagoMethod)
             {
-                case KagoMethodType.Normal:
+                case KagoMethodType.Manual:
                     result.KagoPlacementPolygons = new List<Polygon>();
                     for(int i = 0; i < Values.N; ++i)
                     {
@@ -242,7 +242,7 @@ namespace Dorlevel.Applications.FutonKago.Calc
 
             switch(values.KagoMethod)
             {
-                case KagoMethodType.Normal:
+                case KagoMethodType.Manual:
                     switch (values.RetainingWall)
                     {
                         case RetainingWallType.Free:
@@ -421,7 +421,7 @@ namespace Dorlevel.Applications.FutonKago.Calc
         {
             switch(values.KagoMethod)
             {
-                case KagoMethodType.Normal:
+                case KagoMethodType.Manual:
                     SubTotalKagoWeight subTotal = new SubTotalKagoWeight();
                     KagoWeight temp = new KagoWeight();
 
@@ -888,7 +888,7 @@ namespace Dorlevel.Applications.FutonKago.Calc
 
             switch(values.KagoMethod)
             {
-                case KagoMethodType.Normal:
+                case KagoMethodType.Manual:
                     // Second pass: row i's weight is the sum of row i and every row above it, with
                     // moments re-based to row i's own toe. The loop over k assumes each of those
                     // rows holds at least as many subtotal entries as row i.
@@ -1400,7 +1400,7 @@ namespace Dorlevel.Applications.FutonKago.Calc
                         case KagoMethodType.Quadrangle:
                             kago_totalHeight = values.H1;
                             break;
-                        case KagoMethodType.Normal:
+                        case KagoMethodType.Manual:
                             if (values.RetainingWall == RetainingWallType.Free)
                             {
                                 Vector topPoint = values.BackBorderLine.Last();
@@ -1445,7 +1445,7 @@ namespace Dorlevel.Applications.FutonKago.Calc
 
                         }
                     }
-                    else if (values.KagoMethod == KagoMethodType.Normal)
+                    else if (values.KagoMethod == KagoMethodType.Manual)
                     {
                         totalDoatsu.YArm = MathUtils.RoundOff(kago_totalHeight / 3, 3);
                         // The X arm is where the back face sits at that third-height level.
@@ -1594,7 +1594,7 @@ namespace Dorlevel.Applications.FutonKago.Calc
                         case KagoMethodType.Quadrangle:
                             kago_totalHeight = values.H1;
                             break;
-                        case KagoMethodType.Normal:
+                        case KagoMethodType.Manual:
                             if (values.RetainingWall == RetainingWallType.Free)
                             {
                                 Vector topPoint = values.BackBorderLine.Last();
@@ -1623,7 +1623,7 @@ namespace Dorlevel.Applications.FutonKago.Calc
                                 break;
                         }
                     }
-                    else if (values.KagoMethod == KagoMethodType.Normal)
+                    else if (values.KagoMethod == KagoMethodType.Manual)
                     {
                         totalDoatsu.YArm = MathUtils.RoundOff(kago_totalHeight / 3, 3);
                         totalDoatsu.XArm = MathUtils.RoundOff(GeoUtils.GetIntersection(
@@ -1666,7 +1666,7 @@ namespace Dorlevel.Applications.FutonKago.Calc
                         kago_bottom_a = new Vector(values.B2 + values.Bc, 0);   // 台形は増大しない
                         kago_bottom_b = new Vector(kago_bottom_a.X + ((values.H1 + values.H0) * values.N3), values.H1 + values.H0);
                     }
-                    else if (values.KagoMethod == KagoMethodType.Normal)
+                    else if (values.KagoMethod == KagoMethodType.Manual)
                     {
                         if (values.RetainingWall == RetainingWallType.Free)  // 自由式は前進しない
                         {
@@ -2140,7 +2140,7 @@ namespace Dorlevel.Applications.FutonKago.Calc
         {
             switch(values.KagoMethod)
             {
-                case KagoMethodType.Normal:
+                case KagoMethodType.Manual:
                     if (values.RetainingWall != RetainingWallType.Free)
                     {
                         for (int row = 0; row < values.N; ++row)
@@ -2542,7 +2542,7 @@ namespace Dorlevel.Applications.FutonKago.Calc
             // positive.
             switch(values.KagoMethod)
             {
-                case KagoMethodType.Normal:
+                case KagoMethodType.Manual:
                     for (int row = 0; row < values.N; ++row)
                     {
                         FluidType fluid = new FluidType();
@@ -2613,7 +2613,7 @@ namespace Dorlevel.Applications.FutonKago.Calc
         {
             switch(values.KagoMethod)
             {
-                case KagoMethodType.Normal:
+                case KagoMethodType.Manual:
                     for (int i = 0; i < values.N; ++i)
                     {
                         Vector pos = new Vector();
@@ -2894,7 +2894,7 @@ namespace Dorlevel.Applications.FutonKago.Calc
         {
             int loopCount = 1;
             int i;
-            if (values.KagoMethod == KagoMethodType.Normal)
+            if (values.KagoMethod == KagoMethodType.Manual)
             {
                 loopCount = values.N;
 
@@ -3008,7 +3008,7 @@ namespace Dorlevel.Applications.FutonKago.Calc
                     }
                     result.EachRow[0].Sliding.Safe = result.EachRow[0].Sliding.Fs >= values.SlidingSafetyFactor;
                     break;
-                case KagoMethodType.Normal:
+                case KagoMethodType.Manual:
                     for (int row = 0; row < values.N; row++)
                     {
                         double area = values.RowN[row] * values.B;
@@ -3255,7 +3255,7 @@ namespace Dorlevel.Applications.FutonKago.Calc
                 double weightPerBag = values.B * values.H * values.L * values.GammaC / 10;
                 values.m3PerKago = MathUtils.RoundOff(BagMaterialVolumePerTon * weightPerBag, 3);
             }
-            if (values.KagoMethod == KagoMethodType.Normal)    // 複数段が前提のかご工は書き換えが必要
+            if (values.KagoMethod == KagoMethodType.Manual)    // 複数段が前提のかご工は書き換えが必要
             {
                 if (values.AutoCalculateL && values.ReferenceBook != ReferencesBookType.Jakago)
                 {
@@ -3381,7 +3381,7 @@ namespace Dorlevel.Applications.FutonKago.Calc
             bool result = true;
             errorMessage = "";
 
-            if (data.KagoMethod != KagoMethodType.Normal)
+            if (data.KagoMethod != KagoMethodType.Manual)
             {
                 return true;
             }

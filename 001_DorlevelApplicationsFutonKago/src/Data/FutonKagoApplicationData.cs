@@ -15,6 +15,8 @@ namespace Dorlevel.Applications.FutonKago.Data
         public const string CategoryStabilityResult = "安定評価結果";
         public const string CategoryWorkingLoad = "段毎の計算結果";
 
+        public class TrialWedgeData { }
+
         [OptionalField(VersionAdded = 2)]
         bool _hasCalculated;
         [OptionalField(VersionAdded = 2)]

@@ -52,8 +52,7 @@ namespace Dorlevel.Applications.FutonKago.Data
 	public enum ReferencesBookType
 	{
 		/// <summary>
-		/// Dourodokou is the one that draws the front view as an outline only and gives a zero
-		/// water-shield length.
+		/// Dourodokou is the one that gives a zero water-shield length.
 		/// </summary>
 		[DisplayFiledName("道路土工")]
 		Dourodokou = 0,

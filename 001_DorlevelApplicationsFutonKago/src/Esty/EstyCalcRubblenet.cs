@@ -48,13 +48,12 @@ namespace Dorlevel.Applications.FutonKago.Esty
             {
                 CalcMakeSetting(num, nakazume, input.RubblenetCondition, setting, ref res);
                 // Setting-only uses tables 1 and 2, so removal starts at 3. Making with separate
-                // placing uses tables 1 to 4, so removal starts at 5.
+                // placing uses tables 1 to 3 (and 4 when the placing backhoe costs something).
                 cntStart = 3;
             }
             else
             {
-                CalcMake(num, nakazume, input.RubblenetCondition, setting, ref res);
-                cntStart = 5;
+                cntStart = CalcMake(num, nakazume, input.RubblenetCondition, setting, ref res);
             }
             if (input.CalcRemoveCost) CalcRemoveCost(cntStart, num, setting, ref res);
             // The grand total is added only after the optional removal rows, so that it includes
@@ -129,7 +128,7 @@ namespace Dorlevel.Applications.FutonKago.Esty
         /// <summary>
         /// ラブルネット製作、据付の積算
         /// </summary>
-        private void CalcMake(double num, double nakazume, EstyRubblenetCondition weight,
+        private int CalcMake(double num, double nakazume, EstyRubblenetCondition weight,
                               TankaSetting setting, ref EstyResult res)
         {
             var rubble = setting.Rubblenet;
@@ -236,6 +235,7 @@ namespace Dorlevel.Applications.FutonKago.Esty
             // 3.
             rw1.Tanka = AddRubblenetTankaRow(rw1_.Money, ref tbl1);
             rw3_.Tanka = AddRubblenetTankaRow(rw4_.Money, ref tbl3);
+            return tbl4 != null ? 5 : 4;
         }
 
         /// <summary>

@@ -27,7 +27,7 @@ namespace Dorlevel.Applications.FutonKago.Files
         /// <summary>
         /// 入力途中で保存した場合
         /// </summary>
-        public FutonKago.Data.InputFlowType CurrentInputFlowStep { get; set; }
+        public InputFlowType CurrentInputFlowStep { get; set; }
         /// <summary>
         /// [最大土圧レイヤー]の表示フラグ
         /// </summary>
