@@ -38,9 +38,9 @@ namespace FutonKago.Prints.Generators
             DocX template = DocX.Load(_templateFolder + @"\外的安定(支持)に対する検討テンプレート.docx");
             switch (_applicationData.BearingCapacityEvaluateMethod)
             {
-                case ReferencesBookType.TechnicalStanderd:
+                case ReferencesBookType.Dourodokou:
                     {
-                        if (_applicationData.RetainingWall == RetainingWallType.Fixed)
+                        if (_applicationData.RetainingWall == RetainingWallType.Gravity)
                         {
                             copyBLOCK(docX, template, @"##BLOCK_B##");
                             // Fixed walls split on the resultant distance d at B2/3 and 2·B2/3.
@@ -190,7 +190,7 @@ namespace FutonKago.Prints.Generators
                         }
                         break;
                     }
-                case ReferencesBookType.CliffStabilityTechnicalStandard:
+                case ReferencesBookType.Jakago:
                     {
                         copyBLOCK(docX, template, "##BLOCK_D##");
                         // This tests whether the eccentricity lies within B2/6 on either side. For
@@ -234,8 +234,8 @@ namespace FutonKago.Prints.Generators
                     }
                 // Both standards share block C. They check against LargeQa and the safety factor,
                 // not SmallQa.
-                case ReferencesBookType.CliffStabilityTechnicalStandard2009:
-                case ReferencesBookType.CentralDesignTechniqueCommiteeGroundReportAndMeasurePowerHouse:
+                case ReferencesBookType.Donou:
+                case ReferencesBookType.Rubblenet:
                     {
                         copyBLOCK(docX, template, "##BLOCK_C##");
                         docX.ReplaceText("#tolerance#", customString(_applicationData.BearingSafetyFactor, "0.00"));

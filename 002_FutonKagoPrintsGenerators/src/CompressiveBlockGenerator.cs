@@ -36,12 +36,12 @@ namespace FutonKago.Prints.Generators
             // unreplaced.
             switch (_applicationData.CompressiveEvaluateMethod)
             {
-                case ReferencesBookType.大型土のう協会編:
+                case ReferencesBookType.Donou:
                     docX.ReplaceText("#block#", "耐候性大型土のう積み工");
                     copyBLOCK(docX, t1, "##BLOCK_B##");
                     break;
 
-                case ReferencesBookType.プルトップ協会編:
+                case ReferencesBookType.Rubblenet:
                     docX.ReplaceText("#block#", "ラブルネット積層工法");
                     copyBLOCK(docX, t1, "##BLOCK_C##");
                     break;
@@ -52,7 +52,7 @@ namespace FutonKago.Prints.Generators
             docX.ReplaceText("#tolerance#", customString(_applicationData.CompressiveSafetyFactor, "0.00"));
             switch (_applicationData.CompressiveEvaluateMethod)
             {
-                case ReferencesBookType.大型土のう協会編:
+                case ReferencesBookType.Donou:
                     // The 土のう method reads row index 1, so with one row or fewer the vertical
                     // force prints as 0.000 rather than indexing past the end of EachRow.
                     if (_applicationResultData.EachRow.Count > 1)
@@ -64,7 +64,7 @@ namespace FutonKago.Prints.Generators
                     docX.ReplaceText("#b2#", customString(_applicationData.RowN[1] * _applicationData.B, "0.000"));
                     break;
 
-                case ReferencesBookType.プルトップ協会編:
+                case ReferencesBookType.Rubblenet:
                     // The プルトップ method reads the first row, so EachRow and RowN must not be empty.
                     docX.ReplaceText("#sigmaV#", customString(_applicationResultData.EachRow[0].Total.TotalVerticalForce, "0.000"));
                     docX.ReplaceText("#b2#", customString(_applicationData.RowN[0] * _applicationData.B, "0.000"));

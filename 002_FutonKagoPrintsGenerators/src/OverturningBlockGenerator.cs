@@ -35,8 +35,8 @@ namespace FutonKago.Prints.Generators
             // replacements below still run on the output.
             switch (method)
             {
-                case ReferencesBookType.General:
-                    if (_applicationData.RetainingWall == RetainingWallType.Standard)
+                case ReferencesBookType.Dourodokou:
+                    if (_applicationData.RetainingWall == RetainingWallType.Gravity)
                     {
                         copyBLOCK(docX, Template, "##BLOCK_A##");
                         // Most values come from EachRow[0] only, so EachRow must hold at least one
@@ -85,7 +85,7 @@ namespace FutonKago.Prints.Generators
                     }
                     break;
 
-                case ReferencesBookType.EuroFuton: // 塀・柵等設計法案
+                case ReferencesBookType.Jakago: // 塀・柵等設計法案
                     copyBLOCK(docX, Template, "##BLOCK_C1##");
                     // BLOCK_C2 is added only when the total overturning moment is negative. It
                     // sits between C1 and C3, so the order of these three copies is the order they
@@ -135,7 +135,7 @@ namespace FutonKago.Prints.Generators
                     docX.ReplaceText("#toleranceE#", customString(_applicationResultData.EachRow[0].Overturning.ToleranceDorE, "0.000"));
                     // In this branch the bars around E are drawn for a standard wall only; a
                     // leaning wall shows the value with no bars.
-                    if (_applicationData.RetainingWall == RetainingWallType.Standard)
+                    if (_applicationData.RetainingWall == RetainingWallType.Gravity)
                     {
                         docX.ReplaceText("#absSymbol#", "|");
                     }
@@ -165,7 +165,7 @@ namespace FutonKago.Prints.Generators
                     }
                     break;
 
-                case ReferencesBookType.KagoutouReferenceBook: // 「第９章 転倒に対する検討 解説資料」
+                case ReferencesBookType.Donou: // 「第９章 転倒に対する検討 解説資料」
                     copyBLOCK(docX, Template, "##BLOCK_D##");
                     docX.ReplaceText("#sigmaMr#", customString(_applicationResultData.EachRow[0].Total.TotalResistingMoment, "0.000"));
                     docX.ReplaceText("#sigmaMo#", customString(_applicationResultData.EachRow[0].Total.TotalOverturningMoment, "0.000", true));
@@ -228,7 +228,7 @@ namespace FutonKago.Prints.Generators
                     // #absSymbol# is replaced only after the loop, so every per-row copy gets the
                     // same bars, drawn only for a standard wall that does not consider earth
                     // pressure.
-                    if (_applicationData.RetainingWall == RetainingWallType.Standard && !(_applicationData.ConsidersEarthPressure))
+                    if (_applicationData.RetainingWall == RetainingWallType.Gravity && !(_applicationData.ConsidersEarthPressure))
                     {
                         docX.ReplaceText("#absSymbol#", "|");
                     }
@@ -239,7 +239,7 @@ namespace FutonKago.Prints.Generators
 
                     break;
 
-                case ReferencesBookType.Minestry: // 「道路橋示方書（Ⅳ下部工）・同解説　（平成２４年３月）」
+                case ReferencesBookType.Rubblenet: // 「道路橋示方書（Ⅳ下部工）・同解説　（平成２４年３月）」
                     copyBLOCK(docX, Template, "##BLOCK_E##");
                     docX.ReplaceText("#sigmaMr#", customString(_applicationResultData.EachRow[0].Total.TotalResistingMoment, "0.000"));
                     docX.ReplaceText("#sigmaMo#", customString(_applicationResultData.EachRow[0].Total.TotalOverturningMoment, "0.000", true));
@@ -261,7 +261,7 @@ namespace FutonKago.Prints.Generators
                         docX.ReplaceText("#safe#", "OUT");
                         docX.ReplaceText("#inequality#", "＞");
                     }
-                    if (_applicationData.RetainingWall == RetainingWallType.Standard && !(_applicationData.ConsidersEarthPressure))
+                    if (_applicationData.RetainingWall == RetainingWallType.Gravity && !(_applicationData.ConsidersEarthPressure))
                     {
                         docX.ReplaceText("#absSymbol#", "|");
                     }

@@ -45,7 +45,7 @@ namespace FutonKago.Prints.Generators
                     // With no retaining wall and no earth pressure, the e placeholder gets " |e|
                     // "; in every other case it gets "e ".
                     String e = "";
-                    if (_applicationData.RetainingWall == RetainingWallType.Unused && !_applicationData.ConsidersEarthPressure)
+                    if (_applicationData.RetainingWall == RetainingWallType.Gravity && !_applicationData.ConsidersEarthPressure)
                     { e = " |e| "; }
                     else
                     { e = "e "; }

@@ -65,7 +65,7 @@ namespace FutonKago.Prints.Generators
                 docX.ReplaceText("#divides#", "各段の");
             }
             if (_applicationData.SlidingEvaluateMethod ==
-                ReferencesBookType.厚生労働省H12内の水位を注目荷重に考慮しない場合)
+                ReferencesBookType.Donou)
             {
                 copyBLOCK(docX, template, "##BLOCK_B##");
             }
@@ -75,7 +75,7 @@ namespace FutonKago.Prints.Generators
             }
             copyBLOCK(docX, template, "##BLOCK_C##");
             if (_applicationData.SlidingEvaluateMethod ==
-                ReferencesBookType.厚生労働省H12内の水位を注目荷重に考慮しない場合)
+                ReferencesBookType.Donou)
             {
                 copyBLOCK(docX, template, "##BLOCK_E1##");
             }
@@ -91,7 +91,7 @@ namespace FutonKago.Prints.Generators
             }
             copyBLOCK(docX, template, "##BLOCK_E##");
             if (_applicationData.SlidingEvaluateMethod ==
-                ReferencesBookType.厚生労働省H12内の水位を注目荷重に考慮しない場合)
+                ReferencesBookType.Donou)
             {
                 docX.InsertPageBreak();
                 // Page counter is kept in step with the forced break so later sections see the

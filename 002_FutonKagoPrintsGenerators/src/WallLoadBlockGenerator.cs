@@ -48,10 +48,10 @@ namespace FutonKago.Prints.Generators
             }
 
             // 2.浮力計算の有無
-            if (_applicationData.BuoyancyMethod == BuoyancyType.HighestSpringWaterLevel) docX.ReplaceText("#ConsidersBuoyancy#", "考慮しない");
+            if (_applicationData.BuoyancyMethod == BuoyancyType.None) docX.ReplaceText("#ConsidersBuoyancy#", "考慮しない");
             else docX.ReplaceText("#ConsidersBuoyancy#", "考慮する");
 
-            if (_applicationData.KagoMethod == KagoMethodType.PreciseCalculation)
+            if (_applicationData.KagoMethod == KagoMethodType.Manual)
             {
                 copyBLOCK(docX, template, "##BLOCK_I##");
 
@@ -294,7 +294,7 @@ namespace FutonKago.Prints.Generators
             // The four PreciseCalculation cases cover each pairing of DividesKago and
             // ConsidersWaterShield. Changing one condition without the others can print two tables
             // or none.
-            if (_applicationData.KagoMethod == KagoMethodType.PreciseCalculation && _applicationData.DividesKago && !_applicationData.ConsidersWaterShield)
+            if (_applicationData.KagoMethod == KagoMethodType.Manual && _applicationData.DividesKago && !_applicationData.ConsidersWaterShield)
             {
                 copyBLOCK(docX, template, "##BLOCK_B##");
 
@@ -337,7 +337,7 @@ namespace FutonKago.Prints.Generators
                     }
                 }
             }
-            else if (_applicationData.KagoMethod == KagoMethodType.PreciseCalculation && _applicationData.DividesKago && _applicationData.ConsidersWaterShield)
+            else if (_applicationData.KagoMethod == KagoMethodType.Manual && _applicationData.DividesKago && _applicationData.ConsidersWaterShield)
             {
                 #region シート左側
                 {
@@ -477,7 +477,7 @@ namespace FutonKago.Prints.Generators
                 }
                 #endregion
             }
-            else if (_applicationData.KagoMethod == KagoMethodType.PreciseCalculation && !_applicationData.DividesKago && _applicationData.ConsidersWaterShield)
+            else if (_applicationData.KagoMethod == KagoMethodType.Manual && !_applicationData.DividesKago && _applicationData.ConsidersWaterShield)
             {
                 var ken = new KagoWeight();
 
@@ -582,7 +582,7 @@ namespace FutonKago.Prints.Generators
                     docX.ReplaceText("#col11#", "―");
                 }
             }
-            else if (_applicationData.KagoMethod == KagoMethodType.PreciseCalculation && !_applicationData.DividesKago && !_applicationData.ConsidersWaterShield)
+            else if (_applicationData.KagoMethod == KagoMethodType.Manual && !_applicationData.DividesKago && !_applicationData.ConsidersWaterShield)
             {
                 {
                     copyBLOCK(docX, template, "##BLOCK_B##");

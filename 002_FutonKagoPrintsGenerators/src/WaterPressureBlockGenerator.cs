@@ -69,7 +69,7 @@ namespace FutonKago.Prints.Generators
             double l2 = 0;
             // l1 and l2 are only needed by the Other wall type blocks (B3 and C7/C8). In every
             // other case they stay 0.
-            if (_applicationData.RetainingWall == RetainingWallType.Other && _applicationData.ConsidersWaterPressureVerticalForce)
+            if (_applicationData.RetainingWall == RetainingWallType.Free && _applicationData.ConsidersWaterPressureVerticalForce)
             {
                 // Only the first three vertices of row 0's polygons are read, so both polygons
                 // must have at least three points and EachRow must not be empty. The width is the
@@ -103,7 +103,7 @@ namespace FutonKago.Prints.Generators
             docX.ReplaceText("#pNum#", (chapterCounter[0] + 1).ToString());
 
             //環境条件選択ブロック
-            if (_applicationData.RetainingWall != RetainingWallType.Other)
+            if (_applicationData.RetainingWall != RetainingWallType.Free)
             {
                 // The wall type, the sign of h, the vertical force option and the water shield
                 // option together pick one condition block. Different branches can share the same
@@ -123,7 +123,7 @@ namespace FutonKago.Prints.Generators
                 {
                     if (_applicationData.ConsidersWaterPressureVerticalForce) //波及水圧鉛直荷重の影響を考慮する場合
                     {
-                        if (_applicationData.RetainingWall == RetainingWallType.WallAnchor) //WAアンカーの場合
+                        if (_applicationData.RetainingWall == RetainingWallType.Leaning) //WAアンカーの場合
                         {
                             if (_applicationData.ConsidersWaterShield) //土のうを考慮する場合
                             {
@@ -209,7 +209,7 @@ namespace FutonKago.Prints.Generators
             }
             if (_applicationData.ConsidersWaterPressureVerticalForce)
             {
-                if (_applicationData.RetainingWall != RetainingWallType.Other)
+                if (_applicationData.RetainingWall != RetainingWallType.Free)
                 {
                     copyBLOCK(docX, templateDocX, "##BLOCK_M2##");
                 }
@@ -221,11 +221,11 @@ namespace FutonKago.Prints.Generators
                 // type has no block here.
                 if (h != 0)
                 {
-                    if (_applicationData.RetainingWall == RetainingWallType.GroundAnchor)
+                    if (_applicationData.RetainingWall == RetainingWallType.Gravity)
                     {
                         copyBLOCK(docX, templateDocX, "##BLOCK_M3##");
                     }
-                    else if (_applicationData.RetainingWall == RetainingWallType.Other)
+                    else if (_applicationData.RetainingWall == RetainingWallType.Free)
                     {
                         copyBLOCK(docX, templateDocX, "##BLOCK_M6##");
                     }
@@ -239,11 +239,11 @@ namespace FutonKago.Prints.Generators
             copyBLOCK(docX, templateDocX, "##BLOCK_B##");
             if (_applicationData.ConsidersWaterPressureVerticalForce)
             {
-                if (_applicationData.RetainingWall != RetainingWallType.Other)
+                if (_applicationData.RetainingWall != RetainingWallType.Free)
                 {
                     copyBLOCK(docX, templateDocX, "##BLOCK_B1##");
                 }
-                else if (_applicationData.RetainingWall == RetainingWallType.Other)
+                else if (_applicationData.RetainingWall == RetainingWallType.Free)
                 {
                     copyBLOCK(docX, templateDocX, "##BLOCK_B3##");
                     // #lw1# exists only in BLOCK_B3, so it is filled right after that block is
@@ -272,7 +272,7 @@ namespace FutonKago.Prints.Generators
                 {
                     switch (_applicationData.RetainingWall)
                     {
-                        case RetainingWallType.GroundAnchor:
+                        case RetainingWallType.Gravity:
                             if (_applicationData.ConsidersWaterShield)
                             {
                                 copyBLOCK(docX, templateDocX, "##BLOCK_C2##");
@@ -282,7 +282,7 @@ namespace FutonKago.Prints.Generators
                                 copyBLOCK(docX, templateDocX, "##BLOCK_C1##");
                             }
                             break;
-                        case RetainingWallType.WallAnchor:
+                        case RetainingWallType.Leaning:
                             if (_applicationData.ConsidersWaterShield)
                             {
                                 copyBLOCK(docX, templateDocX, "##BLOCK_C4##");
@@ -292,7 +292,7 @@ namespace FutonKago.Prints.Generators
                                 copyBLOCK(docX, templateDocX, "##BLOCK_C3##");
                             }
                             break;
-                        case RetainingWallType.Other:
+                        case RetainingWallType.Free:
                             if (_applicationData.ConsidersWaterShield)
                             {
                                 copyBLOCK(docX, templateDocX, "##BLOCK_C7##");

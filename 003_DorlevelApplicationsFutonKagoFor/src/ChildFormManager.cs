@@ -45,7 +45,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
         {
             get
             {
-                return _applicationFileData.Value.CurrentInputFlowStep == InputFlowType.A999Calculated;
+                return _applicationFileData.Value.CurrentInputFlowStep == InputFlowType.Calculated;
             }
         }
 
@@ -133,14 +133,14 @@ namespace Dorlevel.Applications.FutonKago.Forms
         {
             // The two placeholder steps use EmptyForm. Only A001Confirmed gets a director, a
             // starting one, so A000Initial has none.
-            _childForms.Add(InputFlowType.A000Initial, new EmptyForm());
-            _childForms.Add(InputFlowType.A001Confirmed, new EmptyForm());
-            _drawingDirectors.Add(InputFlowType.A001Confirmed, new StartingDrawingDirector(_drawingPanelClientRectangle
+            _childForms.Add(InputFlowType.None, new EmptyForm());
+            _childForms.Add(InputFlowType.Start, new EmptyForm());
+            _drawingDirectors.Add(InputFlowType.Start, new StartingDrawingDirector(_drawingPanelClientRectangle
                                                                                 , _flowsClientRectangle
                                                                                 , _childFormClientRectangle));
-            _childForms.Add(InputFlowType.A010TotalBook, new SelectionBookForm());
+            _childForms.Add(InputFlowType.SelectionBook, new SelectionBookForm());
 
-            _drawingDirectors.Add(InputFlowType.A010TotalBook, new AllDrawingDirector(_drawingPanelClientRectangle
+            _drawingDirectors.Add(InputFlowType.SelectionBook, new AllDrawingDirector(_drawingPanelClientRectangle
                                                                                 , _flowsClientRectangle
                                                                                 , _childFormClientRectangle
                                                                                 , _tempolaryApplicationData
@@ -148,8 +148,8 @@ namespace Dorlevel.Applications.FutonKago.Forms
                                                                                 , _applicationFileData
                                                                                 , getInputFlowOrderFunc()
                                                                                 , getScreenMatrix()));
-            _childForms.Add(InputFlowType.A020Block, new KagoLayoutForm());
-            _drawingDirectors.Add(InputFlowType.A020Block, new AllDrawingDirector(_drawingPanelClientRectangle
+            _childForms.Add(InputFlowType.Structure, new KagoLayoutForm());
+            _drawingDirectors.Add(InputFlowType.Structure, new AllDrawingDirector(_drawingPanelClientRectangle
                                                                                 , _flowsClientRectangle
                                                                                 , _childFormClientRectangle
                                                                                 , _tempolaryApplicationData
@@ -158,10 +158,10 @@ namespace Dorlevel.Applications.FutonKago.Forms
                                                                                 , getInputFlowOrderFunc()
                                                                                 , getScreenMatrix()));
             // The result step and the placeholders are not given this numeric-input hook.
-            UITools.SetEnterEventToKryptonNumericUpDownOnForm(_childForms[InputFlowType.A020Block] as Form);
+            UITools.SetEnterEventToKryptonNumericUpDownOnForm(_childForms[InputFlowType.Structure] as Form);
 
-            _childForms.Add(InputFlowType.A030Model, new CalculationModelForm());
-            _drawingDirectors.Add(InputFlowType.A030Model, new AllDrawingDirector(_drawingPanelClientRectangle
+            _childForms.Add(InputFlowType.CalculationModel, new CalculationModelForm());
+            _drawingDirectors.Add(InputFlowType.CalculationModel, new AllDrawingDirector(_drawingPanelClientRectangle
                                                                                 , _flowsClientRectangle
                                                                                 , _childFormClientRectangle
                                                                                 , _tempolaryApplicationData
@@ -169,10 +169,10 @@ namespace Dorlevel.Applications.FutonKago.Forms
                                                                                 , _applicationFileData
                                                                                 , getInputFlowOrderFunc()
                                                                                 , getScreenMatrix()));
-            UITools.SetEnterEventToKryptonNumericUpDownOnForm(_childForms[InputFlowType.A030Model] as Form);
+            UITools.SetEnterEventToKryptonNumericUpDownOnForm(_childForms[InputFlowType.CalculationModel] as Form);
 
-            _childForms.Add(InputFlowType.A040BackSoil, new BackSoilForm());
-            _drawingDirectors.Add(InputFlowType.A040BackSoil, new AllDrawingDirector(_drawingPanelClientRectangle
+            _childForms.Add(InputFlowType.BackSoil, new BackSoilForm());
+            _drawingDirectors.Add(InputFlowType.BackSoil, new AllDrawingDirector(_drawingPanelClientRectangle
                                                                                 , _flowsClientRectangle
                                                                                 , _childFormClientRectangle
                                                                                 , _tempolaryApplicationData
@@ -180,10 +180,10 @@ namespace Dorlevel.Applications.FutonKago.Forms
                                                                                 , _applicationFileData
                                                                                 , getInputFlowOrderFunc()
                                                                                 , getScreenMatrix()));
-            UITools.SetEnterEventToKryptonNumericUpDownOnForm(_childForms[InputFlowType.A040BackSoil] as Form);
+            UITools.SetEnterEventToKryptonNumericUpDownOnForm(_childForms[InputFlowType.BackSoil] as Form);
 
-            _childForms.Add(InputFlowType.A050Water, new WaterForm());
-            _drawingDirectors.Add(InputFlowType.A050Water, new AllDrawingDirector(_drawingPanelClientRectangle
+            _childForms.Add(InputFlowType.Water, new WaterForm());
+            _drawingDirectors.Add(InputFlowType.Water, new AllDrawingDirector(_drawingPanelClientRectangle
                                                                                 , _flowsClientRectangle
                                                                                 , _childFormClientRectangle
                                                                                 , _tempolaryApplicationData
@@ -191,10 +191,10 @@ namespace Dorlevel.Applications.FutonKago.Forms
                                                                                 , _applicationFileData
                                                                                 , getInputFlowOrderFunc()
                                                                                 , getScreenMatrix()));
-            UITools.SetEnterEventToKryptonNumericUpDownOnForm(_childForms[InputFlowType.A050Water] as Form);
+            UITools.SetEnterEventToKryptonNumericUpDownOnForm(_childForms[InputFlowType.Water] as Form);
 
-            _childForms.Add(InputFlowType.A051AndWaterForce, new FluidAndTractiveForm());
-            _drawingDirectors.Add(InputFlowType.A051AndWaterForce, new AllDrawingDirector(_drawingPanelClientRectangle
+            _childForms.Add(InputFlowType.Fluid, new FluidAndTractiveForm());
+            _drawingDirectors.Add(InputFlowType.Fluid, new AllDrawingDirector(_drawingPanelClientRectangle
                                                                                 , _flowsClientRectangle
                                                                                 , _childFormClientRectangle
                                                                                 , _tempolaryApplicationData
@@ -202,10 +202,10 @@ namespace Dorlevel.Applications.FutonKago.Forms
                                                                                 , _applicationFileData
                                                                                 , getInputFlowOrderFunc()
                                                                                 , getScreenMatrix()));
-            UITools.SetEnterEventToKryptonNumericUpDownOnForm(_childForms[InputFlowType.A051AndWaterForce] as Form);
+            UITools.SetEnterEventToKryptonNumericUpDownOnForm(_childForms[InputFlowType.Fluid] as Form);
 
-            _childForms.Add(InputFlowType.A060Condition, new CalculationConditionsForm());
-            _drawingDirectors.Add(InputFlowType.A060Condition, new AllDrawingDirector(_drawingPanelClientRectangle
+            _childForms.Add(InputFlowType.CalculationConditions, new CalculationConditionsForm());
+            _drawingDirectors.Add(InputFlowType.CalculationConditions, new AllDrawingDirector(_drawingPanelClientRectangle
                                                                                 , _flowsClientRectangle
                                                                                 , _childFormClientRectangle
                                                                                 , _tempolaryApplicationData
@@ -213,10 +213,10 @@ namespace Dorlevel.Applications.FutonKago.Forms
                                                                                 , _applicationFileData
                                                                                 , getInputFlowOrderFunc()
                                                                                 , getScreenMatrix()));
-            UITools.SetEnterEventToKryptonNumericUpDownOnForm(_childForms[InputFlowType.A060Condition] as Form);
+            UITools.SetEnterEventToKryptonNumericUpDownOnForm(_childForms[InputFlowType.CalculationConditions] as Form);
 
-            _childForms.Add(InputFlowType.A070Result, new ResultForm());
-            _drawingDirectors.Add(InputFlowType.A070Result, new AllDrawingDirector(_drawingPanelClientRectangle
+            _childForms.Add(InputFlowType.CalculationResults, new ResultForm());
+            _drawingDirectors.Add(InputFlowType.CalculationResults, new AllDrawingDirector(_drawingPanelClientRectangle
                                                                                 , _flowsClientRectangle
                                                                                 , _childFormClientRectangle
                                                                                 , _tempolaryApplicationData
@@ -227,7 +227,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
 
             // A999Calculated has a director but no form, so ShowChildForm rejects it while the
             // drawing can still switch to it.
-            _drawingDirectors.Add(InputFlowType.A999Calculated, new AllDrawingDirector(_drawingPanelClientRectangle
+            _drawingDirectors.Add(InputFlowType.Calculated, new AllDrawingDirector(_drawingPanelClientRectangle
                                                                                 , _flowsClientRectangle
                                                                                 , _childFormClientRectangle
                                                                                 , _tempolaryApplicationData
@@ -268,7 +268,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
             {
                 _childFormClientRectangle.Value = new Rectangle();
                 UpdateDrawingRectangle();
-                _opendFormInputFlowType = InputFlowType.A000Initial;
+                _opendFormInputFlowType = InputFlowType.None;
                 ClosingChildForm?.Invoke(this, new EventArgs());
             }
         }
@@ -321,9 +321,9 @@ namespace Dorlevel.Applications.FutonKago.Forms
                 _tempolaryResultData.Value = resultData;
                 // Progress is marked as calculated only when the calculation runs from the result
                 // step. Other steps refresh the results without completing the flow.
-                if (_opendFormInputFlowType == InputFlowType.A070Result)
+                if (_opendFormInputFlowType == InputFlowType.CalculationResults)
                 {
-                    _applicationFileData.Value.CurrentInputFlowStep = InputFlowType.A999Calculated;
+                    _applicationFileData.Value.CurrentInputFlowStep = InputFlowType.Calculated;
                 }
             }
             else
@@ -343,20 +343,20 @@ namespace Dorlevel.Applications.FutonKago.Forms
             // the renderer's matrix do not alter the backup.
             switch (_currentInputFlowTypeOfDrawingDirector)
             {
-                case InputFlowType.A001Confirmed:
+                case InputFlowType.Start:
                     break;
 
-                case InputFlowType.A010TotalBook:
+                case InputFlowType.SelectionBook:
                     break;
 
-                case InputFlowType.A020Block:
-                case InputFlowType.A030Model:
-                case InputFlowType.A040BackSoil:
-                case InputFlowType.A050Water:
-                case InputFlowType.A051AndWaterForce:
-                case InputFlowType.A060Condition:
-                case InputFlowType.A070Result:
-                case InputFlowType.A999Calculated:
+                case InputFlowType.Structure:
+                case InputFlowType.CalculationModel:
+                case InputFlowType.BackSoil:
+                case InputFlowType.Water:
+                case InputFlowType.Fluid:
+                case InputFlowType.CalculationConditions:
+                case InputFlowType.CalculationResults:
+                case InputFlowType.Calculated:
                     _commonScreenMatrix = new FixedMatrix2D(_renderer.ScreenMatrix as FixedMatrix2D);
                     break;
             }
@@ -373,18 +373,18 @@ namespace Dorlevel.Applications.FutonKago.Forms
             // on that step are dropped when leaving it.
             switch (_currentInputFlowTypeOfDrawingDirector)
             {
-                case InputFlowType.A001Confirmed:
+                case InputFlowType.Start:
                     break;
 
-                case InputFlowType.A010TotalBook:
-                case InputFlowType.A020Block:
-                case InputFlowType.A030Model:
-                case InputFlowType.A040BackSoil:
-                case InputFlowType.A050Water:
-                case InputFlowType.A051AndWaterForce:
-                case InputFlowType.A060Condition:
-                case InputFlowType.A070Result:
-                case InputFlowType.A999Calculated:
+                case InputFlowType.SelectionBook:
+                case InputFlowType.Structure:
+                case InputFlowType.CalculationModel:
+                case InputFlowType.BackSoil:
+                case InputFlowType.Water:
+                case InputFlowType.Fluid:
+                case InputFlowType.CalculationConditions:
+                case InputFlowType.CalculationResults:
+                case InputFlowType.Calculated:
                     _renderer.ScreenMatrix = _commonScreenMatrix;
                     break;
             }
@@ -397,11 +397,11 @@ namespace Dorlevel.Applications.FutonKago.Forms
         /// </summary>
         private void cancelValue()
         {
-            if(_resetInputFlowTypeAtCancel != InputFlowType.A000Initial)
+            if(_resetInputFlowTypeAtCancel != InputFlowType.None)
             {
                 _applicationFileData.Value.CurrentInputFlowStep = _resetInputFlowTypeAtCancel;
                 // Cleared so a second cancel does not apply the same reset again.
-                _resetInputFlowTypeAtCancel = InputFlowType.A000Initial;
+                _resetInputFlowTypeAtCancel = InputFlowType.None;
             }
             _mainForm.ResetTempolaryData();
             ReDraw();
@@ -443,7 +443,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
             var limitFlowType = getFlowEnableList(inputFlowType, true);
 
             // A limit of A001Confirmed leaves progress unchanged.
-            if (limitFlowType != InputFlowType.A001Confirmed)
+            if (limitFlowType != InputFlowType.Start)
             {
                 // Progress already on the last entry is left as is, so the lookup below stays
                 // inside the array.
@@ -476,7 +476,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
         private InputFlowType getFlowEnableList(InputFlowType value, bool nextFlow)
         {
             var currentFlow = value;
-            if (value != InputFlowType.A999Calculated)
+            if (value != InputFlowType.Calculated)
             {
                 if(nextFlow)
                 {
@@ -507,17 +507,17 @@ namespace Dorlevel.Applications.FutonKago.Forms
             // earth pressure, no front water, and neither fluid nor tractive force, A040BackSoil
             // goes to A050Water, then A051AndWaterForce, then A060Condition. Reordering these
             // checks would stop the chain partway.
-            if (limitFlowType == InputFlowType.A040BackSoil && !_tempolaryApplicationData.Value.ConsidersEarthPressure)
+            if (limitFlowType == InputFlowType.BackSoil && !_tempolaryApplicationData.Value.ConsidersEarthPressure)
             {
                 limitFlowType = _inputFlowIndexArray[_inputFlowOrder[limitFlowType] + 1];
             }
 
-            if (limitFlowType == InputFlowType.A050Water && !_tempolaryApplicationData.Value.ConsidersFrontWater)
+            if (limitFlowType == InputFlowType.Water && !_tempolaryApplicationData.Value.ConsidersFrontWater)
             {
                 limitFlowType = _inputFlowIndexArray[_inputFlowOrder[limitFlowType] + 1];
             }
 
-            if (limitFlowType == InputFlowType.A051AndWaterForce
+            if (limitFlowType == InputFlowType.Fluid
                 && !_tempolaryApplicationData.Value.ConsidersFruid
                 && !_tempolaryApplicationData.Value.CalculatesTractive)
             {
@@ -533,7 +533,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
 
             // Changes on the model step can change which later steps apply, so the flow buttons
             // are recalculated.
-            if (_opendFormInputFlowType == InputFlowType.A030Model)
+            if (_opendFormInputFlowType == InputFlowType.CalculationModel)
             {
                 _mainForm?.SetFlowButtons();
             }
@@ -556,7 +556,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
             UpdateDrawingRectangle();
             // A000Initial has no director in the dictionary, so this guard only covers
             // ClearEntities. The calls below still expect a director for the current type.
-            if (_currentInputFlowTypeOfDrawingDirector != InputFlowType.A000Initial)
+            if (_currentInputFlowTypeOfDrawingDirector != InputFlowType.None)
                 _drawingDirectors[_currentInputFlowTypeOfDrawingDirector].ClearEntities();
             _drawingDirectors[_currentInputFlowTypeOfDrawingDirector].ReMake("", null);
             _drawingDirectors[_currentInputFlowTypeOfDrawingDirector].UpdateEntities();
@@ -567,7 +567,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
 
         public void ResetCurrentChildForm()
         {
-            _opendFormInputFlowType = InputFlowType.A000Initial;
+            _opendFormInputFlowType = InputFlowType.None;
         }
 
 
@@ -578,7 +578,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
         /// </summary>
         public bool CloseChildForm()
         {
-            if (_opendFormInputFlowType != InputFlowType.A000Initial)
+            if (_opendFormInputFlowType != InputFlowType.None)
             {
                 var openedForm = _childForms[_opendFormInputFlowType];
                 if (openedForm.Visible)
@@ -587,7 +587,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
                     {
                         // The result step saves without asking and returns early, so it skips the
                         // shared hide-and-clear path below.
-                        if (_opendFormInputFlowType == InputFlowType.A070Result)
+                        if (_opendFormInputFlowType == InputFlowType.CalculationResults)
                         {
                             openedForm.SaveAndClose();
                             openedForm.Hide();
@@ -599,11 +599,11 @@ namespace Dorlevel.Applications.FutonKago.Forms
                         {
                             case DialogResult.Yes:
                                 openedForm.SaveAndClose();
-                                _opendFormInputFlowType = InputFlowType.A000Initial;
+                                _opendFormInputFlowType = InputFlowType.None;
                                 break;
 
                             case DialogResult.No:
-                                _opendFormInputFlowType = InputFlowType.A000Initial;
+                                _opendFormInputFlowType = InputFlowType.None;
                                 // Choosing No discards the edits through the same rollback as a
                                 // cancel button.
                                 cancelValue();
@@ -618,7 +618,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
                     {
                         // Closing an unchanged form still rolls back the temporary data, except on
                         // the result step.
-                        if (_opendFormInputFlowType != InputFlowType.A070Result)
+                        if (_opendFormInputFlowType != InputFlowType.CalculationResults)
                             cancelValue();
                     }
                     openedForm.Hide();
@@ -651,17 +651,17 @@ namespace Dorlevel.Applications.FutonKago.Forms
             // a reachable optional step is enabled only when its option is switched on.
             if(_tempolaryApplicationData.Value != null)
             {
-                if(_inputFlowOrder[InputFlowType.A040BackSoil] <= limitIndex)
+                if(_inputFlowOrder[InputFlowType.BackSoil] <= limitIndex)
                 {
-                    result[_inputFlowOrder[InputFlowType.A040BackSoil] - 1] = _tempolaryApplicationData.Value.ConsidersEarthPressure;
+                    result[_inputFlowOrder[InputFlowType.BackSoil] - 1] = _tempolaryApplicationData.Value.ConsidersEarthPressure;
                 }
-                if (_inputFlowOrder[InputFlowType.A050Water] <= limitIndex)
+                if (_inputFlowOrder[InputFlowType.Water] <= limitIndex)
                 {
-                    result[_inputFlowOrder[InputFlowType.A050Water] - 1] = _tempolaryApplicationData.Value.ConsidersFrontWater;
+                    result[_inputFlowOrder[InputFlowType.Water] - 1] = _tempolaryApplicationData.Value.ConsidersFrontWater;
                 }
-                if (_inputFlowOrder[InputFlowType.A051AndWaterForce] <= limitIndex)
+                if (_inputFlowOrder[InputFlowType.Fluid] <= limitIndex)
                 {
-                    result[_inputFlowOrder[InputFlowType.A051AndWaterForce] - 1] = _tempolaryApplicationData.Value.ConsidersFruid || _tempolaryApplicationData.Value.CalculatesTractive;
+                    result[_inputFlowOrder[InputFlowType.Fluid] - 1] = _tempolaryApplicationData.Value.ConsidersFruid || _tempolaryApplicationData.Value.CalculatesTractive;
                 }
             }
             return result;
@@ -678,7 +678,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
                 throw new ApplicationException("指定したフォーム名は存在しません。");
             }
 
-            if (_currentInputFlowTypeOfDrawingDirector != InputFlowType.A000Initial)
+            if (_currentInputFlowTypeOfDrawingDirector != InputFlowType.None)
             {
                 _drawingDirectors[_currentInputFlowTypeOfDrawingDirector].ClearEntities();
                 backupCommonScreenMatrix();
@@ -686,8 +686,8 @@ namespace Dorlevel.Applications.FutonKago.Forms
 
             // Opening the first real input step from the confirmed state counts as starting the
             // flow, so progress is moved onto it before the checks below.
-            if (_applicationFileData.Value.CurrentInputFlowStep == InputFlowType.A001Confirmed
-                && inputFlowType == InputFlowType.A010TotalBook)
+            if (_applicationFileData.Value.CurrentInputFlowStep == InputFlowType.Start
+                && inputFlowType == InputFlowType.SelectionBook)
             {
                 _applicationFileData.Value.CurrentInputFlowStep = inputFlowType;
             }
@@ -697,13 +697,13 @@ namespace Dorlevel.Applications.FutonKago.Forms
             // opened step is at or beyond current progress, and never while progress sits on
             // A060Condition. A000Initial means cancelling leaves the progress step alone.
             if (_inputFlowOrder[_applicationFileData.Value.CurrentInputFlowStep] <= _inputFlowOrder[_opendFormInputFlowType]
-                && _applicationFileData.Value.CurrentInputFlowStep != InputFlowType.A060Condition)
+                && _applicationFileData.Value.CurrentInputFlowStep != InputFlowType.CalculationConditions)
             {
                 _resetInputFlowTypeAtCancel = _applicationFileData.Value.CurrentInputFlowStep;
             }
             else
             {
-                _resetInputFlowTypeAtCancel = InputFlowType.A000Initial;
+                _resetInputFlowTypeAtCancel = InputFlowType.None;
             }
 
             IChildForm childForm = _childForms[inputFlowType];
@@ -721,7 +721,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
             // These two steps leave the drawing area unreduced by the form rectangle. The other
             // steps pass the form's bounds so the drawing directors can place the drawing around
             // it.
-            if(_opendFormInputFlowType == InputFlowType.A060Condition || _opendFormInputFlowType == InputFlowType.A010TotalBook)
+            if(_opendFormInputFlowType == InputFlowType.CalculationConditions || _opendFormInputFlowType == InputFlowType.SelectionBook)
             {
                 _childFormClientRectangle.Value = new Rectangle();
             }
@@ -748,7 +748,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
             // the shared zoom, then the view is refitted keeping that scale. Later steps reuse it
             // through restoreCommonScreenMatrix.
             if(_commonScreenMatrix == null
-                && _inputFlowOrder[InputFlowType.A020Block] <= _inputFlowOrder[inputFlowType])
+                && _inputFlowOrder[InputFlowType.Structure] <= _inputFlowOrder[inputFlowType])
             {
                 _commonScreenMatrix = new FixedMatrix2D(_renderer.ScreenMatrix as FixedMatrix2D);
                 FitView2();
@@ -821,16 +821,16 @@ namespace Dorlevel.Applications.FutonKago.Forms
         {
             return new InputFlowType[]
             {
-                InputFlowType.A001Confirmed,
-                InputFlowType.A010TotalBook,
-                InputFlowType.A020Block,
-                InputFlowType.A030Model,
-                InputFlowType.A040BackSoil,
-                InputFlowType.A050Water,
-                InputFlowType.A051AndWaterForce,
-                InputFlowType.A060Condition,
-                InputFlowType.A070Result,
-                InputFlowType.A999Calculated
+                InputFlowType.Start,
+                InputFlowType.SelectionBook,
+                InputFlowType.Structure,
+                InputFlowType.CalculationModel,
+                InputFlowType.BackSoil,
+                InputFlowType.Water,
+                InputFlowType.Fluid,
+                InputFlowType.CalculationConditions,
+                InputFlowType.CalculationResults,
+                InputFlowType.Calculated
             };
         }
     }

@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 
 using Dorlevel.Applications.FutonKago.Data;
-using Dorlevel.Applications.FutonKago.Prints;
 
 namespace Dorlevel.Applications.FutonKago.Forms
 {

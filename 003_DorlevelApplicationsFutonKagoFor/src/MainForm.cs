@@ -21,7 +21,6 @@ using Dorlevel.Applications.FutonKago.Forms.Billboard;
 using Dorlevel.Applications.FutonKago.Forms.ChildForms;
 using Dorlevel.Applications.FutonKago.Forms.Drawers;
 using Dorlevel.Applications.FutonKago.Forms.Properties;
-using Dorlevel.Applications.FutonKago.Forms.Types;
 using Dorlevel.Applications.FutonKago.Forms.XmlExport;
 using Dorlevel.Cad;
 using Dorlevel.ComponentModel;
@@ -29,7 +28,6 @@ using Dorlevel.Drawing;
 using Dorlevel.Drawing.Entities;
 using Dorlevel.Drawing.Renderers;
 using Dorlevel.Geometry;
-using Dorlevel.Prints.Types;
 using Dorlevel.Protect;
 using Novacode;
 using FutonKago.Prints;
@@ -179,7 +177,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
             this._applicationData.Value = new FutonKagoApplicationData();
 
             _applicationFileData = new SharedObject<ApplicationFileData>(new ApplicationFileData());
-            _applicationFileData.Value.CurrentInputFlowStep = InputFlowType.Selection;
+            _applicationFileData.Value.CurrentInputFlowStep = InputFlowType.Start;
 
             _renderer = new EntityRenderer(drawingPanel);
             _renderer.MaxScale = 10000;
@@ -200,7 +198,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
             _childFormManager.UpdatingApplicationData += this.childFormManagerUpdatingApplicationData;
             _childFormManager.ClosingChildForm += new EventHandler(_childFormManager_ClosingChildForm);
             _childFormManager.SetHaveToRecalculate(this.resultTableUnvislbleRadioButton.Visible);
-            _childFormManager.ShowChildForm(InputFlowType.Selection, this.drawingPanel, null, null, null);
+            _childFormManager.ShowChildForm(InputFlowType.Start, this.drawingPanel, null, null, null);
 
             this.drawingPanel.MouseWheel += new MouseEventHandler(DrawingPanel_MouseWheel);
 
@@ -662,7 +660,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
         /// <param name="e"></param>
         private void flowButton2_Click(object sender, EventArgs e)
         {
-            this.showChildForm(InputFlowType.KagoLayout);
+            this.showChildForm(InputFlowType.Structure);
         }
 
         /// <summary>
@@ -682,7 +680,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
         /// <param name="e"></param>
         private void flowButton4_Click(object sender, EventArgs e)
         {
-            this.showChildForm(InputFlowType.BackSoils);
+            this.showChildForm(InputFlowType.BackSoil);
         }
 
         /// <summary>
@@ -692,7 +690,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
         /// <param name="e"></param>
         private void flowButton5_Click(object sender, EventArgs e)
         {
-            this.showChildForm(InputFlowType.Waters);
+            this.showChildForm(InputFlowType.Water);
         }
 
         /// <summary>
@@ -702,7 +700,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
         /// <param name="e"></param>
         private void flowButton6_Click(object sender, EventArgs e)
         {
-            this.showChildForm(InputFlowType.FluidAndTractive);
+            this.showChildForm(InputFlowType.Fluid);
         }
 
         /// <summary>
@@ -722,7 +720,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
         /// <param name="e"></param>
         private void flowButton8_Click(object sender, EventArgs e)
         {
-            this.showChildForm(InputFlowType.Result);
+            this.showChildForm(InputFlowType.CalculationResults);
         }
 
         #endregion
@@ -1229,10 +1227,10 @@ namespace Dorlevel.Applications.FutonKago.Forms
             this._tempolaryApplicationData.Value = newFile.ApplicationData;
             this._resultData.Value = newFile.ResultData;
             this._tempolaryResultData.Value = newFile.ResultData;
-            this._applicationFileData.Value.CurrentInputFlowStep = InputFlowType.Selection;
+            this._applicationFileData.Value.CurrentInputFlowStep = InputFlowType.Start;
 
             _childFormManager.ResetCurrentChildForm();
-            _childFormManager.ShowChildForm(InputFlowType.Selection, this.drawingPanel, null, null, null);
+            _childFormManager.ShowChildForm(InputFlowType.Start, this.drawingPanel, null, null, null);
 
             //新規でメインフォームのフローボタンにすぐフォーカスがいかなかったのを元に戻す
             //フォームに一回フォーカスかけて初めてフローボタンにフォーカスする
@@ -1551,19 +1549,19 @@ namespace Dorlevel.Applications.FutonKago.Forms
 
             switch (this._applicationData.Value.ReferenceBook)
             {
-                case ReferencesBookType.道路土工:
+                case ReferencesBookType.Dourodokou:
                     text = "道路土工\n擁壁工指針";
                     image = Dorlevel.Applications.FutonKago.Forms.Properties.Resources.BookOpen1;
                     break;
-                case ReferencesBookType.耐候性大型土のう:
+                case ReferencesBookType.Donou:
                     text = "耐候性大型土のう\n積層工法";
                     image = Dorlevel.Applications.FutonKago.Forms.Properties.Resources.BookOpen2;
                     break;
-                case ReferencesBookType.ラブルネット:
+                case ReferencesBookType.Rubblenet:
                     text = "ラブルネット\n積層工法";
                     image = Dorlevel.Applications.FutonKago.Forms.Properties.Resources.BookOpen3;
                     break;
-                case ReferencesBookType.じゃかご工法:
+                case ReferencesBookType.Jakago:
                     text = "じゃかご工法の\n手引きと解説";
                     image = Dorlevel.Applications.FutonKago.Forms.Properties.Resources.BookOpen4;
                     break;
@@ -2009,7 +2007,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
 
 			if (!this._applicationData.Value.ConsidersEarthPressure
                 || this._childFormManager.GetInputFlowOrderFunc.Invoke()[this._applicationFileData.Value.CurrentInputFlowStep]
-                    < this._childFormManager.GetInputFlowOrderFunc.Invoke()[InputFlowType.BackSoils])
+                    < this._childFormManager.GetInputFlowOrderFunc.Invoke()[InputFlowType.BackSoil])
 			{
 				MessageBox.Show("背面土の設定がありません。", ProductInfo.ApplicationName,
 								MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -2066,7 +2064,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
 		private bool checkKagoPlacementAtRetainingWallFree()
 		{
 			string message;
-			if (this._tempolaryApplicationData.Value.RetainingWall == RetainingWallType.仮想壁)
+			if (this._tempolaryApplicationData.Value.RetainingWall == RetainingWallType.Free)
 			{
 				//設定が正しくないとき
 				if (!FutonKagoCalculator.GetCalculatableBlockPlacement(this._tempolaryApplicationData.Value, out message))

@@ -63,13 +63,13 @@ namespace Dorlevel.Applications.FutonKago.Forms
             int ret = -1;
             switch (book)
             {
-                case ReferencesBookType.Central:
-                case ReferencesBookType.ImperialHousehold:
-                case ReferencesBookType.Kokudo2007:
+                case ReferencesBookType.Dourodokou:
+                case ReferencesBookType.Rubblenet:
+                case ReferencesBookType.Jakago:
                     ret = 20;
                     break;
 
-                case ReferencesBookType.Tsuhanii:
+                case ReferencesBookType.Donou:
                     ret = 10;
                     break;
             }
@@ -84,16 +84,16 @@ namespace Dorlevel.Applications.FutonKago.Forms
         {
             return new Dictionary<InputFlowType, int>() 
             { 
-                { InputFlowType.START , 0 } ,
-                { InputFlowType.REFERENCE , 1 } , 
-                { InputFlowType.STRUCTURE , 2 } , 
-                { InputFlowType.MODEL , 3 } , 
-                { InputFlowType.MASS , 4 } , 
-                { InputFlowType.WATER , 5 } , 
-                { InputFlowType.FORCE , 6 } , 
-                { InputFlowType.CONDITION , 7 } , 
-                { InputFlowType.CALCLATE , 8 } , 
-                { InputFlowType.RESULT , 9 } ,
+                { InputFlowType.Start , 0 } ,
+                { InputFlowType.SelectionBook , 1 } , 
+                { InputFlowType.Structure , 2 } , 
+                { InputFlowType.CalculationModel , 3 } , 
+                { InputFlowType.BackSoil , 4 } , 
+                { InputFlowType.Water , 5 } , 
+                { InputFlowType.Fluid , 6 } , 
+                { InputFlowType.CalculationConditions , 7 } , 
+                { InputFlowType.CalculationResults , 8 } , 
+                { InputFlowType.Calculated , 9 } ,
             };
         }
 
@@ -107,16 +107,16 @@ namespace Dorlevel.Applications.FutonKago.Forms
             // order follows GetInputFlowOrder.
             return new Dictionary<InputFlowType, string>() 
             { 
-                { InputFlowType.START , "スタート" } ,
-                { InputFlowType.REFERENCE , "基準書選択" } , 
-                { InputFlowType.STRUCTURE , "構造物" } , 
-                { InputFlowType.MODEL , "検討モデル" } , 
-                { InputFlowType.MASS , "背面土" } , 
-                { InputFlowType.WATER , "水位・水圧" } , 
-                { InputFlowType.FORCE , "流体力・掃流力" } , 
-                { InputFlowType.CONDITION , "計算条件" } , 
-                { InputFlowType.CALCLATE , "計算結果" } , 
-                { InputFlowType.RESULT , "計算済み" } ,
+                { InputFlowType.Start , "スタート" } ,
+                { InputFlowType.SelectionBook , "基準書選択" } , 
+                { InputFlowType.Structure , "構造物" } , 
+                { InputFlowType.CalculationModel , "検討モデル" } , 
+                { InputFlowType.BackSoil , "背面土" } , 
+                { InputFlowType.Water , "水位・水圧" } , 
+                { InputFlowType.Fluid , "流体力・掃流力" } , 
+                { InputFlowType.CalculationConditions , "計算条件" } , 
+                { InputFlowType.CalculationResults , "計算結果" } , 
+                { InputFlowType.Calculated , "計算済み" } ,
             };
         }
 

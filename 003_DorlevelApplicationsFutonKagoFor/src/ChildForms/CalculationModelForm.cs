@@ -59,11 +59,11 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             fluidCheck.Checked = _tempolaryAppData.ConsidersFruid;
 
             // 背面土を考慮するかどうか設定
-            backSoilCheck.Enabled = _tempolaryAppData.RetainingWall == RetainingWallType.Normal;
+            backSoilCheck.Enabled = _tempolaryAppData.RetainingWall == RetainingWallType.Gravity;
             
             // 遮水シートは水位を考慮し、かつ工法がPairのときだけ設定できる
             sheetCheck.Enabled = _tempolaryAppData.ConsidersFrontWater &&
-                _tempolaryAppData.KagoMethod == KagoMethodType.Pair;
+                _tempolaryAppData.KagoMethod == KagoMethodType.Manual;
 
             // 水位を考慮しないなら考慮しない
             waterPressureCheck.Enabled = _tempolaryAppData.ConsidersFrontWater;
@@ -91,18 +91,18 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
 
             // The sample diagram uses fixed dimensions, so the user's sizes never change its
             // shape. Only the load options and wall type carry over.
-            if (_appData.KagoMethod == KagoMethodType.Pair)
+            if (_appData.KagoMethod == KagoMethodType.Manual)
             {
                 // Reinforcing2 は Reinforcing1 として描画する
-                if (_appData.RetainingWall == RetainingWallType.Reinforcing2)
+                if (_appData.RetainingWall == RetainingWallType.Free)
                 {
                     // SpecifyDoatsuRow is cleared along with the type change, in the copy only.
-                    _appData.RetainingWall = RetainingWallType.Reinforcing1;
+                    _appData.RetainingWall = RetainingWallType.Leaning;
                     _appData.SpecifyDoatsuRow = false;
                 }
 
                 // 検討モデル図用の寸法と段数を設定
-                if (_appData.RetainingWall == RetainingWallType.Normal)
+                if (_appData.RetainingWall == RetainingWallType.Gravity)
                 {
                     // RowN has three entries here, matching N = 3.
                     _appData.H = 1000;
@@ -130,7 +130,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             else
             {
                 // The non-Pair method sets B1 and H1 instead of H, B, N and RowN.
-                if (_appData.RetainingWall == RetainingWallType.Normal)
+                if (_appData.RetainingWall == RetainingWallType.Gravity)
                 {
                     _appData.B1 = 1000;
                 }
@@ -262,7 +262,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
 
             // 遮水シートは水位を考慮し、かつ工法がPairのときだけ設定できる
             sheetCheck.Enabled = _tempolaryAppData.ConsidersFrontWater &&
-                _tempolaryAppData.KagoMethod == KagoMethodType.Pair;
+                _tempolaryAppData.KagoMethod == KagoMethodType.Manual;
 
             // 水位を考慮しないなら考慮しない
             waterPressureCheck.Enabled = this.waterCheck.Checked;
@@ -274,7 +274,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             {
                 // Tractive calculation is switched on only for the Y2010 reference book.
                 // Unchecking water always switches it off.
-                if (_tempolaryAppData.ReferenceBook == ReferencesBookType.Y2010)
+                if (_tempolaryAppData.ReferenceBook == ReferencesBookType.Jakago)
                 {
                     _tempolaryAppData.CalculatesTractive = true;
                 }

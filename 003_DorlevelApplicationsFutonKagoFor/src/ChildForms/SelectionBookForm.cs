@@ -17,6 +17,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
         public SelectionBookForm():base()
         {
             InitializeComponent();
+            makeBookTable();
             // While this is true, CellClick returns at once, so setting up the cells cannot switch
             // the book.
             _cancelEvent = true;
@@ -61,14 +62,14 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             originData = (FutonKagoApplicationData)DeepCopyUtils.DeepCopy(_tempolaryAppData);
             // A loaded Legacy book is shown as Konshin, so the form always opens on one of the
             // fixed books.
-            if (_tempolaryAppData.ReferenceBook == ReferencesBookType.Legacy)
+            if (_tempolaryAppData.ReferenceBook == ReferencesBookType.None)
             {
-                _tempolaryAppData.ReferenceBook = ReferencesBookType.Konshin;
+                _tempolaryAppData.ReferenceBook = ReferencesBookType.Dourodokou;
             }
             // selectingBook is the pending choice; it is written into the data only by
             // setFormInWorkApplicationData.
             selectingBook = _tempolaryAppData.ReferenceBook;
-            if (_tempolaryAppData.ReferenceBook == ReferencesBookType.Legacy)
+            if (_tempolaryAppData.ReferenceBook == ReferencesBookType.None)
             {
                 if (_tempolaryAppData.DividesKago == false)
                 {
@@ -80,62 +81,62 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
                 }
                 switch (_tempolaryAppData.SlidingEvaluateMethod)
                 {
-                    case ReferencesBookType.Konshin:
-                    case ReferencesBookType.Chocolat:
+                    case ReferencesBookType.Dourodokou:
+                    case ReferencesBookType.Jakago:
                         slidingCell.Value = "0";
                         break;
-                    case ReferencesBookType.Soil:
-                    case ReferencesBookType.Grain:
+                    case ReferencesBookType.Donou:
+                    case ReferencesBookType.Rubblenet:
                         slidingCell.Value = "1";
                         break;
                 }
                 switch (_tempolaryAppData.OverturningEvaluateMethod)
                 {
-                    case ReferencesBookType.Konshin:
+                    case ReferencesBookType.Dourodokou:
                         overturningCell.Value = "0";
                         break;
-                    case ReferencesBookType.Soil:
-                    case ReferencesBookType.Grain:
+                    case ReferencesBookType.Donou:
+                    case ReferencesBookType.Rubblenet:
                         overturningCell.Value = "1";
                         break;
-                    case ReferencesBookType.Chocolat:
+                    case ReferencesBookType.Jakago:
                         overturningCell.Value = "2";
                         break;
                 }
                 switch (_tempolaryAppData.BearingCapacityEvaluateMethod)
                 {
-                    case ReferencesBookType.Konshin:
+                    case ReferencesBookType.Dourodokou:
                         bearingCell.Value = "0";
                         break;
-                    case ReferencesBookType.Chocolat:
+                    case ReferencesBookType.Jakago:
                         bearingCell.Value = "1";
                         break;
-                    case ReferencesBookType.Soil:
-                    case ReferencesBookType.Grain:
+                    case ReferencesBookType.Donou:
+                    case ReferencesBookType.Rubblenet:
                         bearingCell.Value = "2";
                         break;
                 }
                 switch (_tempolaryAppData.CompressiveEvaluateMethod)
                 {
-                    case ReferencesBookType.Konshin:
-                    case ReferencesBookType.Chocolat:
+                    case ReferencesBookType.Dourodokou:
+                    case ReferencesBookType.Jakago:
                         compressiveCell.Value = "0";
                         break;
-                    case ReferencesBookType.Soil:
+                    case ReferencesBookType.Donou:
                         compressiveCell.Value = "1";
                         break;
-                    case ReferencesBookType.Grain:
+                    case ReferencesBookType.Rubblenet:
                         compressiveCell.Value = "2";
                         break;
                 }
                 switch (_tempolaryAppData.TractiveEvaluateMethod)
                 {
-                    case ReferencesBookType.Konshin:
-                    case ReferencesBookType.Soil:
-                    case ReferencesBookType.Grain:
+                    case ReferencesBookType.Dourodokou:
+                    case ReferencesBookType.Donou:
+                    case ReferencesBookType.Rubblenet:
                         tractiveCell.Value = "0";
                         break;
-                    case ReferencesBookType.Chocolat:
+                    case ReferencesBookType.Jakago:
                         tractiveCell.Value = "1";
                         break;
                 }
@@ -154,7 +155,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             #region 基準書選択
 
             // カスタムの場合以外基準書に沿った値を自動的に設定
-            if (selectingBook != ReferencesBookType.Legacy)
+            if (selectingBook != ReferencesBookType.None)
             {
                 _tempolaryAppData.SlidingEvaluateMethod = selectingBook;
                 _tempolaryAppData.OverturningEvaluateMethod = selectingBook;
@@ -162,21 +163,21 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
                 _tempolaryAppData.CompressiveEvaluateMethod = selectingBook;
                 _tempolaryAppData.TractiveEvaluateMethod = selectingBook;
             }
-            if (selectingBook == ReferencesBookType.Konshin)
+            if (selectingBook == ReferencesBookType.Dourodokou)
             {
                 // Konshin does not keep the Variable wall type; it is turned into Used.
-                if (_tempolaryAppData.RetainingWall == RetainingWallType.Variable)
+                if (_tempolaryAppData.RetainingWall == RetainingWallType.Free)
                 {
-                    _tempolaryAppData.RetainingWall = RetainingWallType.Used;
+                    _tempolaryAppData.RetainingWall = RetainingWallType.Leaning;
                 }
             }
             #endregion
             #region 分割積み　滑り　転倒　地耐力　圧縮　引張　手法等
             switch (selectingBook)
             {
-                case ReferencesBookType.Konshin:
+                case ReferencesBookType.Dourodokou:
                     _tempolaryAppData.DividesKago = boolFalse;
-                    _tempolaryAppData.KagoMethod = KagoMethodType.Poisson;
+                    _tempolaryAppData.KagoMethod = KagoMethodType.Quadrangle;
                     // Konshin, Grain and Soil overwrite both the default and the current sliding
                     // factor, so a factor the user typed is replaced. Factors that only get a
                     // Default assignment keep their current value.
@@ -188,9 +189,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
                     _tempolaryAppData.CalculatesCompressive = false;
                     _tempolaryAppData.CalculatesTractive = false;
                     break;
-                case ReferencesBookType.Grain:
+                case ReferencesBookType.Rubblenet:
                     _tempolaryAppData.DividesKago = false;
-                    _tempolaryAppData.KagoMethod = KagoMethodType.F1Value;
+                    _tempolaryAppData.KagoMethod = KagoMethodType.Manual;
                     _tempolaryAppData.DefaultSlidingSafetyFactor = 1.2;
                     _tempolaryAppData.SlidingSafetyFactor = 1.2;
                     _tempolaryAppData.DefaultOverturningSafetyFactor = 0;
@@ -201,9 +202,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
                     _tempolaryAppData.CalculatesCompressive = true;
                     _tempolaryAppData.CalculatesTractive = false;
                     break;
-                case ReferencesBookType.Soil:
+                case ReferencesBookType.Donou:
                     _tempolaryAppData.DividesKago = true;
-                    _tempolaryAppData.KagoMethod = KagoMethodType.F1Value;
+                    _tempolaryAppData.KagoMethod = KagoMethodType.Manual;
                     _tempolaryAppData.DefaultSlidingSafetyFactor = 1.2;
                     _tempolaryAppData.SlidingSafetyFactor = 1.2;
                     _tempolaryAppData.DefaultOverturningSafetyFactor = 0;
@@ -214,9 +215,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
                     _tempolaryAppData.CalculatesCompressive = true;
                     _tempolaryAppData.CalculatesTractive = false;
                     break;
-                case ReferencesBookType.Chocolat:
+                case ReferencesBookType.Jakago:
                     _tempolaryAppData.DividesKago = false;
-                    _tempolaryAppData.KagoMethod = KagoMethodType.F1Value;
+                    _tempolaryAppData.KagoMethod = KagoMethodType.Manual;
                     _tempolaryAppData.DefaultSlidingSafetyFactor = 1.5;
                     _tempolaryAppData.SlidingSafetyFactor = 1.5;
                     _tempolaryAppData.DefaultOverturningSafetyFactor = 1.5;
@@ -227,7 +228,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
                     // For Chocolat, the tractive check follows whether front water is considered.
                     _tempolaryAppData.CalculatesTractive = _tempolaryAppData.ConsidersFrontWater;
                     break;
-                case ReferencesBookType.Legacy:
+                case ReferencesBookType.None:
                     // Legacy reads the hidden column 6 cells as the strings "0", "1" or "2".
                     // ToString needs a non-null value, which CanSaveAndClose checks through
                     // listItemAllSelected. An unknown value leaves that field unchanged.
@@ -239,47 +240,47 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
                         // Only dividing forces F1Value; "0" leaves KagoMethod as it was.
                         case "1":
                             _tempolaryAppData.DividesKago = boolTrue;
-                            _tempolaryAppData.KagoMethod = KagoMethodType.F1Value;
+                            _tempolaryAppData.KagoMethod = KagoMethodType.Manual;
                             break;
                     }
                     switch (slidingCell.Value.ToString())
                     {
                         case "0":
-                            _tempolaryAppData.SlidingEvaluateMethod = ReferencesBookType.Konshin;
+                            _tempolaryAppData.SlidingEvaluateMethod = ReferencesBookType.Dourodokou;
                             _tempolaryAppData.DefaultSlidingSafetyFactor = 1.5;
                             break;
                         case "1":
-                            _tempolaryAppData.SlidingEvaluateMethod = ReferencesBookType.Soil;
+                            _tempolaryAppData.SlidingEvaluateMethod = ReferencesBookType.Donou;
                             _tempolaryAppData.DefaultSlidingSafetyFactor = 1.2;
                             break;
                     }
                     switch (overturningCell.Value.ToString())
                     {
                         case "0":
-                            _tempolaryAppData.OverturningEvaluateMethod = ReferencesBookType.Konshin;
+                            _tempolaryAppData.OverturningEvaluateMethod = ReferencesBookType.Dourodokou;
                             _tempolaryAppData.DefaultOverturningSafetyFactor = 0;
                             break;
                         case "1":
-                            _tempolaryAppData.OverturningEvaluateMethod = ReferencesBookType.Soil;
+                            _tempolaryAppData.OverturningEvaluateMethod = ReferencesBookType.Donou;
                             _tempolaryAppData.DefaultOverturningSafetyFactor = 0;
                             break;
                         case "2":
-                            _tempolaryAppData.OverturningEvaluateMethod = ReferencesBookType.Chocolat;
+                            _tempolaryAppData.OverturningEvaluateMethod = ReferencesBookType.Jakago;
                             _tempolaryAppData.DefaultOverturningSafetyFactor = 1.5;
                             break;
                     }
                     switch (bearingCell.Value.ToString())
                     {
                         case "0":
-                            _tempolaryAppData.BearingCapacityEvaluateMethod = ReferencesBookType.Konshin;
+                            _tempolaryAppData.BearingCapacityEvaluateMethod = ReferencesBookType.Dourodokou;
                             _tempolaryAppData.DefaultBearingSafetyFactor = 0;
                             break;
                         case "1":
-                            _tempolaryAppData.BearingCapacityEvaluateMethod = ReferencesBookType.Chocolat;
+                            _tempolaryAppData.BearingCapacityEvaluateMethod = ReferencesBookType.Jakago;
                             _tempolaryAppData.DefaultBearingSafetyFactor = 0;
                             break;
                         case "2":
-                            _tempolaryAppData.BearingCapacityEvaluateMethod = ReferencesBookType.Soil;
+                            _tempolaryAppData.BearingCapacityEvaluateMethod = ReferencesBookType.Donou;
                             _tempolaryAppData.DefaultBearingSafetyFactor = 2;
                             break;
                     }
@@ -288,27 +289,27 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
                         // Only "0" turns the compressive calculation off. "1" and "2" change the
                         // method and factor but leave the flag as it was.
                         case "0":
-                            _tempolaryAppData.CompressiveEvaluateMethod = ReferencesBookType.Konshin;
+                            _tempolaryAppData.CompressiveEvaluateMethod = ReferencesBookType.Dourodokou;
                             _tempolaryAppData.CalculatesCompressive = false;
                             _tempolaryAppData.DefaultCompressiveSafetyFactor = 0;
                             break;
                         case "1":
-                            _tempolaryAppData.CompressiveEvaluateMethod = ReferencesBookType.Soil;
+                            _tempolaryAppData.CompressiveEvaluateMethod = ReferencesBookType.Donou;
                             _tempolaryAppData.DefaultCompressiveSafetyFactor = 1.5;
                             break;
                         case "2":
-                            _tempolaryAppData.CompressiveEvaluateMethod = ReferencesBookType.Grain;
+                            _tempolaryAppData.CompressiveEvaluateMethod = ReferencesBookType.Rubblenet;
                             _tempolaryAppData.DefaultCompressiveSafetyFactor = 3;
                             break;
                     }
                     switch (tractiveCell.Value.ToString())
                     {
                         case "0":
-                            _tempolaryAppData.TractiveEvaluateMethod = ReferencesBookType.Konshin;
+                            _tempolaryAppData.TractiveEvaluateMethod = ReferencesBookType.Dourodokou;
                             _tempolaryAppData.CalculatesTractive = false;
                             break;
                         case "1":
-                            _tempolaryAppData.TractiveEvaluateMethod = ReferencesBookType.Chocolat;
+                            _tempolaryAppData.TractiveEvaluateMethod = ReferencesBookType.Jakago;
                             break;
                     }
                     break;
@@ -318,22 +319,22 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             #region 基礎幅等
             // Po and DeltaMethod are reset only in the SecondBookSelected flow step. Legacy is not
             // listed, so it keeps its values.
-            if (_applicationFileData.CurrentInputFlowStep == InputFlowType.SecondBookSelected)
+            if (_applicationFileData.CurrentInputFlowStep == InputFlowType.SelectionBook)
             {
                 switch (_tempolaryAppData.ReferenceBook)
                 {
-                    case ReferencesBookType.Soil:
+                    case ReferencesBookType.Donou:
                         _tempolaryAppData.Po = 200;
-                        _tempolaryAppData.DeltaMethod = DeltaType.Auto;
+                        _tempolaryAppData.DeltaMethod = DeltaType.TwoThirdsPhi;
                         break;
-                    case ReferencesBookType.Grain:
+                    case ReferencesBookType.Rubblenet:
                         _tempolaryAppData.Po = 720;
-                        _tempolaryAppData.DeltaMethod = DeltaType.Auto;
+                        _tempolaryAppData.DeltaMethod = DeltaType.TwoThirdsPhi;
                         break;
-                    case ReferencesBookType.Konshin:
+                    case ReferencesBookType.Dourodokou:
                         _tempolaryAppData.DeltaMethod = DeltaType.Manual;
                         break;
-                    case ReferencesBookType.Chocolat:
+                    case ReferencesBookType.Jakago:
                         _tempolaryAppData.DeltaMethod = DeltaType.Manual;
                         break;
                 }
@@ -343,29 +344,29 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             // above changed KagoMethod. For example, going from Grain (F1Value) to Konshin
             // (Poisson) resets N1 = 0.5, H1 = 4, B1 = 2 and GammaC = 18. Konshin sets H1/B1, while
             // the other books set H/B.
-            if (_applicationFileData.CurrentInputFlowStep == InputFlowType.SecondBookSelected || tempKagoMethod != _tempolaryAppData.KagoMethod)
+            if (_applicationFileData.CurrentInputFlowStep == InputFlowType.SelectionBook || tempKagoMethod != _tempolaryAppData.KagoMethod)
             {
                 _tempolaryAppData.N1 = 0.5;
                 switch (_tempolaryAppData.ReferenceBook)
                 {
-                    case ReferencesBookType.Konshin:
+                    case ReferencesBookType.Dourodokou:
                         _tempolaryAppData.H1 = 4;
                         _tempolaryAppData.B1 = 2;
                         _tempolaryAppData.GammaC = 18;
                         _tempolaryAppData.ConsidersWaterShield = false;
                         _tempolaryAppData.ConsidersBackWater = false;
                         break;
-                    case ReferencesBookType.Soil:
+                    case ReferencesBookType.Donou:
                         _tempolaryAppData.H = 1;
                         _tempolaryAppData.B = 1;
                         _tempolaryAppData.GammaC = 15;
                         break;
-                    case ReferencesBookType.Grain:
+                    case ReferencesBookType.Rubblenet:
                         _tempolaryAppData.H = 0.4;
                         _tempolaryAppData.B = 2;
                         _tempolaryAppData.GammaC = 14;
                         break;
-                    case ReferencesBookType.Chocolat:
+                    case ReferencesBookType.Jakago:
                         _tempolaryAppData.H = 0.5;
                         _tempolaryAppData.B = 1.2;
                         _tempolaryAppData.GammaC = 18;
@@ -373,10 +374,10 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
                 }
                 // The row layout matches N = 3: either TopN = 1 for a Legacy wall, or three rows
                 // of 2.
-                if (_tempolaryAppData.KagoMethod == KagoMethodType.F1Value)
+                if (_tempolaryAppData.KagoMethod == KagoMethodType.Manual)
                 {
                     _tempolaryAppData.N = 3;
-                    if (_tempolaryAppData.RetainingWall == RetainingWallType.Legacy)
+                    if (_tempolaryAppData.RetainingWall == RetainingWallType.Gravity)
                     {
                         _tempolaryAppData.TopN = 1;
                     }
@@ -394,24 +395,24 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             _tempolaryAppData.ReferenceBook = selectingBook;
             // Every book except Konshin gets fixed product names and unit, and automatic bag
             // volume. Chocolat alone uses a fixed L of 2 instead of calculating it.
-            if (_tempolaryAppData.ReferenceBook != ReferencesBookType.Konshin)
+            if (_tempolaryAppData.ReferenceBook != ReferencesBookType.Dourodokou)
             {
                 switch (_tempolaryAppData.ReferenceBook)
                 {
-                    case ReferencesBookType.Soil:
+                    case ReferencesBookType.Donou:
                         //まず耐候性大型
                         _tempolaryAppData.kagoTypeName = "耐候性大型土のう";
                         _tempolaryAppData.kagoUnitName = "袋";
                         _tempolaryAppData.AutoCalculateL = true;
                         break;
-                    case ReferencesBookType.Chocolat:
+                    case ReferencesBookType.Jakago:
                         //かご
                         _tempolaryAppData.kagoTypeName = "かご";
                         _tempolaryAppData.kagoUnitName = "m";
                         _tempolaryAppData.AutoCalculateL = false;
                         _tempolaryAppData.L = 2;
                         break;
-                    case ReferencesBookType.Grain:
+                    case ReferencesBookType.Rubblenet:
                         //袋材
                         _tempolaryAppData.kagoTypeName = "袋材";
                         _tempolaryAppData.kagoUnitName = "袋";
@@ -421,7 +422,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
                 _tempolaryAppData.AutoCalculateBagMaterialVolume = true;
             }
             #endregion
-            else if (selectingBook == ReferencesBookType.Konshin && originData.ReferenceBook != ReferencesBookType.Konshin)
+            else if (selectingBook == ReferencesBookType.Dourodokou && originData.ReferenceBook != ReferencesBookType.Dourodokou)
             {
                 _tempolaryAppData.kagoTypeName = "";
                 _tempolaryAppData.kagoStandardName = "";
@@ -445,10 +446,10 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             // Soil allows at most 10 rows, so N is capped at 10 and RowN is cut to its first 10
             // entries. This expects RowN to hold at least 10 entries whenever N is 11 or more and
             // the wall is Used.
-            if (_tempolaryAppData.N >= 11 && selectingBook == ReferencesBookType.Soil)
+            if (_tempolaryAppData.N >= 11 && selectingBook == ReferencesBookType.Donou)
             {
                 _tempolaryAppData.N = 10;
-                if (_tempolaryAppData.RetainingWall == RetainingWallType.Used)
+                if (_tempolaryAppData.RetainingWall == RetainingWallType.Leaning)
                 {
                     int[] temp = new int[10];
                     for(int i = 0; i < 10; i++)
@@ -486,23 +487,23 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             System.Drawing.Color colorClear = System.Drawing.Color.FromArgb(255, 255, 220);
             switch (selectingBook)
             {
-                case ReferencesBookType.Konshin:
+                case ReferencesBookType.Dourodokou:
                     fpSpread1_Sheet1.SetOutlineBorder(new FarPoint.Win.Spread.Model.CellRange(0, 1, lastRow, 2), lineRedBorder);
                     fpSpread1_Sheet1.Cells[0, 1, lastRow - 1, 2].BackColor = colorClear;
                     break;
-                case ReferencesBookType.Soil:
+                case ReferencesBookType.Donou:
                     fpSpread1_Sheet1.SetOutlineBorder(new FarPoint.Win.Spread.Model.CellRange(0, 3, lastRow, 1), lineRedBorder);
                     fpSpread1_Sheet1.Cells[0, 3, lastRow - 1, 3].BackColor = colorClear;
                     break;
-                case ReferencesBookType.Grain:
+                case ReferencesBookType.Rubblenet:
                     fpSpread1_Sheet1.SetOutlineBorder(new FarPoint.Win.Spread.Model.CellRange(0, 4, lastRow, 1), lineRedBorder);
                     fpSpread1_Sheet1.Cells[0, 4, lastRow - 1, 4].BackColor = colorClear;
                     break;
-                case ReferencesBookType.Chocolat:
+                case ReferencesBookType.Jakago:
                     fpSpread1_Sheet1.SetOutlineBorder(new FarPoint.Win.Spread.Model.CellRange(0, 5, lastRow, 1), lineRedBorder);
                     fpSpread1_Sheet1.Cells[0, 5, lastRow - 1, 5].BackColor = colorClear;
                     break;
-                case ReferencesBookType.Legacy:
+                case ReferencesBookType.None:
                     fpSpread1_Sheet1.SetOutlineBorder(new FarPoint.Win.Spread.Model.CellRange(0, 6, lastRow, 1), lineRedBorder);
                     fpSpread1_Sheet1.Cells[0, 6, lastRow - 1, 6].BackColor = colorClear;
                     break;
@@ -570,7 +571,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             { 
                 // Legacy can be saved only when all six item cells hold a value, because the
                 // write-back reads every one of them.
-                if ((_tempolaryAppData.ReferenceBook != ReferencesBookType.Legacy) || listItemAllSelected())
+                if ((_tempolaryAppData.ReferenceBook != ReferencesBookType.None) || listItemAllSelected())
                 {
                     return true;
                 }
@@ -592,7 +593,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
         {
             // No prompt is shown once the user has confirmed during this showing, or during the
             // SecondBookSelected step.
-            if (_ignoreConfirmChangeBook || _applicationFileData.CurrentInputFlowStep == InputFlowType.SecondBookSelected)
+            if (_ignoreConfirmChangeBook || _applicationFileData.CurrentInputFlowStep == InputFlowType.SelectionBook)
             {
                 return true;
             }
@@ -626,48 +627,48 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             {
                 case 1:
                 case 2:
-                    if (!canChangeBook(ReferencesBookType.Konshin)) { return; }
-                    selectingBook = ReferencesBookType.Konshin;
-                    _tempolaryAppData.ReferenceBook = ReferencesBookType.Konshin;
+                    if (!canChangeBook(ReferencesBookType.Dourodokou)) { return; }
+                    selectingBook = ReferencesBookType.Dourodokou;
+                    _tempolaryAppData.ReferenceBook = ReferencesBookType.Dourodokou;
                     // The flag is set against the loaded book and is never cleared here, so
                     // switching back to the loaded book still counts as changed.
-                    if (originData.ReferenceBook != ReferencesBookType.Konshin)
+                    if (originData.ReferenceBook != ReferencesBookType.Dourodokou)
                     {
                         HasChangedInputData = true;
                     }
                     break;
                 case 3:
-                    if (!canChangeBook(ReferencesBookType.Soil)) { return; }
-                    selectingBook = ReferencesBookType.Soil;
-                    _tempolaryAppData.ReferenceBook = ReferencesBookType.Soil;
-                    if (originData.ReferenceBook != ReferencesBookType.Soil)
+                    if (!canChangeBook(ReferencesBookType.Donou)) { return; }
+                    selectingBook = ReferencesBookType.Donou;
+                    _tempolaryAppData.ReferenceBook = ReferencesBookType.Donou;
+                    if (originData.ReferenceBook != ReferencesBookType.Donou)
                     {
                         HasChangedInputData = true;
                     }
                     break;
                 case 4:
-                    if (!canChangeBook(ReferencesBookType.Grain)) { return; }
-                    selectingBook = ReferencesBookType.Grain;
-                    _tempolaryAppData.ReferenceBook = ReferencesBookType.Grain;
-                    if (originData.ReferenceBook != ReferencesBookType.Grain)
+                    if (!canChangeBook(ReferencesBookType.Rubblenet)) { return; }
+                    selectingBook = ReferencesBookType.Rubblenet;
+                    _tempolaryAppData.ReferenceBook = ReferencesBookType.Rubblenet;
+                    if (originData.ReferenceBook != ReferencesBookType.Rubblenet)
                     {
                         HasChangedInputData = true;
                     }
                     break;
                 case 5:
-                    if (!canChangeBook(ReferencesBookType.Chocolat)) { return; }
-                    selectingBook = ReferencesBookType.Chocolat;
-                    _tempolaryAppData.ReferenceBook = ReferencesBookType.Chocolat;
-                    if (originData.ReferenceBook != ReferencesBookType.Chocolat)
+                    if (!canChangeBook(ReferencesBookType.Jakago)) { return; }
+                    selectingBook = ReferencesBookType.Jakago;
+                    _tempolaryAppData.ReferenceBook = ReferencesBookType.Jakago;
+                    if (originData.ReferenceBook != ReferencesBookType.Jakago)
                     {
                         HasChangedInputData = true;
                     }
                     break;
                 // Legacy is selected without the confirmation prompt.
                 case 6:
-                    selectingBook = ReferencesBookType.Legacy;
-                    _tempolaryAppData.ReferenceBook = ReferencesBookType.Legacy;
-                    if (originData.ReferenceBook != ReferencesBookType.Legacy)
+                    selectingBook = ReferencesBookType.None;
+                    _tempolaryAppData.ReferenceBook = ReferencesBookType.None;
+                    if (originData.ReferenceBook != ReferencesBookType.None)
                     {
                         HasChangedInputData = true;
                     }

@@ -925,7 +925,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             {
                 // If the book matches none of the three, tankaTable is still the common table and
                 // iBlueCtg stays 0.
-                tankaTable = setting.GetTable(ETankaCategory.Dounou);
+                tankaTable = setting.GetTable(ETankaCategory.Donou);
                 // Rows whose Category equals this value are book-specific and drawn black. All
                 // others are drawn blue, matching the label saying blue items are common to every
                 // book.
@@ -1031,7 +1031,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             // 土のう
             if (_referencesBook == ReferencesBookType.Dounou)
             {
-                lblBuga.Text = TankaSettingFile.GetFixedExplain(ETankaType.Dounou) + "歩掛";
+                lblBuga.Text = TankaSettingFile.GetFixedExplain(ETankaType.Donou) + "歩掛";
                 BugaDonou bugaDonou = setting.Donou;
 
                 // 歩掛スプレッド
@@ -1061,7 +1061,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
                     // 歩掛スプレッド編集
                     SetBugaSpreadRow(row, bugdDonouRow);
 
-                    if (bugdDonouRow.DonouProcess == EstyDonouProcess.hoborou)
+                    if (bugdDonouRow.DonouProcess == EstyDonouProcess.Remove)
                     {
                         // 普通作業員なし
                         sheet.Cells[row, COL_SWKG].Text = "";
@@ -1071,12 +1071,12 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
                         sheet.Cells[row, COL_DWKG].Text = "";
                         sheet.Cells[row, COL_DWKG].Locked = true;
                     }
-                    if (bugdDonouRow.DonouProcess == EstyDonouProcess.futonkago ||
-                        bugdDonouRow.DonouProcess == EstyDonouProcess.hoborou)
+                    if (bugdDonouRow.DonouProcess == EstyDonouProcess.Setting ||
+                        bugdDonouRow.DonouProcess == EstyDonouProcess.Remove)
                     {
-                        // For these two processes the TenninPlant condition has no backhoe
+                        // For these two processes the Above6m condition has no backhoe
                         // operation, so all four backhoe columns are blanked and locked.
-                        if (bugdDonouRow.DonouCondition == EstyDonouCondition.TenninPlant)
+                        if (bugdDonouRow.DonouCondition == EstyDonouCondition.Above6m)
                         {
                             // バックホウ運転なし
                             sheet.Cells[row, COL_BDRV, row, COL_BZAP].Text = "";
@@ -1117,8 +1117,8 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
                     SetBugaSpreadRow(row, bugaRubblenetRow);
 
                     // These processes have no backhoe operation at all, whatever the condition.
-                    if (bugaRubblenetRow.RubblenetProcess == EstyRubblenetProcess.hoborou ||
-                        bugaRubblenetRow.RubblenetProcess == EstyRubblenetProcess.hatsuju)
+                    if (bugaRubblenetRow.RubblenetProcess == EstyRubblenetProcess.Remove ||
+                        bugaRubblenetRow.RubblenetProcess == EstyRubblenetProcess.Setting)
                     {
                         // バックホウ運転なし
                         sheet.Cells[row, COL_BDRV, row, COL_BZAP].Text = "";
@@ -1223,7 +1223,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             // 土のう
             if (_referencesBook == ReferencesBookType.Dounou)
             {
-                tankaTable = setting.GetTable(ETankaCategory.Dounou);
+                tankaTable = setting.GetTable(ETankaCategory.Donou);
             }
             // ラブルネット
             else if (_referencesBook == ReferencesBookType.Rubblenet)
@@ -1471,7 +1471,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
                 // 指定ファイルに保存
                 GetDlgItem();
                 // The grid is read first, so the file holds the unsaved edits as well.
-                TankaSettingFile.Save(dlg.FilePath, ETankaType.Null, setting, "");
+                TankaSettingFile.Save(dlg.FilePath, ETankaType.All, setting, "");
             }
 
             // 基準書共通から単価を読み込み

@@ -11,9 +11,7 @@ using Dorlevel.Drawing.Entities;
 using FigG = Dorlevel.Applications.FutonKago.Forms.Drawers.FigureGenerator;
 using Dorlevel.Applications.FutonKago.Files;
 using GVec = Dorlevel.Geometry.Vector;
-using Dorlevel.Applications.FutonKago.Prints;
 using Dorlevel.Drawing.Matrix;
-using Dorlevel.Applications.FutonKago.Fkill;
 using FGM = Dorlevel.Applications.FutonKago.Forms.Drawers.FigureGenerator;
 
 namespace Dorlevel.Applications.FutonKago.Forms.Drawers
@@ -131,7 +129,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 
             // The ground is already added. At or before the kago transform step, nothing more is
             // drawn while the child form has zero width.
-            if (_getInputFlowOrder()[InputFlowType.KagoTransform] >= currentOrder)
+            if (_getInputFlowOrder()[InputFlowType.Structure] >= currentOrder)
             {
                 // かご形状変更以降のステップだったら...
                 if (_childFormClientRectangle.Value.Width == 0)
@@ -142,7 +140,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             }
 
             // 図の作図。 /////////////////////////////////////////////////////////////////
-            if (applicationData.InputMode == InputMode.BlockLayout)
+            if (applicationData.InputMode == InputMode.KagoPlacement)
             {
                 // 既設ブロックを描く。
                 enLayer = new EnLayer("既設ブロック");
@@ -159,7 +157,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             }
 
             // Soil appears only once the flow has reached the design earth pressure step.
-            if (_getInputFlowOrder()[InputFlowType.EnterDesignEarthPressure] <= currentOrder)
+            if (_getInputFlowOrder()[InputFlowType.BackSoil] <= currentOrder)
             {
                 // 地盤勾配入力ステップを過ぎている場合は...
                 // 背面土。
@@ -169,9 +167,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
                 g.AddBackSoilLayer(enLayer);
             }
 
-            // This is added after the soil layer, so for TypeB the existing blocks sit above the
+            // This is added after the soil layer, so for Free the existing blocks sit above the
             // soil in layer order.
-            if (_applicationData.Value.RetainingWall == RetainingWallType.TypeB)
+            if (_applicationData.Value.RetainingWall == RetainingWallType.Free)
             {
                 // タイプBの場合は...
                 // 既設ブロック。
@@ -183,9 +181,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             // かごを表示する。
             enLayer = new EnLayer("かご配置");
             partialView.Add(enLayer);
-            // The Door method lays out individual baskets. Every other method draws the wall as a
+            // The Manual method lays out individual baskets. Every other method draws the wall as a
             // quadrangle.
-            if (applicationData.KagoMethod == KagoMethodType.Door)
+            if (applicationData.KagoMethod == KagoMethodType.Manual)
             {
                 g.AddKagoLayoutLayer(enLayer);
             }
@@ -196,7 +194,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 
             // The cutting soil needs the same stage check as the back soil, plus both
             // earth-pressure flags.
-            if (_getInputFlowOrder()[InputFlowType.EnterDesignEarthPressure] <= currentOrder
+            if (_getInputFlowOrder()[InputFlowType.BackSoil] <= currentOrder
                 && _applicationData.Value.ConsidersEarthPressure
                 && _applicationData.Value.ConsidersEarthPressureCutting)
             {
@@ -207,7 +205,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             }
 
             // Water is added after the soil and basket layers.
-            if (_getInputFlowOrder()[InputFlowType.EnterWater] <= currentOrder)
+            if (_getInputFlowOrder()[InputFlowType.Water] <= currentOrder)
             {
                 // 注水ステップを過ぎているときは、背面土用レイヤーの下に表示する。
                 enLayer = new EnLayer("水位");
@@ -218,7 +216,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             // 寸法線を表示するかどうか？
             if (ProductInfo.DimensionLineVisible == false)
             {
-                if (_getInputFlowOrder()[InputFlowType.EnterDesignEarthPressure] <= currentOrder)
+                if (_getInputFlowOrder()[InputFlowType.BackSoil] <= currentOrder)
                 {
                     // 地盤勾配入力ステップを過ぎている場合は...
                     if (_applicationData.Value.ConsidersEarthPressure)
@@ -235,10 +233,10 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 
             // かご寸法線。
             enLayer = new EnLayer("かご配置寸法線");
-            // The dimension line method follows the same Door or quadrangle choice as the basket
+            // The dimension line method follows the same Manual or quadrangle choice as the basket
             // layer above.
             partialView.Add(enLayer);
-            if (applicationData.KagoMethod == KagoMethodType.Door)
+            if (applicationData.KagoMethod == KagoMethodType.Manual)
             {
                 g.AddKagoLayoutDimensionLineLayer(enLayer, false);
             }
@@ -247,7 +245,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
                 g.AddWallQuadrangleDimensionLineLayer(enLayer, false);
             }
 
-            if (_getInputFlowOrder()[InputFlowType.EnterDesignEarthPressure] <= currentOrder
+            if (_getInputFlowOrder()[InputFlowType.BackSoil] <= currentOrder
                 && _applicationData.Value.ConsidersEarthPressure)
             {
                 // 地盤勾配入力ステップを過ぎている場合は...
@@ -296,7 +294,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 
                 if (_applicationData.Value.ConsidersFruid
                     && _fileData.Value.FluidLayerVisible
-                    && _getInputFlowOrder()[InputFlowType.EnterWater] <= currentOrder)
+                    && _getInputFlowOrder()[InputFlowType.Water] <= currentOrder)
                 {
                     // 流体力。
                     enLayer = new EnLayer("流体力");
@@ -311,7 +309,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
                 }
 
                 // 土圧を考慮する場合。
-                if (_getInputFlowOrder()[InputFlowType.EnterDesignEarthPressure] <= currentOrder
+                if (_getInputFlowOrder()[InputFlowType.BackSoil] <= currentOrder
                     && _applicationData.Value.ConsidersEarthPressure)
                 {
                     // 試行くさび。
@@ -451,7 +449,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             // Without earth pressure, or before the design earth pressure step, the block-based
             // size is kept.
             if (_applicationData.Value.ConsidersEarthPressure == false
-                || _getInputFlowOrder()[InputFlowType.EnterDesignEarthPressure] > _getInputFlowOrder()[_fileData.Value.CurrentInputFlowStep])
+                || _getInputFlowOrder()[InputFlowType.BackSoil] > _getInputFlowOrder()[_fileData.Value.CurrentInputFlowStep])
             {
                 // 土圧を考慮するときに、かつ地盤勾配入力以降のステップなら次の処理を利用する。
                 return result;

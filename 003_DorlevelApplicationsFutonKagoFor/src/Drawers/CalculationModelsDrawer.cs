@@ -120,7 +120,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 
                 // With the partial-omission basket method each basket is laid out; otherwise the
                 // wall is drawn as a quadrilateral.
-                if ( this._applicationData.Value.KagoMethod == KagoMethodType.かごを一部省略する ) {
+                if ( this._applicationData.Value.KagoMethod == KagoMethodType.Manual ) {
                     generator.AddKagoLayoutLayer( layer );
                 }
                 else {

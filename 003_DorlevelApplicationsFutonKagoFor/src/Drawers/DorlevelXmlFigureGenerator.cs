@@ -88,7 +88,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
                 List<Vector> outline = new List<Vector>();
                 outline.Add(tools.GetBottomLeftOfBlock());
                 outline.Add(tools.GetBottomRightOfBlock());
-                if(data.KagoMethod == KagoMethodType.Semaru)
+                if(data.KagoMethod == KagoMethodType.Manual)
                 {
                     var point = tools.GetRightSidePointsOfKago(0, data.N * data.B);
                     outline.AddRange(point);

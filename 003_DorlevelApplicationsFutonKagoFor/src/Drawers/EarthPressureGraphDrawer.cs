@@ -9,8 +9,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
-using Dorlevel.CommonXml;
-using Dorlevel.Applications.FutonKago.Forms.XmlExport;
 using Dorlevel.Applications.FutonKago.Forms.Drawers;
 
 namespace Dorlevel.Applications.FutonKago.Forms.Drawers

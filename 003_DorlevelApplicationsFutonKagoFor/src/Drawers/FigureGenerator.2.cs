@@ -6,12 +6,8 @@ using Dorlevel.Drawing.Entities;
 using Dorlevel.Geometry;
 using Dorlevel.Applications.FutonKago.Data;
 using System.Drawing;
-using Dorlevel.Applications.FutonKago.Entities;
-using Dorlevel.Applications.FutonKago.Report;
 using Dorlevel.Applications.FutonKago.Files;
 using Dorlevel.Applications.FutonKago.Calc;
-using Dorlevel.Applications.FutonKago.Drawing.Entities;
-using Dorlevel.Applications.FutonKago.Configuration;
 
 
 namespace Dorlevel.Applications.FutonKago.Forms.Drawers
@@ -191,7 +187,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             layer.Add(h1Line);
 
             // B2==========================================================================================================================
-            if (isForReport || (!isForReport && data1.RetainingWall == RetainingWallType.測量結果線からハミ線まで間隔を設定する))
+            if (isForReport || (!isForReport && data1.RetainingWall == RetainingWallType.Gravity))
             {
                 // 最下段のかご幅
                 double bottomWidth = tools.GetBottomWidthOfBlock();
@@ -215,10 +211,10 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             // B1==========================================================================================================================
             // 最上段かごの左端から最上段かごの右端までの間を、「上端かご幅」で埋める寸法線にする。
                 // 笠ずりライン Y軸後方への距離
-                if (!data1.ConsidersEarthPressure || _getInputFlowOrder()[InputFlowType.BackWall] > currentOrder)
+                if (!data1.ConsidersEarthPressure || _getInputFlowOrder()[InputFlowType.BackSoil] > currentOrder)
                 {
                     var topLineP3 = topRight;
-                    if (data1.RetainingWall == RetainingWallType.フリー配置)
+                    if (data1.RetainingWall == RetainingWallType.Free)
                     {
                         // In free placement, if the last back border point and the top basket's
                         // point 1 differ in height by more than 1e-10, the right end of B1 is
@@ -245,7 +241,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 
                 // N1勾配の背面で斜面があるパターン
 
-                if (!isForReport && data1.RetainingWall != RetainingWallType.フリー配置)
+                if (!isForReport && data1.RetainingWall != RetainingWallType.Free)
                 {
                     // This point is where the slope through topLeft meets y = 0, at x = topLeft.X
                     // - topLeft.Y * N1. For example, topLeft (1, 3) with N1 = 0.5 gives (-0.5, 0).
@@ -310,7 +306,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             layer.Add(verticalLine);
 
             // 横寸法線1
-            if (_getInputFlowOrder()[InputFlowType.BackWall] > currentOrder)
+            if (!applicationData.ConsidersEarthPressure || _getInputFlowOrder()[InputFlowType.BackSoil] > currentOrder)
             {
                 string format2 = isForReport ? "B1={0}" : "{0}";
                 var t = new EnHorizontalDimensionLine(p2, points[2], points[2].Y + 40 / ScreenScale / PaperScreen, string.Format(format2, this._applicationData.Value.B1 * 1000), DrawTools2.GetFont("寸法線フォント"), DrawTools2.GetBrush("寸法線ブラシ"), DrawTools2.GetPen("寸法線矢印ペン"), DrawTools2.GetPen("寸法線ペン"));
@@ -320,7 +316,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             }
 
             // 横寸法線2
-            if (applicationData.RetainingWall == RetainingWallType.測量結果線からハミ線まで間隔を設定する)
+            if (applicationData.RetainingWall == RetainingWallType.Gravity)
             {
                 string format = isForReport ? "B2={0}" : "{0}";
                 Vector p3 = points[0];
@@ -360,7 +356,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
         public void AddWallQuadrangleLayer(IEnLayer layer)
         {
             // Only the wall type has a single quadrangle outline; any other method is rejected.
-            if(_applicationData.Value.KagoMethod != KagoMethodType.壁面型)
+            if(_applicationData.Value.KagoMethod != KagoMethodType.Quadrangle)
 			{
                 throw new ArgumentException("Invalid FutonkagoApplicationData.KagoMethod");
             }
@@ -536,7 +532,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             }
 
 			// Free placement has its own soil shape, so it returns after drawing that.
-			if (_applicationData.Value.RetainingWall == RetainingWallType.フリー配置)
+			if (_applicationData.Value.RetainingWall == RetainingWallType.Free)
 			{
 				AddBackSoilLayerForFreePlacement(layer);
 				return;
@@ -583,7 +579,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 
             // 田んぼ状の座標を取得
             Vector p2;
-            if (applicationData.RetainingWall == RetainingWallType.フリー配置)
+            if (applicationData.RetainingWall == RetainingWallType.Free)
             {
                 p2 = new Vector(applicationData.ExistingBlockWidth + applicationData.Bc, 0);
             }

@@ -40,15 +40,13 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
                     dimSubEnd = behindSoilUpperPoints[3] + new Vector(_applicationData.Value.L2, 0);
                 }
 
-                // The two 20-unit sizes are divided by ScreenScale and multiplied by PaperScreen,
-                // so they scale with the drawing scale; the dimension offsets elsewhere divide by
-                // PaperScreen instead.
+                // The two 20-pixel sizes are turned into model units like every other screen offset.
                 var surchargeText = EnSurchargeLoad.CreateInEvenIntervlalsMode2(
                     dimSubStart,
                     dimSubEnd,
                     string.Format(string.Format(downLoadTemplate, _applicationData.Value.Q)),
-                    ((20 / this.ScreenScale) * this.PaperScreen),
-                    ((20 / this.ScreenScale) * this.PaperScreen),
+                    (20 / this.ScreenScale / this.PaperScreen),
+                    (20 / this.ScreenScale / this.PaperScreen),
                     20,
                     DrawTools2.GetPen("上載荷重ペン"), DrawTools2.GetPen("上載荷重矢印ペン"), DrawTools2.GetFont("寸法線フォント"), DrawTools2.GetBrush("上載荷重ブラシ"));
                 surchargeText.CloseRightArrow = l2Visible;
@@ -73,7 +71,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             Vector smallLeft;
             // For a steel retaining wall the Bc line starts at the existing block width on the
             // baseline; otherwise it starts at the bottom-right corner of the block.
-            if (ad.RetainingWall == RetainingWallType.Steel)
+            if (ad.RetainingWall == RetainingWallType.Free)
             {
                 smallLeft = new Vector(_applicationData.Value.ExistingBlockWidth, 0);
             }
@@ -176,7 +174,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             {
                 distance = 80 + WaterLeftWidth;
             }
-            if (_applicationData.Value.RetainingWall == RetainingWallType.Steel)
+            if (_applicationData.Value.RetainingWall == RetainingWallType.Free)
             {// 止水矢板の場合
                 // The two heights are treated as equal within 1e-10, so floating-point rounding
                 // does not add an extra dimension column.
@@ -229,7 +227,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 
                 // 止水矢板リージョン
 
-                if (_applicationData.Value.RetainingWall == RetainingWallType.Steel)
+                if (_applicationData.Value.RetainingWall == RetainingWallType.Free)
                 {
                     Vector existingBlockRightTop = dimHwDimHFirst;
                     // The dimension runs to the back border only when that border is higher than
@@ -342,8 +340,8 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
                     dimSubStart,
                     dimSubEnd,
                     string.Format(string.Format(downLoadTemplate, _applicationData.Value.Q)),
-                    ((20 / this.ScreenScale) * this.PaperScreen),
-                    ((20 / this.ScreenScale) * this.PaperScreen),
+                    (20 / this.ScreenScale / this.PaperScreen),
+                    (20 / this.ScreenScale / this.PaperScreen),
                     20,
                     DrawTools2.GetPen("上載荷重ペン"), DrawTools2.GetPen("上載荷重矢印ペン"), DrawTools2.GetFont("寸法線フォント"), DrawTools2.GetBrush("上載荷重ブラシ"));
                 surchargeText.CloseRightArrow = l2Visible;
@@ -357,7 +355,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
                 var dimBSecondOrigin = tools.GetTopRightOfBlock();
                 var dimBSecond = dimBSecondOrigin;
 
-                if (_applicationData.Value.RetainingWall == RetainingWallType.Steel)
+                if (_applicationData.Value.RetainingWall == RetainingWallType.Free)
                 {
                     // For a steel wall whose back border ends left of the top-right corner at a
                     // different height, B1 ends at the border height. The label still shows the

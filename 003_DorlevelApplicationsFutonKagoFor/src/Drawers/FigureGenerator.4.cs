@@ -328,7 +328,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 						var line = new EnLine
 							(
 							new Vector(_pwv1Points[1].X + resultData.EachRow[0].WaterPressure.BackXArm.Value, resultData.EachRow[0].WaterPressure.BackYArm.Value),
-                            new Vector(_pwv1Points[1].X + resultData.EachRow[0].WaterPressure.BackXArm.Value, resultData.EachRow[0].WaterPressure.BackYArm.Value - 25 / ScreenScale / PaperScreen * (_applicationData.Value.RetainingWall == RetainingWallType.Plus ? -1 : 1)),
+                            new Vector(_pwv1Points[1].X + resultData.EachRow[0].WaterPressure.BackXArm.Value, resultData.EachRow[0].WaterPressure.BackYArm.Value - 25 / ScreenScale / PaperScreen * (_applicationData.Value.RetainingWall == RetainingWallType.Gravity ? -1 : 1)),
 							DrawTools2.GetPen("水圧矢印")
 							);
 						layer.Add(line);
@@ -360,9 +360,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             KagoDrawingTools tools = new KagoDrawingTools(data, resultData);
 
             double xFront = 0;
-			// For RetainingWallType.Minus the front hatching is anchored at the block's
+			// For RetainingWallType.Free the front hatching is anchored at the block's
 			// bottom-left. For other types it is anchored at x = 0.
-			if (_applicationData.Value.RetainingWall == RetainingWallType.Minus)
+			if (_applicationData.Value.RetainingWall == RetainingWallType.Free)
 			{
 				xFront = tools.GetBottomLeftOfBlock().X;
 			}
@@ -457,7 +457,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             KagoDrawingTools tools = new KagoDrawingTools(data, resultData);
 
             double xFront = 0;
-			if (_applicationData.Value.RetainingWall == RetainingWallType.Minus)
+			if (_applicationData.Value.RetainingWall == RetainingWallType.Free)
 			{
 				xFront = tools.GetBottomLeftOfBlock().X;
 			}

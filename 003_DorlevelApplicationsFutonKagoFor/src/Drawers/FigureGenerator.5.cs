@@ -31,7 +31,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 
             var offset = new Vector(0, 0);
 
-            if (applicationData.ReferenceBook != ReferencesBookType.None)
+            if (applicationData.ReferenceBook != ReferencesBookType.Dourodokou)
             {
                 var index = 0;
                 // rowIndex is nullable. If it is null the comparison is false and the loop does
@@ -44,13 +44,13 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
                 // the placement polygons are stored row after row, and RowN gives how many each
                 // row holds.
                 offset = resultData.KagoPlacementPolygons[index].Points[0];
-                if (applicationData.RetainingWall == RetainingWallType.提体_前面小段)
+                if (applicationData.RetainingWall == RetainingWallType.Leaning)
                 {
                     // For the front-berm wall the origin shifts left by N1·H. For example, N1=0.5
                     // and H=2.0 give a shift of -1.0.
                     offset += new Vector(-applicationData.N1 * applicationData.H, 0);
                 }
-                else if (applicationData.RetainingWall == RetainingWallType.提体_背面)
+                else if (applicationData.RetainingWall == RetainingWallType.Free)
                 {
                     // For the back-of-embankment wall the drawing shifts right by the width of the
                     // existing block.
@@ -107,7 +107,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 
             var offset = new Vector(0, 0);
 
-            if (applicationData.ReferenceBook != ReferencesBookType.None)
+            if (applicationData.ReferenceBook != ReferencesBookType.Dourodokou)
             {
                 var index = 0;
                 for (var r = 0; r < rowIndex; ++r)
@@ -115,11 +115,11 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
                     index += applicationData.RowN[r];
                 }
                 offset = resultData.KagoPlacementPolygons[index].Points[0];
-                if (applicationData.RetainingWall == RetainingWallType.提体_前面小段)
+                if (applicationData.RetainingWall == RetainingWallType.Leaning)
                 {
                     offset += new Vector(-applicationData.N1 * applicationData.H, 0);
                 }
-                else if (applicationData.RetainingWall == RetainingWallType.提体_背面)
+                else if (applicationData.RetainingWall == RetainingWallType.Free)
                 {
                     offset += new Vector(applicationData.ExistingBlockWidth, 0);
                 }
@@ -154,7 +154,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             }
 
             // 背面境界線
-            if (applicationData.RetainingWall == RetainingWallType.提体_背面)
+            if (applicationData.RetainingWall == RetainingWallType.Free)
             {
                 var backBorderLine1 = this._applicationData.Value.BackBorderLine;
                 if (backBorderLine1 != null)
@@ -212,7 +212,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             var applicationData = this._applicationData.Value;
             var resultData = this._resultData.Value;
 
-            if (applicationData.RetainingWall != RetainingWallType.提体_背面)
+            if (applicationData.RetainingWall != RetainingWallType.Free)
             {
                 var blockPoints = this.getBlockAreaPoints();
 
@@ -241,7 +241,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             var drawingTools = new KagoDrawingTools(applicationData, resultData);
 
             // ラグ幅による土圧の作用位置
-            if (applicationData.RetainingWall == RetainingWallType.提体_背面 && 0 < applicationData.ExistingBlockWidth)
+            if (applicationData.RetainingWall == RetainingWallType.Free && 0 < applicationData.ExistingBlockWidth)
             {
                 // Shows where pressure acts once the existing block width is accounted for.
                 // BackBorderLine must be non-null here, because Last() throws on null.
@@ -285,7 +285,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
                 // The α vertex is the third corner of the block area. For the back-of-embankment
                 // wall it is the end of the back boundary, shifted by the block width.
                 var candidate = getBlockAreaPoints()[2];
-                if (applicationData.RetainingWall == RetainingWallType.提体_背面)
+                if (applicationData.RetainingWall == RetainingWallType.Free)
                 {
                     candidate = applicationData.BackBorderLine.Last() + new Vector(applicationData.ExistingBlockWidth, 0);
                 }
@@ -371,7 +371,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             var zero = getBlockAreaPoints()[0];
             // Arm distances are measured from the block's lower-left corner. For the
             // back-of-embankment wall that corner comes from the drawing tools instead.
-            if (applicationData.RetainingWall == RetainingWallType.提体_背面)
+            if (applicationData.RetainingWall == RetainingWallType.Free)
             {
                 zero = drawingTools.GetBottomLeftOfBlock();
             }

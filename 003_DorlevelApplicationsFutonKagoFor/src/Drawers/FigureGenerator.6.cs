@@ -17,7 +17,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 
 			// 既設擁壁の場合の土圧作用位置線を引く
 			if (
-				affectData.RetainingWall == RetainingWallType.DorokoJohgen &&
+				affectData.RetainingWall == RetainingWallType.Free &&
 				0 < affectData.ExistingBlockWidth)
 			{
 				// The trial-wedge point is shifted left by the existing block width, so the line
@@ -25,7 +25,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 				EnLine trialWedgeLine = new EnLine(
 					dt.GetTrialWedgePoint() - new Vector(affectData.ExistingBlockWidth, 0),
 					affectData.BackBorderLine.Last(),
-					this.DrawTools2.GetPen("土圧作用位置線ペン"));
+					DrawTools2.GetPen("土圧作用位置線ペン"));
 				layer.Add(trialWedgeLine);
 			}
 
@@ -39,12 +39,12 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 					_earthPressurePoints[0],
 					new Vector(100, 0),
 					_earthPressurePoints[_earthPressurePoints.Count - 2],
-					16,
+					16 / ScreenScale / PaperScreen,
 					string.Format("ω={0:0.0}°", johoData.EachRow[0].Doatsu.MaxDoatsu().Omega),
-					this.DrawTools2.Get<int>("角度寸法線フォントサイズ") + 2,
-					this.DrawTools2.GetFont("寸法線フォント2"),
-					this.DrawTools2.GetPen("角度寸法線ペン"),
-					this.DrawTools2.GetBrush("寸法線ブラシ"));
+					DrawTools2.Get<int>("角度寸法線フォントサイズ") + 2,
+					DrawTools2.GetFont("寸法線フォント2"),
+					DrawTools2.GetPen("角度寸法線ペン"),
+					DrawTools2.GetBrush("寸法線ブラシ"));
 				ad.TextPosition = 0;
 				ad.TextAlignment = System.Drawing.StringAlignment.Near;
 				ad.TextLineAlignment = System.Drawing.StringAlignment.Near;
@@ -55,7 +55,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 				EnLine ld = new EnLine(
 					_earthPressurePoints[0],
 					_earthPressurePoints[0] + new Vector(45 / ScreenScale / PaperScreen, 0),
-					this.DrawTools2.GetPen("角度寸法線ペン"));
+					DrawTools2.GetPen("角度寸法線ペン"));
 				layer.Add(ld);
 			}
 
@@ -63,7 +63,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 			if (!affectData.SpecifyAlpha)
 			{
 				Vector g = this.getBlockAreaPoints()[2];
-				if (affectData.RetainingWall == RetainingWallType.DorokoJohgen)
+				if (affectData.RetainingWall == RetainingWallType.Free)
 				{
 					// For an existing-wall base, the ground-angle vertex is the last back-border
 					// point shifted right by the existing block width, not the block corner.
@@ -73,7 +73,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 				EnLine f = new EnLine(
 					g,
 					g2,
-					this.DrawTools2.GetPen("角度寸法線ペン"));
+					DrawTools2.GetPen("角度寸法線ペン"));
 				layer.Add(f);
 
 				Vector arv12 = g;
@@ -94,12 +94,12 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 					arv12,
 					arv1,
 					arv2,
-					16,
+					16 / ScreenScale / PaperScreen,
 					"",
-					this.DrawTools2.Get<int>("角度寸法線フォントサイズ"),
-					this.DrawTools2.GetFont("寸法線フォント2"),
-					this.DrawTools2.GetPen("角度寸法線ペン"),
-					this.DrawTools2.GetBrush("寸法線ブラシ"));
+					DrawTools2.Get<int>("角度寸法線フォントサイズ"),
+					DrawTools2.GetFont("寸法線フォント2"),
+					DrawTools2.GetPen("角度寸法線ペン"),
+					DrawTools2.GetBrush("寸法線ブラシ"));
 				ak.TextPosition = 0;
 				ak.TextAlignment = System.Drawing.StringAlignment.Near;
 				ak.TextLineAlignment = System.Drawing.StringAlignment.Near;
@@ -149,8 +149,8 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 				EnFixedFontSizeText h = new EnFixedFontSizeText(
 					string.Format("α={0:0.000}°", johoData.EachRow[0].Doatsu.Alpha),
 					arv1v4,
-					this.DrawTools2.GetFont("角度寸法線フォント"),
-					this.DrawTools2.GetBrush("寸法線ブラシ"));
+					DrawTools2.GetFont("角度寸法線フォント"),
+					DrawTools2.GetBrush("寸法線ブラシ"));
 				h.Alignment = System.Drawing.StringAlignment.Near;
 				h.LineAlignment = johoData.EachRow[0].Alpha <= 0.0000000001 ? System.Drawing.StringAlignment.Far : System.Drawing.StringAlignment.Center;
 				// This unconditional assignment overrides the alignment chosen on the line above,
@@ -161,7 +161,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 
 			// 土圧作用位置（堅壁から）
 			Vector p = this.getBlockAreaPoints()[0];
-			if (affectData.RetainingWall == RetainingWallType.DorokoJohgen)
+			if (affectData.RetainingWall == RetainingWallType.Free)
 			{
 				p = dt.GetBottomLeftOfBlock();
 			}
@@ -174,16 +174,16 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 			EnLine e = new EnLine(
 				new Vector(x, y + (2 / ScreenScale / PaperScreen)),
 				new Vector(x, y + (25 / ScreenScale / PaperScreen)),
-				this.DrawTools2.GetPen("pvラインペン"));
+				DrawTools2.GetPen("pvラインペン"));
 			layer.Add(e);
 			// x矢印
 			EnLine n = new EnLine(
 				new Vector(x + (2 / ScreenScale / PaperScreen), y),
 				new Vector(x + (25 / ScreenScale / PaperScreen), y),
-				this.DrawTools2.GetPen("pvラインペン"));
+				DrawTools2.GetPen("pvラインペン"));
 			layer.Add(n);
 			// p文字
-			EnFixedFontSizeText i = new EnFixedFontSizeText("P", e.P2, this.DrawTools2.GetFont("pvフォント"), this.DrawTools2.GetBrush("pvブラシ"));
+			EnFixedFontSizeText i = new EnFixedFontSizeText("P", e.P2, DrawTools2.GetFont("pvフォント"), DrawTools2.GetBrush("pvブラシ"));
 			i.Alignment = System.Drawing.StringAlignment.Center;
 			i.LineAlignment = System.Drawing.StringAlignment.Near;
 			layer.Add(i);
@@ -191,8 +191,8 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 			EnFixedFontSizeText j = new EnFixedFontSizeText(
 				"Ⅴ",
 				e.P2 + new Vector(10 / ScreenScale / PaperScreen, 1 / ScreenScale / PaperScreen),
-				this.DrawTools2.GetFont("pvフォント2"),
-				this.DrawTools2.GetBrush("pvブラシ"));
+				DrawTools2.GetFont("pvフォント2"),
+				DrawTools2.GetBrush("pvブラシ"));
 			j.Alignment = System.Drawing.StringAlignment.Center;
 			j.LineAlignment = System.Drawing.StringAlignment.Near;
 			layer.Add(j);
@@ -200,8 +200,8 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 			EnFixedFontSizeText u = new EnFixedFontSizeText(
 				"P",
 				n.P2,
-				this.DrawTools2.GetFont("pvフォント"),
-				this.DrawTools2.GetBrush("pvブラシ"));
+				DrawTools2.GetFont("pvフォント"),
+				DrawTools2.GetBrush("pvブラシ"));
 			u.Alignment = System.Drawing.StringAlignment.Near;
 			u.LineAlignment = System.Drawing.StringAlignment.Center;
 			layer.Add(u);
@@ -209,8 +209,8 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 			EnFixedFontSizeText v = new EnFixedFontSizeText(
 				"H",
 				n.P2 + new Vector(10 / ScreenScale / PaperScreen, -1 / ScreenScale / PaperScreen),
-				this.DrawTools2.GetFont("pvフォント2"),
-				this.DrawTools2.GetBrush("pvブラシ"));
+				DrawTools2.GetFont("pvフォント2"),
+				DrawTools2.GetBrush("pvブラシ"));
 			v.Alignment = System.Drawing.StringAlignment.Near;
 			v.LineAlignment = System.Drawing.StringAlignment.Center;
 			layer.Add(v);
@@ -226,12 +226,12 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 				ScreenScale / PaperScreen,
 				newPoint.X + 120 / ScreenScale / PaperScreen,
 				string.Format("y={0}", System.Math.Round(johoData.EachRow[0].Doatsu.YArm * 1000)),
-				this.DrawTools2.GetFont("寸法線フォント"),
-				this.DrawTools2.GetBrush("寸法線ブラシ"),
-				this.DrawTools2.GetPen("寸法線矢印ペン"),
-				this.DrawTools2.GetPen("寸法線ペン"));
-			yDimLine.DistanceOfAssistLine = this.DrawTools2.Get<double>("寸法線-補助線離れ") / ScreenScale;
-			yDimLine.ExtensionLength = this.DrawTools2.Get<double>("寸法線-補助線延長") / ScreenScale;
+				DrawTools2.GetFont("寸法線フォント"),
+				DrawTools2.GetBrush("寸法線ブラシ"),
+				DrawTools2.GetPen("寸法線矢印ペン"),
+				DrawTools2.GetPen("寸法線ペン"));
+			yDimLine.DistanceOfAssistLine = DrawTools2.Get<double>("寸法線-補助線離れ") / ScreenScale;
+			yDimLine.ExtensionLength = DrawTools2.Get<double>("寸法線-補助線延長") / ScreenScale;
 			yDimLine.DistanceOfTextOnScreen = 2;
 			layer.Add(yDimLine);
 
@@ -239,12 +239,12 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 			// X寸法線
 			var xDimLine = new EnHorizontalDimensionLine(p, new Vector(x, 0), -60 / ScreenScale / PaperScreen,
 				string.Format("x={0}", System.Math.Round(johoData.EachRow[0].Doatsu.XArm * 1000)),
-				this.DrawTools2.GetFont("寸法線フォント"),
-				this.DrawTools2.GetBrush("寸法線ブラシ"),
-				this.DrawTools2.GetPen("寸法線矢印ペン"),
-				this.DrawTools2.GetPen("寸法線ペン"));
-			xDimLine.DistanceOfAssistLine = this.DrawTools2.Get<double>("寸法線-補助線離れ") / ScreenScale;
-			xDimLine.ExtensionLength = this.DrawTools2.Get<double>("寸法線-補助線延長") / ScreenScale;
+				DrawTools2.GetFont("寸法線フォント"),
+				DrawTools2.GetBrush("寸法線ブラシ"),
+				DrawTools2.GetPen("寸法線矢印ペン"),
+				DrawTools2.GetPen("寸法線ペン"));
+			xDimLine.DistanceOfAssistLine = DrawTools2.Get<double>("寸法線-補助線離れ") / ScreenScale;
+			xDimLine.ExtensionLength = DrawTools2.Get<double>("寸法線-補助線延長") / ScreenScale;
 			layer.Add(xDimLine);
 
 			var dimFixY = _backSoilUpperPoints[3].Y + 60 / ScreenScale / PaperScreen;
@@ -263,12 +263,12 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 				bqLeft = _backSoilUpperPoints[3] + new Vector(affectData.L1, 0) + new Vector(0, qVisible ? 29 / ScreenScale / PaperScreen : 0);
 				bqRight = _backSoilUpperPoints[3] + new Vector(affectData.L1 + _resultData.Value.EachRow[0].Doatsu.MaxDoatsu().Bq, 0) + new Vector(0, qVisible ? 29 / ScreenScale / PaperScreen : 0);
 				EnHorizontalDimensionLine bq = new EnHorizontalDimensionLine(bqLeft, bqRight, dimFixY, s1,
-					this.DrawTools2.GetFont("寸法線フォント"),
-					this.DrawTools2.GetBrush("寸法線ブラシ"),
-					this.DrawTools2.GetPen("寸法線矢印ペン"),
-					this.DrawTools2.GetPen("寸法線ペン"));
-				bq.DistanceOfAssistLine = this.DrawTools2.Get<double>("寸法線-補助線離れ") / ScreenScale;
-				bq.ExtensionLength = this.DrawTools2.Get<double>("寸法線-補助線延長") / ScreenScale;
+					DrawTools2.GetFont("寸法線フォント"),
+					DrawTools2.GetBrush("寸法線ブラシ"),
+					DrawTools2.GetPen("寸法線矢印ペン"),
+					DrawTools2.GetPen("寸法線ペン"));
+				bq.DistanceOfAssistLine = DrawTools2.Get<double>("寸法線-補助線離れ") / ScreenScale;
+				bq.ExtensionLength = DrawTools2.Get<double>("寸法線-補助線延長") / ScreenScale;
 				bq.AutoFontSize = false;
 				if (!this.isBqDimensionTextUpper)
 				{
@@ -295,12 +295,12 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 
 				string s2 = string.Format(string.Format(this._isForReport ? "Bq2={0:0}" : "{0:0}", johoData.EachRow[0].Doatsu.MaxDoatsu().Bq2 * 1000), new object[0]);
 				EnHorizontalDimensionLine bqBq = new EnHorizontalDimensionLine(fromXBq2, toXBq2, dimFixY, s2,
-					this.DrawTools2.GetFont("寸法線フォント"),
-					this.DrawTools2.GetBrush("寸法線ブラシ"),
-					this.DrawTools2.GetPen("寸法線矢印ペン"),
-					this.DrawTools2.GetPen("寸法線ペン"));
-				bqBq.DistanceOfAssistLine = this.DrawTools2.Get<double>("寸法線-補助線離れ") / ScreenScale;
-				bqBq.ExtensionLength = this.DrawTools2.Get<double>("寸法線-補助線延長") / ScreenScale;
+					DrawTools2.GetFont("寸法線フォント"),
+					DrawTools2.GetBrush("寸法線ブラシ"),
+					DrawTools2.GetPen("寸法線矢印ペン"),
+					DrawTools2.GetPen("寸法線ペン"));
+				bqBq.DistanceOfAssistLine = DrawTools2.Get<double>("寸法線-補助線離れ") / ScreenScale;
+				bqBq.ExtensionLength = DrawTools2.Get<double>("寸法線-補助線延長") / ScreenScale;
 				bqBq.AutoFontSize = false;
 				// The Bq2 label goes on the opposite side from Bq when both are drawn, so the two
 				// texts do not overlap. When Bq is absent (bqLeft empty), the XOR flips the rule
@@ -325,7 +325,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 			FutonKagoApplicationData affectData = this._applicationData.Value;
 			KagoDrawingTools tool = new KagoDrawingTools(this._applicationData.Value, this._resultData.Value);
 			double marginX = 0;
-			if (affectData.RetainingWall == RetainingWallType.DorokoJohgen)
+			if (affectData.RetainingWall == RetainingWallType.Free)
 			{
 				marginX = tool.GetBottomLeftOfBlock().X;
 			}
@@ -365,9 +365,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 
 				Vector aD1Middle = Vector.Middle(aD1Line1Point1, aD1Line1Point2);
 				Vector aD1Middle1 = aD1Middle - new Vector(20 / ScreenScale, 0);
-				EnLine d1ArrowLine = new EnLine(aD1Middle, aD1Middle1, this.DrawTools2.GetPen("作用位置線ペン"));
+				EnLine d1ArrowLine = new EnLine(aD1Middle, aD1Middle1, DrawTools2.GetPen("作用位置線ペン"));
 				layer.Add(d1ArrowLine);
-				EnFixedFontSizeText d1Text = new EnFixedFontSizeText("D1", aD1Middle1, this.DrawTools2.GetFont("pvフォント"), this.DrawTools2.GetBrush("pvブラシ"));
+				EnFixedFontSizeText d1Text = new EnFixedFontSizeText("D1", aD1Middle1, DrawTools2.GetFont("pvフォント"), DrawTools2.GetBrush("pvブラシ"));
 				d1Text.Alignment = System.Drawing.StringAlignment.Far;
 				d1Text.LineAlignment = System.Drawing.StringAlignment.Center;
 				layer.Add(d1Text);
@@ -382,12 +382,12 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 					aD1To,
 					aD1From.X - 38 / ScreenScale,
 					string.Format("y1={0}", aD1Middle1.Y * 1000),
-					this.DrawTools2.GetFont("寸法線フォント"),
-					this.DrawTools2.GetBrush("寸法線ブラシ"),
-					this.DrawTools2.GetPen("寸法線矢印ペン"),
-					this.DrawTools2.GetPen("寸法線ペン"));
-				dim.DistanceOfAssistLine = this.DrawTools2.Get<double>("寸法線-補助線離れ") / ScreenScale;
-				dim.ExtensionLength = this.DrawTools2.Get<double>("寸法線-補助線延長") / ScreenScale;
+					DrawTools2.GetFont("寸法線フォント"),
+					DrawTools2.GetBrush("寸法線ブラシ"),
+					DrawTools2.GetPen("寸法線矢印ペン"),
+					DrawTools2.GetPen("寸法線ペン"));
+				dim.DistanceOfAssistLine = DrawTools2.Get<double>("寸法線-補助線離れ") / ScreenScale;
+				dim.ExtensionLength = DrawTools2.Get<double>("寸法線-補助線延長") / ScreenScale;
 				layer.Add(dim);
 
 				// D2 is drawn only without earth pressure, and either with no water shield or with
@@ -400,9 +400,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 					Vector aD2Line1Point2 = d2Line1Point2 + new Vector(20 / ScreenScale, 0);
 					Vector aD2Middle = Vector.Middle(aD2Line1Point1, aD2Line1Point2);
 					Vector aD2Middle1 = aD2Middle + new Vector(20 / ScreenScale, 0);
-					EnLine d2ArrowLine = new EnLine(aD2Middle, aD2Middle1, this.DrawTools2.GetPen("作用位置線ペン"));
+					EnLine d2ArrowLine = new EnLine(aD2Middle, aD2Middle1, DrawTools2.GetPen("作用位置線ペン"));
 					layer.Add(d2ArrowLine);
-					EnFixedFontSizeText d2Text = new EnFixedFontSizeText("D2", aD2Middle1 + new Vector(2 / ScreenScale, 0), this.DrawTools2.GetFont("pvフォント"), this.DrawTools2.GetBrush("pvブラシ"));
+					EnFixedFontSizeText d2Text = new EnFixedFontSizeText("D2", aD2Middle1 + new Vector(2 / ScreenScale, 0), DrawTools2.GetFont("pvフォント"), DrawTools2.GetBrush("pvブラシ"));
 					d2Text.Alignment = System.Drawing.StringAlignment.Near;
 					d2Text.LineAlignment = System.Drawing.StringAlignment.Center;
 					layer.Add(d2Text);
@@ -414,12 +414,12 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 						aD2To,
 						aD2From.X + 32 / ScreenScale,
 						string.Format("y2={0}", aD2Middle1.Y * 1000),
-						this.DrawTools2.GetFont("寸法線フォント"),
-						this.DrawTools2.GetBrush("寸法線ブラシ"),
-						this.DrawTools2.GetPen("寸法線矢印ペン"),
-						this.DrawTools2.GetPen("寸法線ペン"));
-					dim2.DistanceOfAssistLine = this.DrawTools2.Get<double>("寸法線-補助線離れ") / ScreenScale;
-					dim2.ExtensionLength = this.DrawTools2.Get<double>("寸法線-補助線延長") / ScreenScale;
+						DrawTools2.GetFont("寸法線フォント"),
+						DrawTools2.GetBrush("寸法線ブラシ"),
+						DrawTools2.GetPen("寸法線矢印ペン"),
+						DrawTools2.GetPen("寸法線ペン"));
+					dim2.DistanceOfAssistLine = DrawTools2.Get<double>("寸法線-補助線離れ") / ScreenScale;
+					dim2.ExtensionLength = DrawTools2.Get<double>("寸法線-補助線延長") / ScreenScale;
 					layer.Add(dim2);
 				}
 			}

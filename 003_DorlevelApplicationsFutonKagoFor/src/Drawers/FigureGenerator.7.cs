@@ -1,6 +1,5 @@
 using System.Drawing;
 using Dorlevel.Applications.FutonKago.Data;
-using Dorlevel.Applications.FutonKago.Prints;
 using Dorlevel.ComponentModel;
 using Dorlevel.Drawing;
 using Dorlevel.Drawing.Entities;
@@ -23,9 +22,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 			FutonKagoApplicationResultData result = _resultData.Value;
 			KagoDrawingTools tools = new KagoDrawingTools(_applicationData.Value, _resultData.Value);
 			double num = 0.0;
-			// The wall face starts at x = 0 unless the wall type is 強制法. For that type the left
+			// The wall face starts at x = 0 unless the wall type is Free. For that type the left
 			// edge is taken from the bottom-left corner of the block.
-			if (data.RetainingWall == RetainingWallType.強制法)
+			if (data.RetainingWall == RetainingWallType.Free)
 			{
 				num = tools.GetBottomLeftOfBlock().X;
 			}
@@ -268,11 +267,11 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 					backArm = value.EachRow[0].WaterPressure.BackXArm;
 					double num5 = x10 + backArm.Value;
 					backArm = value.EachRow[0].WaterPressure.BackYArm;
-					// For 片持ち梁式 the label and tick flip to above the action point, with the sign
+					// For Gravity the label and tick flip to above the action point, with the sign
 					// set to -1. For other wall types they sit below it.
-					EnFixedFontSizeText enFixedFontSizeText3 = new EnFixedFontSizeText("Pwv2", new Vector(num5, backArm.Value - 25.0 / ScreenScale / PaperScreen * ((applicationData.RetainingWall == RetainingWallType.片持ち梁式) ? (-1) : 1)) + blockOffset, DrawTools2.GetFont("pvフォント"), DrawTools2.GetBrush("pvブラシ"));
+					EnFixedFontSizeText enFixedFontSizeText3 = new EnFixedFontSizeText("Pwv2", new Vector(num5, backArm.Value - 25.0 / ScreenScale / PaperScreen * ((applicationData.RetainingWall == RetainingWallType.Gravity) ? (-1) : 1)) + blockOffset, DrawTools2.GetFont("pvフォント"), DrawTools2.GetBrush("pvブラシ"));
 					enFixedFontSizeText3.Alignment = StringAlignment.Center;
-					enFixedFontSizeText3.LineAlignment = ((applicationData.RetainingWall == RetainingWallType.片持ち梁式) ? StringAlignment.Near : StringAlignment.Far);
+					enFixedFontSizeText3.LineAlignment = ((applicationData.RetainingWall == RetainingWallType.Gravity) ? StringAlignment.Near : StringAlignment.Far);
 					layer.Add(enFixedFontSizeText3);
 					double x11 = _pwv1Points[1].X;
 					backArm = value.EachRow[0].WaterPressure.BackXArm;
@@ -283,7 +282,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 					backArm = value.EachRow[0].WaterPressure.BackXArm;
 					double x14 = x13 + backArm.Value;
 					backArm = value.EachRow[0].WaterPressure.BackYArm;
-					Vector vector10 = new Vector(x14, backArm.Value - 25.0 / ScreenScale / PaperScreen * ((applicationData.RetainingWall == RetainingWallType.片持ち梁式) ? (-1) : 1)) + blockOffset;
+					Vector vector10 = new Vector(x14, backArm.Value - 25.0 / ScreenScale / PaperScreen * ((applicationData.RetainingWall == RetainingWallType.Gravity) ? (-1) : 1)) + blockOffset;
 					EnLine enLine3 = new EnLine(vector9, vector10, DrawTools2.GetPen("作用位置線ペン"));
 					layer.Add(enLine3);
 					Vector vector11 = new Vector(_pwv1Points[0].X, 0.0) + blockOffset;
@@ -291,9 +290,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 					backArm = value.EachRow[0].WaterPressure.BackXArm;
 					double x16 = x15 + backArm.Value;
 					backArm = value.EachRow[0].WaterPressure.BackYArm;
-					// For walls other than 片持ち梁式, the dimension end is lowered by 35 units so it
+					// For walls other than Gravity, the dimension end is lowered by 35 units so it
 					// does not cross the Pwv2 label placed below the point.
-					Vector vector12 = new Vector(x16, backArm.Value) - new Vector(0.0, ((applicationData.RetainingWall == RetainingWallType.片持ち梁式) ? 0.0 : (35.0 / ScreenScale / PaperScreen))) + blockOffset;
+					Vector vector12 = new Vector(x16, backArm.Value) - new Vector(0.0, ((applicationData.RetainingWall == RetainingWallType.Gravity) ? 0.0 : (35.0 / ScreenScale / PaperScreen))) + blockOffset;
 					double sideMargin = -70.0 / ScreenScale / PaperScreen;
 					string drawingText = $"x2={value.EachRow[0].WaterPressure.BackXArm * 1000.0}";
 					EnHorizontalDimensionLine enHorizontalDimensionLine2 = new EnHorizontalDimensionLine(vector11, vector12, sideMargin, drawingText, DrawTools2.GetFont("寸法線フォント"), DrawTools2.GetBrush("寸法線ブラシ"), DrawTools2.GetPen("寸法線矢印ペン"), DrawTools2.GetPen("寸法線ペン"));

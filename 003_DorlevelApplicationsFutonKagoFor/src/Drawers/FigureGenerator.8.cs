@@ -140,11 +140,11 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
           // ① 2つめのPwv寸法
           {
             var begin = new Vector(_pwv1Points[0].X, 0) + originBaseOnBlock;
-            // For walls other than Controlling, the end point is lowered by 35 units. This keeps
+            // For walls other than Gravity, the end point is lowered by 35 units. This keeps
             // the x2 arrow from meeting the Pwv2 marker, which hangs below the arm for those
             // walls.
             var end = new Vector(_pwv1Points[1].X + resultData.EachRow[0].WaterPressure.BackXArm.Value,
-              resultData.EachRow[0].WaterPressure.BackYArm.Value) - new Vector(0, applicationData.RetainingWall == RetainingWallType.Controlling ? 0 : 35 / ScreenScale / PaperScreen) + originBaseOnBlock;
+              resultData.EachRow[0].WaterPressure.BackYArm.Value) - new Vector(0, applicationData.RetainingWall == RetainingWallType.Gravity ? 0 : 35 / ScreenScale / PaperScreen) + originBaseOnBlock;
             // Offset -60 stacks x2 below x1, which uses -30, so the two horizontal dimensions do
             // not overlap.
             double d = -60 / ScreenScale / PaperScreen;
@@ -159,17 +159,17 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             var text = "Pwv2";
             double x = _pwv1Points[1].X + resultData.EachRow[0].WaterPressure.BackXArm.Value;
             // The sign flip places the marker below the arm for most walls but above it for
-            // Controlling walls. LineAlignment and the action line below are flipped to match.
-            EnFixedFontSizeText pwv2 = new EnFixedFontSizeText(text, new Vector(x, resultData.EachRow[0].WaterPressure.BackYArm.Value - 25 / ScreenScale / PaperScreen * (applicationData.RetainingWall == RetainingWallType.Controlling ? -1 : 1)) + originBaseOnBlock, DrawTools2.GetFont("pvフォント"), DrawTools2.GetBrush("pvブラシ"));
+            // Gravity walls. LineAlignment and the action line below are flipped to match.
+            EnFixedFontSizeText pwv2 = new EnFixedFontSizeText(text, new Vector(x, resultData.EachRow[0].WaterPressure.BackYArm.Value - 25 / ScreenScale / PaperScreen * (applicationData.RetainingWall == RetainingWallType.Gravity ? -1 : 1)) + originBaseOnBlock, DrawTools2.GetFont("pvフォント"), DrawTools2.GetBrush("pvブラシ"));
             pwv2.Alignment = StringAlignment.Center;
-            pwv2.LineAlignment = (applicationData.RetainingWall == RetainingWallType.Controlling) ? StringAlignment.Near : StringAlignment.Far;
+            pwv2.LineAlignment = (applicationData.RetainingWall == RetainingWallType.Gravity) ? StringAlignment.Near : StringAlignment.Far;
             layer.Add(pwv2);
           }
 
           // ③ 2つめのPwvの作用位置線
           {
             Vector pwv2Position = new Vector(_pwv1Points[1].X + resultData.EachRow[0].WaterPressure.BackXArm.Value, resultData.EachRow[0].WaterPressure.BackYArm.Value) + originBaseOnBlock;
-            Vector pwv2StartPosition = new Vector(_pwv1Points[1].X + resultData.EachRow[0].WaterPressure.BackXArm.Value, resultData.EachRow[0].WaterPressure.BackYArm.Value - 25 / ScreenScale / PaperScreen * (applicationData.RetainingWall == RetainingWallType.Controlling ? -1 : 1)) + originBaseOnBlock;
+            Vector pwv2StartPosition = new Vector(_pwv1Points[1].X + resultData.EachRow[0].WaterPressure.BackXArm.Value, resultData.EachRow[0].WaterPressure.BackYArm.Value - 25 / ScreenScale / PaperScreen * (applicationData.RetainingWall == RetainingWallType.Gravity ? -1 : 1)) + originBaseOnBlock;
             EnLine pwv2Line = new EnLine(pwv2Position, pwv2StartPosition, DrawTools2.GetPen("作用位置線ペン"));
             layer.Add(pwv2Line);
           }

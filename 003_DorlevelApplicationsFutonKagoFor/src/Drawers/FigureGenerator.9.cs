@@ -168,9 +168,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
                     {
                         var start = new Vector( _pwv1Points[0].X, 0 );
                         var end = new Vector( _pwv1Points[1].X + resultData.EachRow[0].WaterPressure.BackXArm.Value, resultData.EachRow[0].WaterPressure.BackYArm.Value );
-                        // For the 土嚢 wall type the x2 extension line reaches the action point; for
+                        // For the Gravity wall type the x2 extension line reaches the action point; for
                         // other types it stops 35 pixels lower, where the Pwv2 mark ends.
-                        end = end - new Vector( 0, data.RetainingWall == RetainingWallType.土嚢 ? 0 : 35 / ScreenScale / PaperScreen );
+                        end = end - new Vector( 0, data.RetainingWall == RetainingWallType.Gravity ? 0 : 35 / ScreenScale / PaperScreen );
                         var locationY = -60 / ScreenScale / PaperScreen;
                         var text = string.Format( "x2={0}", resultData.EachRow[0].WaterPressure.BackXArm * 1000.0 ) ;
                         var line = new EnHorizontalDimensionLine(
@@ -188,9 +188,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
                     {
                         var text = "Pwv2";
                         var locationX = _pwv1Points[1].X + resultData.EachRow[0].WaterPressure.BackXArm.Value;
-                        // For the 土嚢 type the Pwv2 label and mark point upward from the action
+                        // For the Gravity type the Pwv2 label and mark point upward from the action
                         // point, otherwise downward, so the sign flips the 25-pixel offset.
-                        var locationY = resultData.EachRow[0].WaterPressure.BackYArm.Value - (25 / ScreenScale / PaperScreen * ( data.RetainingWall == RetainingWallType.土嚢 ? -1 : 1 ));
+                        var locationY = resultData.EachRow[0].WaterPressure.BackYArm.Value - (25 / ScreenScale / PaperScreen * ( data.RetainingWall == RetainingWallType.Gravity ? -1 : 1 ));
                         var location = new Vector( locationX, locationY );
                         var font = DrawTools2.GetFont("pvフォント");
                         var brush = DrawTools2.GetBrush("pvブラシ");
@@ -198,13 +198,13 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
                         pvWord.Alignment = StringAlignment.Center;
                         // The line alignment follows that direction so the text stays clear of its
                         // mark on either side.
-                        pvWord.LineAlignment = data.RetainingWall == RetainingWallType.土嚢 ? StringAlignment.Near : StringAlignment.Far;
+                        pvWord.LineAlignment = data.RetainingWall == RetainingWallType.Gravity ? StringAlignment.Near : StringAlignment.Far;
                         layer.Add( pvWord );
                     }
 
                     {
                         var location = new Vector( _pwv1Points[1].X + resultData.EachRow[0].WaterPressure.BackXArm.Value, resultData.EachRow[0].WaterPressure.BackYArm.Value );
-                        var cross = new Vector( _pwv1Points[1].X + resultData.EachRow[0].WaterPressure.BackXArm.Value, resultData.EachRow[0].WaterPressure.BackYArm.Value - (25 / ScreenScale / PaperScreen * (data.RetainingWall == RetainingWallType.土嚢 ? -1 : 1)));
+                        var cross = new Vector( _pwv1Points[1].X + resultData.EachRow[0].WaterPressure.BackXArm.Value, resultData.EachRow[0].WaterPressure.BackYArm.Value - (25 / ScreenScale / PaperScreen * (data.RetainingWall == RetainingWallType.Gravity ? -1 : 1)));
                         var pen = DrawTools2.GetPen("作用位置線ペン");
                         var line = new EnLine( location, cross, pen );
                         layer.Add( line );

@@ -491,7 +491,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             var R = _resultData.Value;
             var tool = new KagoDrawingTools(A, R);
             //　フリーブロックの時はそちらの計算方法に従う
-            if (A.RetainingWall == RetainingWallType.FreeBlocks)
+            if (A.RetainingWall == RetainingWallType.Free)
             {
 
                 return this.getBackSoilUpperPointsForFreeBlocks();
@@ -502,7 +502,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             points[0] = new Vector(0, 0);
 
             // 1
-            if (A.KagoMethod == KagoMethodType.Replace)
+            if (A.KagoMethod == KagoMethodType.Manual)
             {
                 points[1] = R.KagoPlacementPolygons.Last().Points[2];
             }
@@ -569,10 +569,10 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             var R = _resultData.Value;
             var tool = new KagoDrawingTools(A, R);
 
-            // The upper outline is stored in the cache field before the branch. For Stack it
+            // The upper outline is stored in the cache field before the branch. For Quadrangle it
             // becomes the final result. For other methods it is replaced at the end.
             _backSoilPoints = this.getBackSoilUpperPoints();
-            if (A.KagoMethod == KagoMethodType.Stack)
+            if (A.KagoMethod == KagoMethodType.Quadrangle)
             {
                 return _backSoilPoints;
             }
@@ -622,7 +622,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 
             _blockAreaPoints = new List<Vector>();
 
-            if (A.RetainingWall == RetainingWallType.Straight)
+            if (A.RetainingWall == RetainingWallType.Free)
             {
                 _blockAreaPoints.Add(new Vector(0, 0));
                 _blockAreaPoints.Add(tool.GetTopLeftOfBlock());
@@ -692,17 +692,17 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             var R = _resultData.Value;
 
             var orgin = new Vector(0, 0);
-            // With no reference book the diagram stays at the origin. Otherwise it is anchored to
-            // the first placement polygon's point [0], shifted left by N1 × H for KaryoSlopeWall,
-            // or right by ExistingBlockWidth for FreeBlocks.
-            if (A.ReferenceBook != ReferencesBookType.None)
+            // For 道路土工 (a virtual wall, no placement polygons) the diagram stays at the origin.
+            // Otherwise it is anchored to the first placement polygon's point [0], shifted left by N1 × H for Leaning,
+            // or right by ExistingBlockWidth for Free.
+            if (A.ReferenceBook != ReferencesBookType.Dourodokou)
             {
                 orgin = R.KagoPlacementPolygons[0].Points[0];
-                if (A.RetainingWall == RetainingWallType.KaryoSlopeWall)
+                if (A.RetainingWall == RetainingWallType.Leaning)
                 {
                     orgin = orgin + new Vector(-A.N1 * A.H, 0);
                 }
-                else if (A.RetainingWall == RetainingWallType.FreeBlocks)
+                else if (A.RetainingWall == RetainingWallType.Free)
                 {
                     orgin = orgin + new Vector(A.ExistingBlockWidth, 0);
                 }
@@ -836,10 +836,10 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             var blockTopLeftX = 0.0;
             var lastKagoPts = tool.GetBottomRightOfBlock();
 
-            if (A.RetainingWall == RetainingWallType.KaryoSlopeWall &&
-                A.KagoMethod == KagoMethodType.Replace)
+            if (A.RetainingWall == RetainingWallType.Leaning &&
+                A.KagoMethod == KagoMethodType.Manual)
             {
-                // For a replaced KaryoSlopeWall, the water face starts where the N1 slope from the
+                // For a Manual-placed Leaning wall, the water face starts where the N1 slope from the
                 // block's top-left reaches Y = 0. For example, top-left (1.0, 2.0) with N1 0.5
                 // gives X = 0.0.
                 blockTopLeftX = -topLeftOfBlock.Y * _applicationData.Value.N1 + topLeftOfBlock.X;
@@ -866,9 +866,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             _pwv1Points.Add(new Vector(blockTopLeftX + n1WaterWidth, df));
             _pwv1Points.Add(_pwv1Points[0]);
 
-            if (A.KagoMethod == KagoMethodType.Replace)
+            if (A.KagoMethod == KagoMethodType.Manual)
             {
-                // For Replace, the slope is measured to point [2] of the last placement polygon in
+                // For Manual, the slope is measured to point [2] of the last placement polygon in
                 // the first row. RowN[0] must be at least 1.
                 lastKagoPts = R.KagoPlacementPolygons[A.RowN[0] - 1].Points[2];
             }
@@ -878,8 +878,8 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             // it.
             var n3 = (topRightOfBlock.Y - lastKagoPts.Y) / (topRightOfBlock.X - lastKagoPts.X);
             var lastPoint2 = tool.GetBottomRightOfBlock();
-            if (A.KagoMethod == KagoMethodType.Replace &&
-                A.RetainingWall == RetainingWallType.KaryoSlopeWall)
+            if (A.KagoMethod == KagoMethodType.Manual &&
+                A.RetainingWall == RetainingWallType.Leaning)
             {
                 // This is where the back slope through the top-right meets Y = 0, found as X =
                 // top.X − top.Y / n3.

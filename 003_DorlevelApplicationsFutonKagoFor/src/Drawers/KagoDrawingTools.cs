@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Dorlevel.Applications.FutonKago.Data;
 using Dorlevel.Geometry;
-using TrialWedgeData = Dorlevel.Applications.FutonKago.Data.FutonKagoApplicationResultData.TrialWedgeData ;
 
 namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 {
@@ -35,16 +34,16 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
         public Vector GetTrialWedgePoint()
         {
             var append = new Vector(0, 0);
-            if (_appData.ReferenceBook != ReferencesBookType.None)
+            if (_appData.ReferenceBook != ReferencesBookType.Dourodokou)
             {
                 append = _resultData.KagoPlacementPolygons[0].Points[0];
-                if (_appData.RetainingWall == RetainingWallType.あり)
+                if (_appData.RetainingWall == RetainingWallType.Leaning)
                 {
                     // With a body wall the wedge point moves left by N1*H; for N1 = 0.5 and H = 2
                     // that is a shift of -1.0 in X.
                     append += new Vector(-_appData.N1*_appData.H, 0);
                 }
-                else if(_appData.RetainingWall == RetainingWallType.TetraBlock)
+                else if(_appData.RetainingWall == RetainingWallType.Free)
                 {
                     append += new Vector(_appData.ExistingBlockWidth, 0);
                 }
@@ -80,13 +79,13 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
         /// <returns></returns>
         public Vector GetBottomLeftOfArea()
         {
-            if (_appData.RetainingWall == RetainingWallType.なし)
+            if (_appData.RetainingWall == RetainingWallType.Gravity)
             {
                 return new Vector(0, 0);
             }
 
             Vector bottomPoint;
-            if (_appData.KagoMethod == KagoMethodType.航空)
+            if (_appData.KagoMethod == KagoMethodType.Manual)
             {
                 Vector topPoint = GetTopLeftOfBlock();
                 Vector linePoint1 = _resultData.KagoPlacementPolygons[0][1];
@@ -126,9 +125,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
         /// <returns></returns>
         public Vector GetBottomRightOfArea()
         {
-            if (_appData.RetainingWall == RetainingWallType.なし)
+            if (_appData.RetainingWall == RetainingWallType.Gravity)
             {
-                if (_appData.KagoMethod == KagoMethodType.航空)
+                if (_appData.KagoMethod == KagoMethodType.Manual)
                 {
                     // RowN[0] is the basket count of the bottom row, so index RowN[0] - 1 is that
                     // row's last basket and vertex 3 is its bottom-right corner.
@@ -141,7 +140,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             }
 
             Vector bottomPoint;
-            if (_appData.KagoMethod == KagoMethodType.航空)
+            if (_appData.KagoMethod == KagoMethodType.Manual)
             {
                 Vector topPoint = GetTopRightOfBlock();
                 // Vertex 2 of the last basket in the bottom row, used to set the slope of the
@@ -174,7 +173,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
         /// <returns></returns>
         public double GetLeftSideX(double y)
         {
-            if (_appData.KagoMethod == KagoMethodType.マニュアル)
+            if (_appData.KagoMethod == KagoMethodType.Quadrangle)
             {
                 return y*_appData.N1;
             }
@@ -200,7 +199,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
         /// <returns></returns>
         public double GetHeightOfWall()
         {
-            if (_appData.KagoMethod == KagoMethodType.マニュアル)
+            if (_appData.KagoMethod == KagoMethodType.Quadrangle)
             {
                 return _appData.H1;
             }
@@ -219,7 +218,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
         /// <returns></returns>
         public Vector GetBottomLeftOfBlock()
         {
-            if (_appData.KagoMethod == KagoMethodType.マニュアル)
+            if (_appData.KagoMethod == KagoMethodType.Quadrangle)
             {
                 return new Vector(0, 0);
             }
@@ -243,9 +242,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
         /// <returns></returns>
         public Vector GetBottomRightOfBlock()
         {
-            if (_appData.KagoMethod == KagoMethodType.航空)
+            if (_appData.KagoMethod == KagoMethodType.Manual)
             {
-                if (_appData.RetainingWall == RetainingWallType.TetraBlock)
+                if (_appData.RetainingWall == RetainingWallType.Free)
                 {
                     // An empty RowN returns the origin here so that RowN[0] is not read.
                     if (_appData.RowN.Length == 0)
@@ -257,7 +256,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
                 return _resultData.KagoPlacementPolygons[_appData.RowN[0] - 1][3];
             }
 
-            if (_appData.RetainingWall == RetainingWallType.なし)
+            if (_appData.RetainingWall == RetainingWallType.Gravity)
             {
                 // Same total width as GetBottomRightOfArea for the case without a wall: B1 plus
                 // two slopes of H1*N1.
@@ -280,7 +279,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
         /// <returns></returns>
         public Vector GetTopRightOfBlock()
         {
-            if (_appData.KagoMethod == KagoMethodType.航空)
+            if (_appData.KagoMethod == KagoMethodType.Manual)
             {
                 return _resultData.KagoPlacementPolygons.Last()[2];
             }
@@ -301,7 +300,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
         /// <returns></returns>
         public Vector GetTopLeftOfBlock()
         {
-            if (_appData.KagoMethod == KagoMethodType.航空)
+            if (_appData.KagoMethod == KagoMethodType.Manual)
             {
                 int end = 0;
                 // Sums every row except the last, so `end` is the index of the first basket in the
@@ -324,7 +323,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
         /// <returns></returns>
         public double GetTopWidthOfBlock()
         {
-            if (_appData.KagoMethod == KagoMethodType.マニュアル)
+            if (_appData.KagoMethod == KagoMethodType.Quadrangle)
             {
                 return _appData.B1;
             }
@@ -340,7 +339,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
         /// <returns></returns>
         public double GetBottomWidthOfBlock()
         {
-            if (_appData.KagoMethod == KagoMethodType.マニュアル)
+            if (_appData.KagoMethod == KagoMethodType.Quadrangle)
             {
                 return _appData.B2;
             }
@@ -356,9 +355,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
         /// <returns></returns>
         public double GetRightSideX(double y)
         {
-            if (_appData.KagoMethod == KagoMethodType.マニュアル)
+            if (_appData.KagoMethod == KagoMethodType.Quadrangle)
             {
-                if (_appData.RetainingWall == RetainingWallType.あり)
+                if (_appData.RetainingWall == RetainingWallType.Leaning)
                 {
                     return _appData.B1 + y*_appData.N1;
                 }
@@ -379,7 +378,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
         /// <returns></returns>
         public double GetBlockHeight()
         {
-            if (_appData.KagoMethod == KagoMethodType.マニュアル)
+            if (_appData.KagoMethod == KagoMethodType.Quadrangle)
             {
                 return _appData.H1;
             }
@@ -395,9 +394,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
         /// <returns></returns>
         public double GetRightSideX()
         {
-            if (_appData.KagoMethod == KagoMethodType.マニュアル)
+            if (_appData.KagoMethod == KagoMethodType.Quadrangle)
             {
-                if (_appData.RetainingWall == RetainingWallType.あり)
+                if (_appData.RetainingWall == RetainingWallType.Leaning)
                 {
                     return _appData.B1 + _appData.H1*_appData.N1;
                 }
@@ -422,7 +421,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
         /// <returns></returns>
         public double GetWaterShieldX(double y)
         {
-            if (_appData.KagoMethod == KagoMethodType.マニュアル)
+            if (_appData.KagoMethod == KagoMethodType.Quadrangle)
             {
                 // Every non-manual mode passes this check; only manual mode throws.
                 throw new ArgumentException("この関数はかご配置モードがマニュアルモードの時のみ有効です。");
@@ -458,7 +457,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
         /// <returns></returns>
         public List<Vector> GetWaterShildPoints(double lowerY, double upperY)
         {
-            if (_appData.KagoMethod == KagoMethodType.マニュアル)
+            if (_appData.KagoMethod == KagoMethodType.Quadrangle)
             {
                 throw new ArgumentException("この関数はかご配置モードがマニュアルモードの時のみ有効です。");
             }

@@ -82,7 +82,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             generator.AddBackSoilLayer(soilLayer);
 
             //---------既設ブロック
-            if(_applicationData.Value.RetainingWall == RetainingWallType.AddingNew)
+            if(_applicationData.Value.RetainingWall == RetainingWallType.Free)
             {
                 var existingBlockLayer = new EnLayer("既設ブロック");
                 paper.Add(existingBlockLayer);
@@ -92,7 +92,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             //---------法面統合（かご配置）
             var kagoLayer = new EnLayer("かご配置");
             paper.Add(kagoLayer);
-            if (_applicationData.Value.KagoMethod == KagoMethodType.Semaru)
+            if (_applicationData.Value.KagoMethod == KagoMethodType.Manual)
             {
                 generator.AddKagoLayoutLayer(kagoLayer);
             }
@@ -118,7 +118,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             //---------寸法線
             var dimesionLineLayer = new EnLayer("寸法線");
             paper.Add(dimesionLineLayer);
-            if (_applicationData.Value.KagoMethod == KagoMethodType.Semaru)
+            if (_applicationData.Value.KagoMethod == KagoMethodType.Manual)
             {
                 generator.AddKagoLayoutDimensionLineLayer(dimesionLineLayer,true);
             }

@@ -41,24 +41,6 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers {
       Renderer.BackColor = Color.White;
     }
 
-    /// <summary>
-    /// Lookup handed to FigureGenerator; StructureSection and Reinforcement share order 0.
-    /// </summary>
-    private Dictionary<InputFlowType,int> getInputFlowOrder() {
-      return new Dictionary<InputFlowType, int>() {
-        { InputFlowType.StructureSection, 0 },
-        { InputFlowType.Reinforcement, 0 },
-        { InputFlowType.Block, 1 },
-        { InputFlowType.Soil, 2 },
-        { InputFlowType.Water, 3 },
-        { InputFlowType.Load, 4 },
-        { InputFlowType.Sliding, 5 },
-        { InputFlowType.Wall, 6 },
-        { InputFlowType.Section, 7 },
-        { InputFlowType.BoltedWall, 8 },
-      };
-    }
-
     public override void AddEntities() {
       KagoDrawingTools tools = new KagoDrawingTools(_applicationData.Value, _resultData.Value);
       SizeD localSize = getDrawingLocalAreaSize();
@@ -68,7 +50,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers {
       double scale = Math.Min(worldSize.Width / localSize.Width, worldSize.Height / localSize.Height);
       // Screen width of one world unit, given to the generator as ScreenScale.
       double screenLineWidth = Renderer.ScreenMatrix.TransformWidth(1);
-      FigureGenerator generator = new FigureGenerator(_applicationData, _resultData, _fileData, getInputFlowOrder, true);
+      FigureGenerator generator = new FigureGenerator(_applicationData, _resultData, _fileData, ProductInfo.GetInputFlowOrder, true);
       generator.ScreenScale = screenLineWidth;
       generator.PaperScreen = scale;
       generator.WaterLeftWidth = ImageMarginRight;
@@ -103,9 +85,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers {
       }
       EnLayer layerKago = new EnLayer("かご配置");
       partial.Add(layerKago);
-      if (_applicationData.Value.KagoMethod == KagoMethodType.Kago) {
+      if (_applicationData.Value.KagoMethod == KagoMethodType.Manual) {
         generator.AddKagoLayoutLayer(layerKago);
-        if(_applicationData.Value.RetainingWall == RetainingWallType.Composite) {
+        if(_applicationData.Value.RetainingWall == RetainingWallType.Free) {
           EnLayer layerExistingBlocks = new EnLayer("既設ブロック");
           partial.Add(layerExistingBlocks);
           generator.AddExistingBlocksLayer(layerExistingBlocks);
@@ -127,7 +109,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers {
       if (_applicationData.Value.ConsidersFrontWater) {
         generator.AddWaterDimensionLayer(layerText, true);
       }
-      if (_applicationData.Value.KagoMethod == KagoMethodType.Kago) {
+      if (_applicationData.Value.KagoMethod == KagoMethodType.Manual) {
         generator.AddKagoLayoutDimensionLineLayer(layerText, true);
       } else {
         generator.AddWallQuadrangleDimensionLineLayer(layerText, true);
@@ -194,7 +176,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers {
     /// position, used to compute the scale in AddEntities.
     /// </summary>
     private SizeD getDrawingLocalAreaSize() {
-      FigureGenerator generator = new FigureGenerator(_applicationData, _resultData, _fileData, getInputFlowOrder, true) {
+      FigureGenerator generator = new FigureGenerator(_applicationData, _resultData, _fileData, ProductInfo.GetInputFlowOrder, true) {
         IsLargeBackSoil = true,
       };
       generator.SetDimensionLineTextPosition(true);

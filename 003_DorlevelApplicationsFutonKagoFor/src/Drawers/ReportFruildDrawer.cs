@@ -121,37 +121,37 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             figGen.SetDimensionLineTextPosition(true);
 
             // ここから実際の描画
-            var paperView = new Drawing.EnPartialView();
+            var paperView = new Drawing::EnPartialView();
             // Shifting by the scaled bottom-left corner of the block puts that corner at the
             // origin of the paper view, so the structure starts at the left of the drawing area.
             paperView.Matrix.Offset = new Vector(calc.GetBottomLeftOfBlock() * -paperScale);
             paperView.Matrix.Scale = new Vector(paperScale, paperScale);
             Renderer.PaperView.Add(paperView);
 
-            var groundShape = new Drawing.EnLayer("地面");
+            var groundShape = new Drawing::EnLayer("地面");
             paperView.Add(groundShape);
             // The ground is added first so that soil, baskets and water drawn afterwards appear
             // over it.
             figGen.AddGroundForReport(groundShape, true);
 
-            var frontBackSoilShape = new Drawing.EnLayer("背面土");
+            var frontBackSoilShape = new Drawing::EnLayer("背面土");
             // Front and back soil share one layer; the front soil is filled before the layer is
             // attached, and the back soil after, both before the baskets.
             figGen.AddFrontSoilLayer(frontBackSoilShape);
             paperView.Add(frontBackSoilShape);
             figGen.AddBackSoilLayer(frontBackSoilShape);
 
-            var kagoArrangementShape = new Drawing.EnLayer("かご配置");
+            var kagoArrangementShape = new Drawing::EnLayer("かご配置");
             paperView.Add(kagoArrangementShape);
             // Existing blocks are drawn only for the normal basket method, and only when the
             // retaining wall type asks for them; other methods draw a wall quadrangle instead.
-            if (this._applicationData.Value.KagoMethod == KagoMethodType.KagoNormal)
+            if (this._applicationData.Value.KagoMethod == KagoMethodType.Manual)
             {
                 figGen.AddKagoLayoutLayer(kagoArrangementShape);
 
-                if (_applicationData.Value.RetainingWall == RetainingWallType.ExistingConsider)
+                if (_applicationData.Value.RetainingWall == RetainingWallType.Free)
                 {
-                    var blockMapShape = new Drawing.EnLayer("既設ブロック");
+                    var blockMapShape = new Drawing::EnLayer("既設ブロック");
                     paperView.Add(blockMapShape);
                     figGen.AddExistingBlocksLayer(blockMapShape);
                 }
@@ -162,22 +162,22 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             // pressure are considered.
             if(_applicationData.Value.ConsidersEarthPressure && _applicationData.Value.ConsidersEarthPressureCutting)
             {
-                var backSoilForCuttingShape = new Drawing.EnLayer("背面土（切土部土圧）");
+                var backSoilForCuttingShape = new Drawing::EnLayer("背面土（切土部土圧）");
                 paperView.Add(backSoilForCuttingShape);
                 figGen.AddBackSoilForCutting(backSoilForCuttingShape);
             }
 
-            var waterLineShape = new Drawing.EnLayer("水位");
+            var waterLineShape = new Drawing::EnLayer("水位");
             paperView.Add(waterLineShape);
             figGen.AddWaterLayer(waterLineShape);
 
             // The fluid force layer and its dimension lines come last so they are drawn on top of
             // the structure.
-            var waterPressureShape = new Drawing.EnLayer("流体力");
+            var waterPressureShape = new Drawing::EnLayer("流体力");
             paperView.Add(waterPressureShape);
             figGen.AddFluidLayer(waterPressureShape);
 
-            var waterDemensionLineShape = new Drawing.EnLayer("寸法線");
+            var waterDemensionLineShape = new Drawing::EnLayer("寸法線");
             paperView.Add(waterDemensionLineShape);
             figGen.AddFluidDimensionLineLayer(waterDemensionLineShape);
         }
@@ -186,7 +186,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
         /// 描画先の領域を表す四角形を取得します。
         /// </summary>
         /// <returns>描画先の領域を表す四角形。</returns>
-        protected override Drawing.IEnPartialView GetTargetPartialView()
+        protected override Drawing::IEnPartialView GetTargetPartialView()
         {
             // All figures draw into the renderer's paper view, the same view the paper view in
             // AddEntities is added to.

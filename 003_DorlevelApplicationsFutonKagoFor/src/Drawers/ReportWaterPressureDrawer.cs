@@ -116,46 +116,46 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
                 figureGenerator.GroundRightWidth = (int)((productData.ConsidersWaterShield ? productData.H2 : -figureGenerator.GetWaterPressureDrawingLeft()) * paperScale) + 10;
             }
 
-            var paperView = new Drawing.EnPartialView();
+            var paperView = new Drawing::EnPartialView();
             paperView.Matrix.Scale = new Vector(paperScale, paperScale);
             // The offset moves the paper view right by the left extent of the pressure diagram, so
             // its leftmost point lands at the left of the drawing area.
             paperView.Matrix.Offset = new Vector(-figureGenerator.GetWaterPressureDrawingLeft() * paperScale, 0);
             Renderer.PaperView.Add(paperView);
 
-            var groundShape = new Drawing.EnLayer("地面");
+            var groundShape = new Drawing::EnLayer("地面");
             paperView.Add(groundShape);
             figureGenerator.AddGroundForReport(groundShape, true);
 
 
-            var frontBackSoilShape = new Drawing.EnLayer("背面土");
+            var frontBackSoilShape = new Drawing::EnLayer("背面土");
             // This figure draws only back soil in the soil layer, and no existing blocks.
             paperView.Add(frontBackSoilShape);
             figureGenerator.AddBackSoilLayer(frontBackSoilShape);
 
-            var kagoArrangementShape = new Drawing.EnLayer("かご配置");
+            var kagoArrangementShape = new Drawing::EnLayer("かご配置");
             paperView.Add(kagoArrangementShape);
-            if (this._applicationData.Value.KagoMethod == KagoMethodType.KagoNormal) figureGenerator.AddKagoLayoutLayer(kagoArrangementShape);
+            if (this._applicationData.Value.KagoMethod == KagoMethodType.Manual) figureGenerator.AddKagoLayoutLayer(kagoArrangementShape);
             else figureGenerator.AddWallQuadrangleLayer(kagoArrangementShape);
 
             if (_applicationData.Value.ConsidersEarthPressure && _applicationData.Value.ConsidersEarthPressureCutting)
             {
-                var backSoilForCuttingShape = new Drawing.EnLayer("背面土（切土部土圧）");
+                var backSoilForCuttingShape = new Drawing::EnLayer("背面土（切土部土圧）");
                 paperView.Add(backSoilForCuttingShape);
                 figureGenerator.AddBackSoilForCutting(backSoilForCuttingShape);
             }
 
-            var waterLineShape = new Drawing.EnLayer("水位");
+            var waterLineShape = new Drawing::EnLayer("水位");
             paperView.Add(waterLineShape);
             figureGenerator.AddWaterLayer(waterLineShape);
 
-            var waterPressureShape = new Drawing.EnLayer("水圧");
+            var waterPressureShape = new Drawing::EnLayer("水圧");
             paperView.Add(waterPressureShape);
             // The water pressure layer and its dimension lines are added after the structure so
             // they are drawn on top.
             figureGenerator.AddWaterPressureLayer(waterPressureShape);
 
-            var waterDemensionLineShape = new Drawing.EnLayer("寸法線");
+            var waterDemensionLineShape = new Drawing::EnLayer("寸法線");
             paperView.Add(waterDemensionLineShape);
             figureGenerator.AddWaterPressureDimensionLineLayer(waterDemensionLineShape);
 
@@ -165,7 +165,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
         /// 描画先の領域を表す四角形を取得します。
         /// </summary>
         /// <returns>描画先の領域を表す四角形。</returns>
-        protected override Drawing.IEnPartialView GetTargetPartialView()
+        protected override Drawing::IEnPartialView GetTargetPartialView()
         {
             return Renderer.PaperView;
         }

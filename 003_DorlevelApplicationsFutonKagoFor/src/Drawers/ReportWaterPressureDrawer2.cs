@@ -100,7 +100,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             // 描画原点を左上にもってくる
             Renderer.PaperView.Matrix.Offset = new Vector(0, -ImageHeight);
 
-            var paperView = new Drawing.EnPartialView();
+            var paperView = new Drawing::EnPartialView();
             paperView.Matrix.Scale = new Vector(scale, scale);
             // The horizontal offset subtracts both the front pressure left edge and the block's
             // bottom-left x, then scales, so the left of the pressure diagram lands near the left
@@ -125,12 +125,12 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
                 figGen.GroundRightWidth = (int)((productData.ConsidersWaterShield ? productData.H2 : -figGen.GetWaterPressureDrawingLeft()) * scale) + 10;
             }
 
-            var groundShape = new Drawing.EnLayer("地面");
+            var groundShape = new Drawing::EnLayer("地面");
             paperView.Add(groundShape);
             figGen.AddGroundForReport(groundShape, true);
 
 
-            var frontBackSoilShape = new Drawing.EnLayer("背面土");
+            var frontBackSoilShape = new Drawing::EnLayer("背面土");
             // Front soil is filled before the layer is attached and back soil after, matching the
             // fluid force figure.
             figGen.AddFrontSoilLayer(frontBackSoilShape);
@@ -139,38 +139,38 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 
             // Existing blocks are drawn for any basket method here, and before the basket layer,
             // so baskets draw over them.
-            if (_applicationData.Value.RetainingWall == RetainingWallType.ExistingConsider)
+            if (_applicationData.Value.RetainingWall == RetainingWallType.Free)
             {
-                var blockMapShape = new Drawing.EnLayer("既設ブロック");
+                var blockMapShape = new Drawing::EnLayer("既設ブロック");
                 paperView.Add(blockMapShape);
                 figGen.AddExistingBlocksLayer(blockMapShape);
             }
 
 
-            var kagoArrangementShape = new Drawing.EnLayer("かご配置");
+            var kagoArrangementShape = new Drawing::EnLayer("かご配置");
             paperView.Add(kagoArrangementShape);
-            if (this._applicationData.Value.KagoMethod == KagoMethodType.KagoNormal) figGen.AddKagoLayoutLayer(kagoArrangementShape);
+            if (this._applicationData.Value.KagoMethod == KagoMethodType.Manual) figGen.AddKagoLayoutLayer(kagoArrangementShape);
             else figGen.AddWallQuadrangleLayer(kagoArrangementShape);
 
             if (_applicationData.Value.ConsidersEarthPressure && _applicationData.Value.ConsidersEarthPressureCutting)
             {
-                var backSoilForCuttingShape = new Drawing.EnLayer("背面土（切土部土圧）");
+                var backSoilForCuttingShape = new Drawing::EnLayer("背面土（切土部土圧）");
                 paperView.Add(backSoilForCuttingShape);
                 figGen.AddBackSoilForCutting(backSoilForCuttingShape);
             }
 
-            var waterLineShape = new Drawing.EnLayer("水位");
+            var waterLineShape = new Drawing::EnLayer("水位");
             paperView.Add(waterLineShape);
             figGen.AddWaterLayer(waterLineShape);
 
 
-            var waterPressureShape = new Drawing.EnLayer("水圧");
+            var waterPressureShape = new Drawing::EnLayer("水圧");
             paperView.Add(waterPressureShape);
             // The second variants of the pressure and dimension line layers are used here, unlike
             // the first water pressure figure.
             figGen.AddWaterPressureLayer2(waterPressureShape);
 
-            var waterDemensionLineShape = new Drawing.EnLayer("寸法線");
+            var waterDemensionLineShape = new Drawing::EnLayer("寸法線");
             paperView.Add(waterDemensionLineShape);
             figGen.AddWaterPressureDimensionLineLayer2(waterDemensionLineShape);
 
@@ -180,7 +180,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
         /// 描画先の領域を表す四角形を取得します。
         /// </summary>
         /// <returns>描画先の領域を表す四角形。</returns>
-        protected override Drawing.IEnPartialView GetTargetPartialView()
+        protected override Drawing::IEnPartialView GetTargetPartialView()
         {
             return Renderer.PaperView;
         }

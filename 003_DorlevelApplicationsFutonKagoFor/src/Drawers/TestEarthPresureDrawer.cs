@@ -79,32 +79,6 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
         }
 
         /// <summary>
-        /// 入力フローの表示順を表す辞書を取得します。
-        /// </summary>
-        /// <returns></returns>
-        private Dictionary<Files.InputFlowType, int> getInputFlowOrder()
-        {
-            // ExistingBlocks and KagoLayout both map to 0, so two flow types share the same
-            // display order value.
-            var flowOrder = new Dictionary<Files.InputFlowType, int>
-            {
-                { Files.InputFlowType.ExistingBlocks, 0 },
-            };
-
-            flowOrder.Add(Files.InputFlowType.KagoLayout, 0);
-            flowOrder.Add(Files.InputFlowType.KagoLayoutNoWall, 1);
-            flowOrder.Add(Files.InputFlowType.WallCrossSectional, 2);
-            flowOrder.Add(Files.InputFlowType.InnerWaterLevel, 3);
-            flowOrder.Add(Files.InputFlowType.LiveLoad, 4);
-            flowOrder.Add(Files.InputFlowType.FrontWaterLevel, 5);
-            flowOrder.Add(Files.InputFlowType.ActiveSeism, 6);
-            flowOrder.Add(Files.InputFlowType.Fp, 7);
-            flowOrder.Add(Files.InputFlowType.Paih, 8);
-
-            return flowOrder;
-        }
-
-        /// <summary>
         /// 地面、背面土、かご配置、水位、土圧作用位置を描きます。
         /// </summary>
         public override void AddEntities()
@@ -118,7 +92,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             // The length of one screen unit is taken from the current screen matrix, so it
             // reflects whatever scale FitView last set.
             var oneDrawingPointLength = this.Renderer.ScreenMatrix.TransformWidth(1);
-            var figureGenerator = new FigureGenerator(_applicationData, _resultData, _fileData, getInputFlowOrder, true)
+            var figureGenerator = new FigureGenerator(_applicationData, _resultData, _fileData, ProductInfo.GetInputFlowOrder, true)
             {
                 ScreenScale = oneDrawingPointLength,
                 PaperScreen = scale,
@@ -130,7 +104,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             figureGenerator.SetDimensionLineTextPosition(true);
             EnPartialView enPartialView = new EnPartialView();
             enPartialView.Matrix.Scale = new Vector(scale, scale);
-            if (this._applicationData.Value.RetainingWall == RetainingWallType.ExistingRetainingWall)
+            if (this._applicationData.Value.RetainingWall == RetainingWallType.Free)
             {
                 // For an existing wall the view is shifted so the first point of the first kago
                 // placement polygon lands on the origin; this needs at least one polygon with at
@@ -158,10 +132,10 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             enPartialView.Add(enLayer3);
             // Only the mentenkago method draws the kago layout and existing blocks; any other
             // method draws the wall quadrangle in the same layer instead.
-            if (this._applicationData.Value.KagoMethod == KagoMethodType.MentenKago)
+            if (this._applicationData.Value.KagoMethod == KagoMethodType.Manual)
             {
                 figureGenerator.AddKagoLayoutLayer(enLayer3);
-                if (this._applicationData.Value.RetainingWall == RetainingWallType.ExistingRetainingWall)
+                if (this._applicationData.Value.RetainingWall == RetainingWallType.Free)
                 {
                     // 既設ブロック
                     EnLayer enLayer31 = new EnLayer("既設ブロック");
@@ -247,7 +221,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
         /// <returns></returns>
         private Dorlevel.Geometry.SizeD getDrawingLocalAreaSize()
         {
-            var figureGenerator = new FigureGenerator(this._applicationData, this._resultData, this._fileData, getInputFlowOrder, true)
+            var figureGenerator = new FigureGenerator(this._applicationData, this._resultData, this._fileData, ProductInfo.GetInputFlowOrder, true)
             {
                 IsLargeBackSoil = true,
             };

@@ -153,7 +153,7 @@ namespace FutonKago.Prints
             replacementTable.Add("B1", (_applicationData.B1 * 1000.0).ToString());
 
             replacementTable.Add("B2", (_applicationData.B2 * 1000.0).ToString());
-            if (_applicationData.RetainingWall != RetainingWallType.直壁Ⅱ)
+            if (_applicationData.RetainingWall != RetainingWallType.Free)
             {
                 replacementTable.Add("N1", _applicationData.N1.ToString("0.00"));
             }
@@ -417,15 +417,16 @@ namespace FutonKago.Prints
                 string safeequalityDorE = "";
                 // The direction of the inequality depends on the reference method. With the first
                 // two methods, a safe result is "value ≦ tolerance". With the standard-drawings
-                // method, a safe result is shown as "＞". Any other method leaves the symbol empty.
+                // method it is "|e| ≦ B/6" for α ≥ 0 and "d ＞ B/2" for α < 0, as the calculator checks.
+                // Any other method leaves the symbol empty.
                 switch (_applicationData.OverturningEvaluateMethod)
                 {
-                case ReferencesBookType.橋梁編:
-                case ReferencesBookType.ガードレール編:
+                case ReferencesBookType.Rubblenet:
+                case ReferencesBookType.Jakago:
                     safeequalityDorE = _resultData.EachRow[0].Overturning.SafeDorE ? "≦" : "＞";
                     break;
-                case ReferencesBookType.土木構造物標準設計図集:
-                    safeequalityDorE = _resultData.EachRow[0].Overturning.SafeDorE ? "＞" : "≦";
+                case ReferencesBookType.Dourodokou:
+                    safeequalityDorE = _resultData.EachRow[0].Overturning.SafeDorE == (_resultData.EachRow[0].Alpha >= 0) ? "≦" : "＞";
                     break;
                 }
 
@@ -442,7 +443,7 @@ namespace FutonKago.Prints
 
                 // Only the guardrail method adds a separate overturning safety-factor row, placed
                 // ahead of the eccentricity row.
-                if (_applicationData.OverturningEvaluateMethod == ReferencesBookType.ガードレール編)
+                if (_applicationData.OverturningEvaluateMethod == ReferencesBookType.Jakago)
                 {
                     string safeOverturningFs = _resultData.EachRow[0].Overturning.SafeFs ? "OK" : "OUT";
                     string safeequalityFs = _resultData.EachRow[0].Overturning.SafeFs ? "≧" : "＜";
@@ -471,8 +472,8 @@ namespace FutonKago.Prints
             }
 
             // 最大接地圧の算出 or 支持力の算出
-            if (_applicationData.BearingCapacityEvaluateMethod == ReferencesBookType.土木構造物標準設計図集 ||
-                _applicationData.BearingCapacityEvaluateMethod == ReferencesBookType.ガードレール編)
+            if (_applicationData.BearingCapacityEvaluateMethod == ReferencesBookType.Dourodokou ||
+                _applicationData.BearingCapacityEvaluateMethod == ReferencesBookType.Jakago)
             {
                 string valSymbol = "q";
                 string valSubSymbol = "max";
