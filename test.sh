@@ -5,4 +5,4 @@ cd "$(dirname "$0")"
 dotnet build FutonKago.sln -nologo -v q -clp:ErrorsOnly
 export MONO_IOMAP=all
 xvfb-run -a mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
-  tests/FutonKago.Tests/bin/Debug/net48/FutonKago.Tests.dll -noshadow "$@"
+  tests/FutonKago.Tests/bin/Debug/net48/FutonKago.Tests.dll -noshadow -parallel none "$@"

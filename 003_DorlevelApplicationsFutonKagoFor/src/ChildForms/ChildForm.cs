@@ -35,8 +35,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
 
         public ChildForm()
         {
-            ControlBox = false;
+            FormBorderStyle = FormBorderStyle.None;
             ShowInTaskbar = false;
+            SetStyle(ControlStyles.ResizeRedraw, true);
             _okButton.Location = new Point(ClientSize.Width - 176, ClientSize.Height - 33);
             _cancelButton.Location = new Point(ClientSize.Width - 90, ClientSize.Height - 33);
             _okButton.Click += (s, e) => SaveAndClose();
@@ -112,6 +113,24 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
         private ChildFormEventArgs makeArgs(DialogResult result)
         {
             return new ChildFormEventArgs { DialogResult = result, TempolaryApplicationData = _tempolaryAppData, TempolaryResultData = _tempolaryResultData };
+        }
+
+        /// <summary>
+        /// 枠線と、上端の帯にフォーム名を描く（枠なしで描画領域に埋め込むため）。
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            using (var band = new SolidBrush(ProductInfo.Spread_HederColor))
+                e.Graphics.FillRectangle(band, 0, 0, ClientSize.Width, 24);
+            TextRenderer.DrawText(e.Graphics, Text, Font, new Rectangle(8, 0, ClientSize.Width - 16, 24), ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+            ControlPaint.DrawBorder(e.Graphics, ClientRectangle, SystemColors.ControlDark, ButtonBorderStyle.Solid);
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            Invalidate();
         }
 
         protected virtual void onShow() { }

@@ -46,9 +46,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
                     // A random file name keeps saved images from overwriting each other. The name
                     // has no image extension, and Save writes PNG when no format is given.
                     string num = Path.GetRandomFileName();
-                    earthPressureDrawer.OutputImage.Save(saveDirectory + "\\" + num);
+                    earthPressureDrawer.OutputImage.Save(System.IO.Path.Combine(saveDirectory, num));
                     // Dictionary.Add throws on a repeated key; each caption is used once per call.
-                    picturePaths.Add("土圧作用位置図", saveDirectory + "\\" + num);
+                    picturePaths.Add("土圧作用位置図", System.IO.Path.Combine(saveDirectory, num));
                 }
             }
 
@@ -72,8 +72,8 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
                 if (Directory.Exists(saveDirectory))
                 {
                     string num = Path.GetRandomFileName();
-                    fruildPressureDrawer.OutputImage.Save(saveDirectory + "\\" + num);
-                    picturePaths.Add("流体力作用位置図", saveDirectory + "\\" + num);
+                    fruildPressureDrawer.OutputImage.Save(System.IO.Path.Combine(saveDirectory, num));
+                    picturePaths.Add("流体力作用位置図", System.IO.Path.Combine(saveDirectory, num));
                 }
             }
 
@@ -98,8 +98,8 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
                 if (Directory.Exists(saveDirectory))
                 {
                     string num = Path.GetRandomFileName();
-                    reportWaterProfileDrawer.OutputImage.Save(saveDirectory + "\\" + num);
-                    picturePaths.Add("水圧作用位置図", saveDirectory + "\\" + num);
+                    reportWaterProfileDrawer.OutputImage.Save(System.IO.Path.Combine(saveDirectory, num));
+                    picturePaths.Add("水圧作用位置図", System.IO.Path.Combine(saveDirectory, num));
                 }
             }
 
@@ -121,8 +121,8 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             if (Directory.Exists(saveDirectory))
             {
                 string num = Path.GetRandomFileName();
-                reportCalculationProfileDrawer.OutputImage.Save(saveDirectory + "\\" + num);
-                picturePaths.Add("検討断面図", saveDirectory + "\\" + num);
+                reportCalculationProfileDrawer.OutputImage.Save(System.IO.Path.Combine(saveDirectory, num));
+                picturePaths.Add("検討断面図", System.IO.Path.Combine(saveDirectory, num));
             }
 
             //土圧関係図
@@ -145,8 +145,8 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
                 {
 
                     var num = Path.GetRandomFileName();
-                    reportEarthPressureGraphDrawer.OutputImage.Save(saveDirectory + "\\" + num);
-                    picturePaths.Add("土圧関係図", saveDirectory + "\\" + num);
+                    reportEarthPressureGraphDrawer.OutputImage.Save(System.IO.Path.Combine(saveDirectory, num));
+                    picturePaths.Add("土圧関係図", System.IO.Path.Combine(saveDirectory, num));
                 }
             }
 
