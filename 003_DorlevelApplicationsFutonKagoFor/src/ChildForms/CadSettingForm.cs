@@ -87,7 +87,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             workingData = (FutonKagoApplicationData)Dorlevel.Applications.FutonKago.Data.DeepCopyUtils.DeepCopy(_applicationData);
 
             //ラブルネット（大型土のう）のときにのみ体積を編集可能とする
-            if (_tempolaryAppData.ReferenceBook == ReferencesBookType.ラブルネット)
+            if (_tempolaryAppData.ReferenceBook == ReferencesBookType.Rubblenet)
             {
                 // Only for ラブルネット is the disabled volume box given the read-only look. Other books
                 // fall back to the default disabled colors.
@@ -101,8 +101,8 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             }
 
             // 底板Mのマニュアル考慮。自動計算はできんので任意設定
-            autoLRadioButton.Enabled = !(_tempolaryAppData.ReferenceBook == ReferencesBookType.底板レット);
-            if (_tempolaryAppData.ReferenceBook == ReferencesBookType.底板レット)
+            autoLRadioButton.Enabled = !(_tempolaryAppData.ReferenceBook == ReferencesBookType.Jakago);
+            if (_tempolaryAppData.ReferenceBook == ReferencesBookType.Jakago)
             {
                 // For 底板レット the auto option is disabled, so the manual option is forced on. It may
                 // be overwritten below by AutoCalculateL.
@@ -111,19 +111,19 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
 
             switch (_tempolaryAppData.FrontStacking)
             {
-                case FrontStackingType.千鳥式:
+                case FrontStackingType.staggered:
                     staggeredButton.Checked = true;
                     break;
-                case FrontStackingType.直線式:
+                case FrontStackingType.straight:
                     straightButton.Checked = true;
                     break;
             }
-            frontStackingGroupBox.Enabled = _tempolaryAppData.KagoMethod == KagoMethodType.大型土のう;
+            frontStackingGroupBox.Enabled = _tempolaryAppData.KagoMethod == KagoMethodType.Manual;
 
             // Covers row 1, columns 0 through 4. For 大型土のう these cells are locked because reload
             // rewrites the standard name and quantity from the calculation.
             FarPoint.Win.Spread.Cell kagoNameCell = materialTableSpread_Sheet1.Cells[1, 0, 1, 4];
-            if (_applicationData.KagoMethod == KagoMethodType.大型土のう)
+            if (_applicationData.KagoMethod == KagoMethodType.Manual)
             {
                 kagoNameCell.Locked = true;
                 kagoNameCell.BackColor = System.Drawing.Color.FromArgb(255, 255, 210);
@@ -140,12 +140,12 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             volumeBox.Value = (decimal)_applicationData.m3PerKago;
             sheetBox.Value = (decimal)_applicationData.SheetExtendedLength;
 
-            BlockExtensionButton.Enabled = _applicationData.ReferenceBook != ReferencesBookType.大型土のう;
-            bagMaterialVolumeGroupBox.Enabled = _applicationData.ReferenceBook == ReferencesBookType.ラブルネット;
-            volumeBox.Enabled = _applicationData.ReferenceBook == ReferencesBookType.ラブルネット;
-            volumeSymbolLabel.Enabled = _applicationData.ReferenceBook == ReferencesBookType.ラブルネット;
-            Volumebutton.Enabled = _applicationData.ReferenceBook == ReferencesBookType.ラブルネット;
-            sheetbutton.Enabled = _applicationData.ReferenceBook != ReferencesBookType.大型土のう;
+            BlockExtensionButton.Enabled = _applicationData.ReferenceBook != ReferencesBookType.Donou;
+            bagMaterialVolumeGroupBox.Enabled = _applicationData.ReferenceBook == ReferencesBookType.Rubblenet;
+            volumeBox.Enabled = _applicationData.ReferenceBook == ReferencesBookType.Rubblenet;
+            volumeSymbolLabel.Enabled = _applicationData.ReferenceBook == ReferencesBookType.Rubblenet;
+            Volumebutton.Enabled = _applicationData.ReferenceBook == ReferencesBookType.Rubblenet;
+            sheetbutton.Enabled = _applicationData.ReferenceBook != ReferencesBookType.Donou;
 
             // 遮水シートの設定
             if (_applicationData.ConsidersWaterShield)
@@ -165,7 +165,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             resizeSpreadControl();
 
             // 大型土のう以外には横幅Lは任意
-            if (_applicationData.ReferenceBook == ReferencesBookType.大型土のう)
+            if (_applicationData.ReferenceBook == ReferencesBookType.Donou)
             {
                 lGroupBox.Enabled = false;
                 // For 大型土のう the whole L group is disabled, and lBox uses the default disabled
@@ -190,10 +190,10 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             materialTableSpread_Sheet1.Cells[3, 1].Value = workingData.sheetStandardName;
             materialTableSpread_Sheet1.Cells[3, 4].Value = workingData.sheetNumber;
 
-            // The base block option is enabled only for ブロック with a 大型土のう retaining wall, but its
+            // The base block option is enabled only for 大型土のう (Donou) with a leaning wall, but its
             // stored value is loaded regardless.
-            addedBlockCheck.Enabled = _applicationData.ReferenceBook == ReferencesBookType.ブロック
-                && _applicationData.RetainingWall == RetainingWallType.大型土のう;
+            addedBlockCheck.Enabled = _applicationData.ReferenceBook == ReferencesBookType.Donou
+                && _applicationData.RetainingWall == RetainingWallType.Leaning;
             addedBlockCheck.Checked = _applicationData.AddBottomBlock;
 
             if (_applicationData.AutoCalculateL)
@@ -236,7 +236,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             new FutonKagoCalculator().SetCadMaterialTable(workingData, _tempolaryAppResultData);
             // Row 1 is refreshed only for 大型土のう. For other methods those cells stay user-editable
             // text and are not overwritten.
-            if (workingData.KagoMethod == KagoMethodType.大型土のう)
+            if (workingData.KagoMethod == KagoMethodType.Manual)
             {
                 materialTableSpread_Sheet1.Cells[1, 1].Value = workingData.kagoStandardName;
                 materialTableSpread_Sheet1.Cells[1, 4].Value = workingData.kagoNumber;
@@ -373,7 +373,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             if (e.Column == 2)
             {
                 GammaCReferenceForm nakazumeForm = new GammaCReferenceForm();
-                nakazumeForm.SetData(_tempolaryAppData.ReferenceBook, enumSubstitutionFlag.代表単位体積重量);
+                nakazumeForm.SetData(_tempolaryAppData.ReferenceBook, enumSubstitutionFlag.nakazume);
                 nakazumeForm.ShowDialog(this);
                 // A null result means nothing was chosen, so the cell and HasChanged are left
                 // alone.
@@ -404,7 +404,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             // checked one writes the stacking type.
             if (staggeredButton.Checked)
             {
-                workingData.FrontStacking = FrontStackingType.千鳥式;
+                workingData.FrontStacking = FrontStackingType.staggered;
                 HasChanged = true;
             }
         }
@@ -416,7 +416,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
         {
             if (straightButton.Checked)
             {
-                workingData.FrontStacking = FrontStackingType.直線式;
+                workingData.FrontStacking = FrontStackingType.straight;
                 HasChanged = true;
             }
         }

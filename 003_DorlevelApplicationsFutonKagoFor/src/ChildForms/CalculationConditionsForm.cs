@@ -22,7 +22,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             number("圧縮", "", 10, 2, d => d.CompressiveSafetyFactor, (d, v) => d.CompressiveSafetyFactor = v, d => usesUltimate(d.CompressiveEvaluateMethod));
             group("摩擦係数・粘着力");
             var my3Box = number("底面の摩擦係数 μ3", "", 2, 2, d => d.My3, (d, v) => d.My3 = v);
-            var reference = new Button { Text = "参考", Location = new Point(274, 0), Size = new Size(50, 23) };
+            var reference = new Button { Text = "参考", Location = new Point(266, 0), Size = new Size(60, 25) };
             reference.Click += (s, e) =>
             {
                 var form = new my0ReferenceForm();
@@ -30,6 +30,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
                 form.ShowDialog(this);
             };
             my3Box.Parent.Controls.Add(reference);
+            reference.BringToFront();
             number("底面の粘着力 ct", "kN/m²", 1000, 1, d => d.Ct, (d, v) => d.Ct = v);
             number("かご間の摩擦係数 μ1", "", 2, 2, d => d.My1, (d, v) => d.My1 = v, d => d.KagoMethod == KagoMethodType.Manual);
             number("かごと背面土の摩擦係数 μ2", "", 2, 2, d => d.My2, (d, v) => d.My2 = v, d => d.KagoMethod == KagoMethodType.Manual);

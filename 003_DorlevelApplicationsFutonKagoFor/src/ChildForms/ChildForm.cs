@@ -30,16 +30,14 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
         protected FutonKagoApplicationData _tempolaryAppData;
         protected FutonKagoApplicationResultData _tempolaryResultData;
         protected ApplicationFileData _applicationFileData;
-        private readonly Button _okButton = new Button { Text = "OK", Size = new Size(80, 25), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
-        private readonly Button _cancelButton = new Button { Text = "キャンセル", Size = new Size(80, 25), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
+        private readonly Button _okButton = new Button { Text = "OK", Size = new Size(80, 25) };
+        private readonly Button _cancelButton = new Button { Text = "キャンセル", Size = new Size(80, 25) };
 
         public ChildForm()
         {
             FormBorderStyle = FormBorderStyle.None;
             ShowInTaskbar = false;
             SetStyle(ControlStyles.ResizeRedraw, true);
-            _okButton.Location = new Point(ClientSize.Width - 176, ClientSize.Height - 33);
-            _cancelButton.Location = new Point(ClientSize.Width - 90, ClientSize.Height - 33);
             _okButton.Click += (s, e) => SaveAndClose();
             _cancelButton.Click += (s, e) => CancelAndClose();
             Controls.Add(_okButton);
@@ -125,6 +123,16 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
                 e.Graphics.FillRectangle(band, 0, 0, ClientSize.Width, 24);
             TextRenderer.DrawText(e.Graphics, Text, Font, new Rectangle(8, 0, ClientSize.Width - 16, 24), ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
             ControlPaint.DrawBorder(e.Graphics, ClientRectangle, SystemColors.ControlDark, ButtonBorderStyle.Solid);
+        }
+
+        /// <summary>
+        /// OK・キャンセルは右下に置く
+        /// </summary>
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            base.OnLayout(e);
+            _okButton.Location = new Point(ClientSize.Width - 176, ClientSize.Height - 33);
+            _cancelButton.Location = new Point(ClientSize.Width - 90, ClientSize.Height - 33);
         }
 
         protected override void OnTextChanged(EventArgs e)

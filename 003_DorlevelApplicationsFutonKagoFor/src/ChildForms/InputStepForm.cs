@@ -75,7 +75,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             Func<FutonKagoApplicationData, double> get, Action<FutonKagoApplicationData, double> set,
             Func<FutonKagoApplicationData, bool> enabled = null, double scale = 1, decimal min = 0)
         {
-            var panel = add(new Panel { Left = 8, Size = new Size(326, 24) }, enabled);
+            var panel = add(new Panel { Left = 8, Size = new Size(326, 25) }, enabled);
             var box = new KryptonNumericUpDown { Location = new Point(190, 1), Width = 80, Minimum = min, Maximum = max, DecimalPlaces = decimals, Increment = decimals == 0 ? 1 : 0.1M };
             panel.Controls.Add(new Label { Text = label, Location = new Point(0, 4), Width = 188 });
             panel.Controls.Add(box);

@@ -334,7 +334,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             this.topNLabel.Text = "天端の個数";
             this.topNBox.Dock = System.Windows.Forms.DockStyle.Fill;
             this.topNBox.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-            this.topNBox.Maximum = new decimal(new int[] { 20, 0, 0, 0 });
+            this.topNBox.Maximum = new decimal(new int[] { 99, 0, 0, 0 });
             this.topNBox.Value = new decimal(new int[] { 1, 0, 0, 0 });
             this.topNBox.ValueChanged += new System.EventHandler(this.topNBox_ValueChanged);
             this.topNBox.ValueChanged += new System.EventHandler(this.requestChangeDrawing);
@@ -444,8 +444,8 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             this.backBorderLineSpread_Sheet1.RowCount = 20;
             this.backBorderLineSpread_Sheet1.ColumnHeader.Cells.Get(0, 0).Value = "X (m)";
             this.backBorderLineSpread_Sheet1.ColumnHeader.Cells.Get(0, 1).Value = "Y (m)";
-            this.backBorderLineSpread_Sheet1.Columns.Get(0, 1).Width = 80F;
-            this.backBorderLineSpread_Sheet1.Columns.Get(0, 1).CellType = new FarPoint.Win.Spread.CellType.NumberCellType() { DecimalPlaces = 3 };
+            this.backBorderLineSpread_Sheet1.Columns[0, 1].Width = 80F;
+            this.backBorderLineSpread_Sheet1.Columns[0, 1].CellType = new FarPoint.Win.Spread.CellType.NumberCellType() { DecimalPlaces = 3 };
             this.tabPage2.Controls.Add(this.addingBlocksSpread);
             this.tabPage2.Text = "追加するかご";
             this.addingBlocksSpread.Dock = System.Windows.Forms.DockStyle.Fill;

@@ -5,12 +5,9 @@ using System.Windows.Forms;
 using Dorlevel.Applications.FutonKago.Calc;
 using Dorlevel.Applications.FutonKago.Data;
 using Dorlevel.Drawing;
-using Dorlevel.Drawing.DrawingModes;
 using Dorlevel.Geometry;
 using FarPoint.Win.Spread;
-using Dorlevel.Applications.FutonKago.Forms.ChildForms.ToolbarForms;
 using Dorlevel.ComponentModel;
-using Dorlevel.Drawing.Shapings;
 using FarPoint.Win.Spread.Model;
 using System.ComponentModel;
 using ComponentFactory.Krypton.Toolkit;
@@ -153,23 +150,23 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
 
             switch (_tempolaryAppData.KagoMethod)
             {
-                case KagoMethodType.RetainingWall:
+                case KagoMethodType.Manual:
                     existingBlocksGroupBox.Visible =
-                        _tempolaryAppData.RetainingWall == RetainingWallType.FreePlacementOnBackBorderLine;
+                        _tempolaryAppData.RetainingWall == RetainingWallType.Free;
                     // The data holds lengths in metres and the boxes show millimetres, so each
                     // length is multiplied by 1000 here and divided by 1000 in the handlers. For
                     // example, 0.5 m shows as 500.
                     existingBlockWidthBox.Value = (decimal)_tempolaryAppData.ExistingBlockWidth * 1000;
-                    freePlacementCautionButton.Visible = _tempolaryAppData.RetainingWall == RetainingWallType.FreePlacementOnBackBorderLine;
-                    borderLineGroupBox.Visible = _tempolaryAppData.RetainingWall == RetainingWallType.FreePlacementOnBackBorderLine;
+                    freePlacementCautionButton.Visible = _tempolaryAppData.RetainingWall == RetainingWallType.Free;
+                    borderLineGroupBox.Visible = _tempolaryAppData.RetainingWall == RetainingWallType.Free;
 
-                    kagoShapeGroupBox.Visible = !(_tempolaryAppData.RetainingWall == RetainingWallType.FreePlacementOnBackBorderLine);
+                    kagoShapeGroupBox.Visible = !(_tempolaryAppData.RetainingWall == RetainingWallType.Free);
 
                     unitHeightBox.Value = (decimal)_tempolaryAppData.H * 1000;
                     unitWidthBox.Value = (decimal)_tempolaryAppData.B * 1000;
                     // In free placement the layout comes from the back boundary line, so the row
                     // counts in the spread are not loaded from the data.
-                    if (_tempolaryAppData.RetainingWall != RetainingWallType.FreePlacementOnBackBorderLine)
+                    if (_tempolaryAppData.RetainingWall != RetainingWallType.Free)
                     {
                         nBox.Value = _tempolaryAppData.N;
 
@@ -224,7 +221,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
 
                     leaningRadioButton.Checked = true;
                     break;
-                case RetainingWallType.FreePlacementOnBackBorderLine:
+                case RetainingWallType.Free:
                     freeArrangementRadioButton.Checked = true;
 
                     leaningRadioButton.Checked = true;
@@ -341,13 +338,13 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
         {
             // In free placement the blocks are rebuilt from the boundary line first, because the
             // check below examines those rebuilt blocks.
-            if (_tempolaryAppData.RetainingWall == RetainingWallType.FreePlacementOnBackBorderLine)
+            if (_tempolaryAppData.RetainingWall == RetainingWallType.Free)
             {
                 this.updateAddingBlocksN();
                 this.makePlacementBlocks();
             }
 
-            if (_tempolaryAppData.RetainingWall == RetainingWallType.FreePlacementOnBackBorderLine)
+            if (_tempolaryAppData.RetainingWall == RetainingWallType.Free)
             {
                 var placementIsCalculatable = getCalculatableBlockPlacement(false);
                 // An invalid placement returns before the calculator runs. The block total label
@@ -376,7 +373,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
         /// </summary>
         private void modeChange()
         {
-            if (_tempolaryAppData.KagoMethod == KagoMethodType.RetainingWall)
+            if (_tempolaryAppData.KagoMethod == KagoMethodType.Manual)
             {
                 this.unitSizeGroupBox.Visible = true;
                 this.quadrangleStyleGroupBox.Visible = false;
@@ -436,7 +433,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             int interval = 16;
             int topHeight = 35;
             int margin = 8;
-            if (_tempolaryAppData.KagoMethod == KagoMethodType.RetainingWall)
+            if (_tempolaryAppData.KagoMethod == KagoMethodType.Manual)
             {
                 // Groups are stacked from the top with an 8-pixel gap between them. The form size
                 // follows the last visible group plus a fixed allowance.
@@ -575,27 +572,27 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
         {
             HasChangedInputData = true;
 
-            this.borderLineGroupBox.Visible = retainingWall == RetainingWallType.FreePlacementOnBackBorderLine;
-            kagoShapeGroupBox.Visible = !(retainingWall == RetainingWallType.FreePlacementOnBackBorderLine);
+            this.borderLineGroupBox.Visible = retainingWall == RetainingWallType.Free;
+            kagoShapeGroupBox.Visible = !(retainingWall == RetainingWallType.Free);
 
-            if (retainingWall == RetainingWallType.FreePlacementOnBackBorderLine)
+            if (retainingWall == RetainingWallType.Free)
             {
                 // Free placement takes its input as a boundary line. The other shapes take row
                 // counts.
-                _tempolaryAppData.InputMode = InputMode.Line;
+                _tempolaryAppData.InputMode = InputMode.KagoPlacement;
             }
             else
             {
-                _tempolaryAppData.InputMode = InputMode.Count;
+                _tempolaryAppData.InputMode = InputMode.Default;
             }
 
-            existingBlocksGroupBox.Visible = retainingWall == RetainingWallType.FreePlacementOnBackBorderLine;
+            existingBlocksGroupBox.Visible = retainingWall == RetainingWallType.Free;
 
-            freePlacementCautionButton.Visible = retainingWall == RetainingWallType.FreePlacementOnBackBorderLine;
+            freePlacementCautionButton.Visible = retainingWall == RetainingWallType.Free;
 
             if (retainingWall == RetainingWallType.Gravity)
             {
-                if (_tempolaryAppData.KagoMethod == KagoMethodType.RetainingWall)
+                if (_tempolaryAppData.KagoMethod == KagoMethodType.Manual)
                 {
                     _tempolaryAppData.RetainingWall = RetainingWallType.Gravity;
 
@@ -639,9 +636,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
                 if (HaveToRecalculate) { this.onRequestCalculate(); }
                 blockNumberLabel.Text = _tempolaryAppData.RowN.Sum().ToString();
             }
-            else if (retainingWall == RetainingWallType.FreePlacementOnBackBorderLine)
+            else if (retainingWall == RetainingWallType.Free)
             {
-                _tempolaryAppData.RetainingWall = RetainingWallType.FreePlacementOnBackBorderLine;
+                _tempolaryAppData.RetainingWall = RetainingWallType.Free;
                 _tempolaryAppData.ConsidersEarthPressure = true;
 
                 // The boundary line points are refreshed before the blocks are built from them.
@@ -687,8 +684,8 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             if (_cancelEvent) { return; }
             if (this.freeArrangementRadioButton.Checked)
             {
-                _tempolaryAppData.RetainingWall = RetainingWallType.FreePlacementOnBackBorderLine;
-                this.onChangeRetainingWall(RetainingWallType.FreePlacementOnBackBorderLine);
+                _tempolaryAppData.RetainingWall = RetainingWallType.Free;
+                this.onChangeRetainingWall(RetainingWallType.Free);
             }
         }
 

@@ -14,7 +14,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
     public class ResultForm : ChildForm
     {
         private readonly ListView _checkList = newList(new Rectangle(8, 8, 484, 230), "照査項目", 150, "値", 100, "許容値", 120, "判定", 80);
-        private readonly ListView _estyList = newList(new Rectangle(8, 270, 484, 190), "名称", 130, "規格", 120, "数量", 70, "単位", 40, "金額(円)", 100);
+        private readonly ListView _estyList = newList(new Rectangle(8, 270, 484, 190), "名称", 170, "規格", 100, "数量", 60, "単位", 40, "金額(円)", 90);
         private readonly Label _totalLabel = new Label { Location = new Point(8, 246), Size = new Size(484, 20) };
         private readonly Label _estyLabel = new Label { Location = new Point(8, 466), Size = new Size(484, 20) };
 

@@ -31,7 +31,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             StartPosition = FormStartPosition.CenterParent;
             AutoSize = true;
             AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            var panel = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true, Padding = new Padding(10) };
+            var panel = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoSize = true, Padding = new Padding(10) };
             panel.Controls.Add(new Label
             {
                 Text = "基準書: " + TankaSettingFile.GetFixedExplain(TankaSettingFile.GetTankaType(book)),

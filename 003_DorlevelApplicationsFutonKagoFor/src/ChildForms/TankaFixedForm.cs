@@ -2,6 +2,7 @@ using Dorlevel.Applications.FutonKago.Data;
 using Dorlevel.Applications.FutonKago.Esty;
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -25,7 +26,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             StartPosition = FormStartPosition.CenterParent;
             AutoSize = true;
             AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            var panel = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true, Padding = new Padding(10) };
+            var panel = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoSize = true, Padding = new Padding(10) };
             panel.Controls.Add(new Label { Text = "現在の値をこの端末の既定値にします。", AutoSize = true });
             var types = new List<ETankaType> { ETankaType.Tanka };
             if (TankaSettingFile.GetTankaType(book) != ETankaType.All)
@@ -44,12 +45,12 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
                 _checks.Add(type, check);
                 panel.Controls.Add(check);
             }
-            var buttons = new FlowLayoutPanel { AutoSize = true, Margin = new Padding(0, 10, 0, 0) };
-            var ok = new Button { Text = "既定値に設定", Width = 110 };
+            var buttons = new FlowLayoutPanel { AutoSize = true, WrapContents = false, Margin = new Padding(0, 10, 0, 0) };
+            var ok = new Button { Text = "既定値に設定", Size = new Size(110, 30) };
             ok.Click += (s, e) => apply(type => TankaSettingFile.Save(TankaSettingFile.GetFixedFilePath(type), type, _setting, DateTime.Now.ToString()));
-            var delete = new Button { Text = "既定値を削除", Width = 110 };
+            var delete = new Button { Text = "既定値を削除", Size = new Size(110, 30) };
             delete.Click += (s, e) => apply(type => File.Delete(TankaSettingFile.GetFixedFilePath(type)));
-            var cancel = new Button { Text = "キャンセル", Width = 90, DialogResult = DialogResult.Cancel };
+            var cancel = new Button { Text = "キャンセル", Size = new Size(90, 30), DialogResult = DialogResult.Cancel };
             buttons.Controls.AddRange(new Control[] { ok, delete, cancel });
             panel.Controls.Add(buttons);
             CancelButton = cancel;

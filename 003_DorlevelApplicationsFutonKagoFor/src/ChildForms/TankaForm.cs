@@ -871,7 +871,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             sheet_buga.ColumnHeader.Cells[1, COL_BFUL].Text = "燃料\n(リットル)";
             // Dounou labels the machine column as a rental fee; the other books label it as a loss
             // cost.
-            if (_referencesBook == ReferencesBookType.Dounou)
+            if (_referencesBook == ReferencesBookType.Donou)
             {
                 sheet_buga.ColumnHeader.Cells[1, COL_BLOS].Text = "機械\n賃料";
             }
@@ -921,7 +921,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             // 基準書別単価
             int iBlueCtg = 0;
             // 土のう
-            if (_referencesBook == ReferencesBookType.Dounou)
+            if (_referencesBook == ReferencesBookType.Donou)
             {
                 // If the book matches none of the three, tankaTable is still the common table and
                 // iBlueCtg stays 0.
@@ -969,7 +969,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             // 積算条件
             PrmTable prmTable = null;
             // 土のう
-            if (_referencesBook == ReferencesBookType.Dounou)
+            if (_referencesBook == ReferencesBookType.Donou)
             {
                 prmTable = setting.Donou.PrmTable;
             }
@@ -1029,7 +1029,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             int iRowCnt = 0;
 
             // 土のう
-            if (_referencesBook == ReferencesBookType.Dounou)
+            if (_referencesBook == ReferencesBookType.Donou)
             {
                 lblBuga.Text = TankaSettingFile.GetFixedExplain(ETankaType.Donou) + "歩掛";
                 BugaDonou bugaDonou = setting.Donou;
@@ -1221,7 +1221,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
 
             // 基準書別単価
             // 土のう
-            if (_referencesBook == ReferencesBookType.Dounou)
+            if (_referencesBook == ReferencesBookType.Donou)
             {
                 tankaTable = setting.GetTable(ETankaCategory.Donou);
             }
@@ -1246,7 +1246,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             // 積算条件
             PrmTable prmTable = null;
             // 土のう
-            if (_referencesBook == ReferencesBookType.Dounou)
+            if (_referencesBook == ReferencesBookType.Donou)
             {
                 prmTable = setting.Donou.PrmTable;
             }
@@ -1283,7 +1283,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             TankaSetting setting = _tempolaryAppData.TankaSetting;
 
             // 土のう
-            if (_referencesBook == ReferencesBookType.Dounou)
+            if (_referencesBook == ReferencesBookType.Donou)
             {
                 BugaDonou bugaDonou = setting.Donou;
                 for (int row = 0; row < bugaDonou.Count; row++)

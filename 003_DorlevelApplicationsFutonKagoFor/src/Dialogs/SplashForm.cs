@@ -21,7 +21,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
                 Dock = DockStyle.Fill,
                 TextAlign = ContentAlignment.MiddleCenter,
                 Font = new Font(Font.FontFamily, 16f, FontStyle.Bold),
-                Text = ProductInfo.ApplicationName + " " + ProductInfo.Edition,
+                Text = (ProductInfo.ApplicationName + " " + ProductInfo.Edition).Trim(),
             });
             Controls.Add(new Label
             {

@@ -34,13 +34,13 @@ namespace Dorlevel.Applications.FutonKago.Forms.ReferenceForms
                 add(string.Format("袋材({0}t用)", t), t);
             }
             _list.Items[0].Selected = true;
-            var note = new Label { Dock = DockStyle.Top, Height = 28, TextAlign = ContentAlignment.MiddleLeft, Text = string.Format("容量 = {0} m³/t × 袋の重量 (t)", FutonKagoCalculator.BagMaterialVolumePerTon) };
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
-            var cancel = new Button { Text = volumeBox == null ? "閉じる" : "キャンセル", DialogResult = DialogResult.Cancel };
+            var note = new Label { Dock = DockStyle.Top, Height = 28, Padding = new Padding(6, 0, 0, 0), TextAlign = ContentAlignment.MiddleLeft, Text = string.Format("容量 = {0} m³/t × 袋の重量 (t)", FutonKagoCalculator.BagMaterialVolumePerTon) };
+            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 40, FlowDirection = FlowDirection.RightToLeft };
+            var cancel = new Button { Text = volumeBox == null ? "閉じる" : "キャンセル", Size = new Size(90, 30), DialogResult = DialogResult.Cancel };
             buttons.Controls.Add(cancel);
             if (volumeBox != null)
             {
-                var ok = new Button { Text = "代入" };
+                var ok = new Button { Text = "代入", Size = new Size(90, 30) };
                 ok.Click += (s, e) =>
                 {
                     if (_list.SelectedItems.Count == 0) return;

@@ -38,9 +38,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.ReferenceForms
             {
                 _list.Items.Add(new ListViewItem(new[] { TankaSettingName(m.Book), m.Material, m.Standard, m.GammaC.ToString("0.0") }));
             }
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
-            var cancel = new Button { Text = "キャンセル", DialogResult = DialogResult.Cancel };
-            var ok = new Button { Name = "substituteButton", Text = "代入" };
+            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 40, FlowDirection = FlowDirection.RightToLeft };
+            var cancel = new Button { Text = "キャンセル", Size = new Size(90, 30), DialogResult = DialogResult.Cancel };
+            var ok = new Button { Name = "substituteButton", Text = "代入", Size = new Size(90, 30) };
             ok.Click += (s, e) => substitute();
             _list.DoubleClick += (s, e) => substitute();
             buttons.Controls.AddRange(new Control[] { cancel, ok });

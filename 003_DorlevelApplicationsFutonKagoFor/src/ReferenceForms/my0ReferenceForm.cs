@@ -114,23 +114,23 @@ namespace Dorlevel.Applications.FutonKago.Forms.ReferenceForms
 			this.jakagoPanel.Visible = false;
 			switch (book)
 			{
-			case ReferencesBookType.道路土工:
+			case ReferencesBookType.Dourodokou:
 			// Both enum values share the same road-earthwork table.
-			case ReferencesBookType.道路土工２:
+			case ReferencesBookType.None:
 				// These strings must match the selectBox items and the cases in ok_Click and
 				// selectBox_SelectedIndexChanged.
 				this.selectBox.Text = "道路土工";
 				this.douroPanel.Visible = true;
 				break;
-			case ReferencesBookType.大型土のう:
+			case ReferencesBookType.Donou:
 				this.selectBox.Text = "耐候性大型土のう";
 				this.donouPanel.Visible = true;
 				break;
-			case ReferencesBookType.ラブルネット:
+			case ReferencesBookType.Rubblenet:
 				this.selectBox.Text = "ラブルネット";
 				this.rubblenetPanel.Visible = true;
 				break;
-			case ReferencesBookType.蛇籠マニュアル:
+			case ReferencesBookType.Jakago:
 				this.selectBox.Text = "じゃかご";
 				this.jakagoPanel.Visible = true;
 				break;

@@ -52,10 +52,14 @@ namespace Dorlevel.Applications.FutonKago.Forms.XmlExport
             var global = new CmnGlobal();
             void add(string name, IEnumerable<Vector> points)
             {
+                // 続けて同じ点 (幅 0 の法面など) は 1 つにします。
                 var feature = new CmnFeature(name);
+                var last = Vector.Empty;
                 foreach (var p in points)
                 {
+                    if ((p - last).Magnitude < 1e-9) continue;
                     feature.AddShape(new CmnShape(p.X - origin.X, p.Y));
+                    last = p;
                 }
                 global.AddFeature(feature);
             }
@@ -104,12 +108,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.XmlExport
                         }
                     }
                 }
-                foreach (var p in surface)
-                {
-                    if ((p - outline.Last()).Magnitude > 1e-9) outline.Add(p);
-                }
-                outline.Add(outline[0]);
-                add("裏込め", outline);
+                add("裏込め", outline.Concat(surface).Concat(new[] { outline[0] }));
             }
             if (data.ConsidersFrontWater)
             {

@@ -13,6 +13,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.XmlExport
     {
         private readonly ChildFormManager _childFormManager;
         private readonly CheckedListBox _list = new CheckedListBox { Name = "featureList", Dock = DockStyle.Fill, CheckOnClick = true, IntegralHeight = false };
+        private bool _checkingAll;
 
         public DorlevelXmlForm(ChildFormManager childFormManager, SharedObject<FutonKagoApplicationData> applicationData, SharedObject<FutonKagoApplicationResultData> resultData, SharedObject<ApplicationFileData> fileData)
         {
@@ -34,8 +35,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.XmlExport
             }
             _list.ItemCheck += (s, e) =>
             {
+                if (_checkingAll) return;
                 list[e.Index] = e.NewValue == CheckState.Checked;
-                BeginInvoke((MethodInvoker)_childFormManager.ReDraw);
+                _childFormManager.ReDraw();
             };
             var bousi = new CheckBox { Text = "ブロック外形と延長", Dock = DockStyle.Bottom, Checked = DorlevelXmlFigureGenerator.Bousi };
             bousi.CheckedChanged += (s, e) =>
@@ -43,10 +45,10 @@ namespace Dorlevel.Applications.FutonKago.Forms.XmlExport
                 DorlevelXmlFigureGenerator.Bousi = bousi.Checked;
                 _childFormManager.ReDraw();
             };
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34 };
+            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 40 };
             foreach (var check in new[] { true, false })
             {
-                var button = new Button { Text = check ? "すべて表示" : "すべて非表示", Width = 100 };
+                var button = new Button { Text = check ? "すべて表示" : "すべて非表示", Size = new Size(100, 30) };
                 button.Click += (s, e) => checkAll(check);
                 buttons.Controls.Add(button);
             }
@@ -56,11 +58,12 @@ namespace Dorlevel.Applications.FutonKago.Forms.XmlExport
         private void checkAll(bool check)
         {
             DorlevelXmlFigureGenerator.SprdCheckAll(check);
-            _list.ItemCheck -= null;
+            _checkingAll = true;
             for (int i = 0; i < _list.Items.Count; i++)
             {
                 _list.SetItemChecked(i, check);
             }
+            _checkingAll = false;
             _childFormManager.ReDraw();
         }
     }
