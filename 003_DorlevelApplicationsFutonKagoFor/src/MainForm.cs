@@ -197,7 +197,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
                                                      _flowsClientRectangle, _drawingPanelClientRectangle, this.drawingPanel);
             _childFormManager.UpdatingApplicationData += this.childFormManagerUpdatingApplicationData;
             _childFormManager.ClosingChildForm += new EventHandler(_childFormManager_ClosingChildForm);
-            _childFormManager.SetHaveToRecalculate(this.resultTableUnvislbleRadioButton.Visible);
+            _childFormManager.SetHaveToRecalculate(Settings.Default.RealtimeCalculation);
             _childFormManager.ShowChildForm(InputFlowType.Start, this.drawingPanel, null, null, null);
 
             this.drawingPanel.MouseWheel += new MouseEventHandler(DrawingPanel_MouseWheel);

@@ -12,6 +12,11 @@ namespace Dorlevel.Applications.FutonKago.Forms.Billboard
         private enum Item { Sliding, Overturning, Bearing, Compressive, Tractive }
 
         /// <summary>
+        /// 基準書が許す最大の段数 (ProductInfo.GetBlockMaxNum)。編集中に段数が増えても行が足りるように用意しておく。
+        /// </summary>
+        private const int MaxRows = 20;
+
+        /// <summary>
         /// 行が表す照査項目と段 (0 = 最下段)。
         /// </summary>
         private class RowTag
@@ -21,12 +26,12 @@ namespace Dorlevel.Applications.FutonKago.Forms.Billboard
         }
 
         /// <summary>
-        /// 入力データから表の行 (見出し + 照査項目) を作る。
+        /// 表の行 (見出し + 照査項目) を作る。段毎の行は最大段数分作り、UpadteCells が計算された段だけを表示する。
         /// </summary>
         public static DrawingTable Create(FutonKagoApplicationData applicationData, FutonKagoApplicationResultData resultData)
         {
             List<RowTag> tags = new List<RowTag>();
-            int checkedRows = applicationData.KagoMethod == KagoMethodType.Manual ? applicationData.N : 1;
+            int checkedRows = System.Math.Max(applicationData.N, MaxRows);
             foreach (Item item in new[] { Item.Sliding, Item.Overturning })
             {
                 for (int i = 0; i < checkedRows; i++)
@@ -80,7 +85,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Billboard
                         if (each == null) break;
                         name = "滑動" + rowName;
                         value = "Fs=" + format(each.Sliding.Fs);
-                        allowable = "≧" + format(applicationData.SlidingSafetyFactor);
+                        allowable = "≧" + format(applicationData.SlidingSafetyFactor, "0.00");
                         safe = each.Sliding.Safe;
                         break;
                     case Item.Overturning:
@@ -97,7 +102,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Billboard
                             || applicationData.BearingCapacityEvaluateMethod == ReferencesBookType.Rubblenet)
                         {
                             value = "Fs=" + format(resultData.Bearing.Fs);
-                            allowable = "≧" + format(applicationData.BearingSafetyFactor);
+                            allowable = "≧" + format(applicationData.BearingSafetyFactor, "0.00");
                         }
                         else
                         {
@@ -111,7 +116,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Billboard
                             && applicationData.CompressiveEvaluateMethod != ReferencesBookType.Rubblenet) break;
                         name = "圧縮";
                         value = "Fs=" + format(resultData.Compressive.Fs);
-                        allowable = "≧" + format(applicationData.CompressiveSafetyFactor);
+                        allowable = "≧" + format(applicationData.CompressiveSafetyFactor, "0.00");
                         safe = resultData.Compressive.Safe;
                         break;
                     case Item.Tractive:
@@ -131,9 +136,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.Billboard
             }
         }
 
-        private static string format(double value)
+        private static string format(double value, string pattern = "0.000")
         {
-            return double.IsInfinity(value) ? (value > 0 ? "∞" : "-∞") : value.ToString("0.000");
+            return double.IsInfinity(value) ? (value > 0 ? "∞" : "-∞") : value.ToString(pattern);
         }
     }
 }

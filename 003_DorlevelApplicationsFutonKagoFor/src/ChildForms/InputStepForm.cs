@@ -18,7 +18,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
         private readonly List<Action> _enables = new List<Action>();
         private bool _loading;
         private GroupBox _group;
-        private int _top = 8, _left = 8, _bottom;
+        // 上端の帯 (フォーム名) の下から並べる
+        private const int Top0 = 32;
+        private int _top = Top0, _left = 8, _bottom;
 
         /// <summary>
         /// 新しい枠を始める。以降の行はこの枠に入る。
@@ -46,7 +48,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
         {
             endGroup();
             _group = null;
-            _top = 8;
+            _top = Top0;
             _left += 348;
         }
 

@@ -116,8 +116,8 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             this.freeArrangementRadioButton.Text = "任意配置";
             this.freeArrangementRadioButton.CheckedChanged += new System.EventHandler(this.freeArrangementRadioButton_CheckedChanged);
             this.freeArrangementRadioButton.CheckedChanged += new System.EventHandler(this.requestChangeDrawing);
-            this.freePlacementCautionButton.Location = new System.Drawing.Point(150, 64);
-            this.freePlacementCautionButton.Size = new System.Drawing.Size(88, 24);
+            this.freePlacementCautionButton.Location = new System.Drawing.Point(150, 63);
+            this.freePlacementCautionButton.Size = new System.Drawing.Size(88, 27);
             this.freePlacementCautionButton.Text = "注意事項";
             this.freePlacementCautionButton.Visible = false;
             this.freePlacementCautionButton.Click += new System.EventHandler(this.freePlacementCautionButton_Click);
@@ -187,8 +187,8 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             this.label6.AutoSize = true;
             this.label6.Location = new System.Drawing.Point(144, 24);
             this.label6.Text = "kN/m³";
-            this.gammaCReferenceButton.Location = new System.Drawing.Point(196, 19);
-            this.gammaCReferenceButton.Size = new System.Drawing.Size(46, 24);
+            this.gammaCReferenceButton.Location = new System.Drawing.Point(196, 17);
+            this.gammaCReferenceButton.Size = new System.Drawing.Size(46, 27);
             this.gammaCReferenceButton.Text = "参考";
             this.gammaCReferenceButton.Click += new System.EventHandler(this.gammaCReferenceButton_Click);
             // 
@@ -300,9 +300,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 22F));
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 46F));
             this.tableLayoutPanel1.RowCount = 3;
-            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 28F));
-            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 28F));
-            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 28F));
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 31F));
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 31F));
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 31F));
             this.tableLayoutPanel1.Controls.Add(this.nLabel, 0, 0);
             this.tableLayoutPanel1.Controls.Add(this.nBox, 1, 0);
             this.tableLayoutPanel1.Controls.Add(this.label8, 2, 0);
@@ -313,7 +313,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             this.tableLayoutPanel1.Controls.Add(this.label7, 0, 2);
             this.tableLayoutPanel1.Controls.Add(this.manualN1Box, 1, 2);
             this.tableLayoutPanel1.Location = new System.Drawing.Point(6, 18);
-            this.tableLayoutPanel1.Size = new System.Drawing.Size(224, 86);
+            this.tableLayoutPanel1.Size = new System.Drawing.Size(224, 93);
             this.nLabel.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this.nLabel.AutoSize = true;
             this.nLabel.Text = "段数 n";
@@ -351,15 +351,15 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             this.manualN1Box.ValueChanged += new System.EventHandler(this.manualN1Box_ValueChanged);
             this.manualN1Box.ValueChanged += new System.EventHandler(this.requestChangeDrawing);
             this.label15.AutoSize = true;
-            this.label15.Location = new System.Drawing.Point(8, 110);
+            this.label15.Location = new System.Drawing.Point(8, 114);
             this.label15.Text = "各段の個数（最下段が 1 段目）";
             // 
             // rowNSpread
             // 
             this.rowNSpread.EditModeReplace = true;
-            this.rowNSpread.Location = new System.Drawing.Point(8, 128);
+            this.rowNSpread.Location = new System.Drawing.Point(8, 132);
             this.rowNSpread.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] { this.rowNSpread_Sheet1 });
-            this.rowNSpread.Size = new System.Drawing.Size(220, 240);
+            this.rowNSpread.Size = new System.Drawing.Size(220, 232);
             this.rowNSpread.Change += new FarPoint.Win.Spread.ChangeEventHandler(this.rowNSpread_Change);
             this.rowNSpread_Sheet1.Reset();
             this.rowNSpread_Sheet1.ColumnCount = 2;
@@ -367,11 +367,11 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             this.rowNSpread_Sheet1.RowHeader.Visible = false;
             this.rowNSpread_Sheet1.ColumnHeader.Cells.Get(0, 0).Value = "段";
             this.rowNSpread_Sheet1.ColumnHeader.Cells.Get(0, 1).Value = "個数";
-            this.rowNSpread_Sheet1.Columns.Get(0).Width = 70F;
+            this.rowNSpread_Sheet1.Columns.Get(0).Width = 60F;
             this.rowNSpread_Sheet1.Columns.Get(0).Locked = true;
             this.rowNSpread_Sheet1.Columns.Get(0).BackColor = ProductInfo.Spread_HederColor;
             this.rowNSpread_Sheet1.Columns.Get(0).HorizontalAlignment = FarPoint.Win.Spread.CellHorizontalAlignment.Center;
-            this.rowNSpread_Sheet1.Columns.Get(1).Width = 110F;
+            this.rowNSpread_Sheet1.Columns.Get(1).Width = 138F;
             this.rowNSpread_Sheet1.Columns.Get(1).CellType = new FarPoint.Win.Spread.CellType.NumberCellType() { DecimalPlaces = 0, MinimumValue = 0, MaximumValue = 99 };
             this.rowNSpread_Sheet1.Rows.Get(0).Visible = false;
             this.tableLayoutPanel2.ColumnCount = 2;
@@ -381,8 +381,8 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             this.tableLayoutPanel2.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tableLayoutPanel2.Controls.Add(this.rowNbutton, 0, 0);
             this.tableLayoutPanel2.Controls.Add(this.buttonSettingRow, 1, 0);
-            this.tableLayoutPanel2.Location = new System.Drawing.Point(6, 372);
-            this.tableLayoutPanel2.Size = new System.Drawing.Size(224, 30);
+            this.tableLayoutPanel2.Location = new System.Drawing.Point(6, 368);
+            this.tableLayoutPanel2.Size = new System.Drawing.Size(224, 33);
             this.rowNbutton.Dock = System.Windows.Forms.DockStyle.Fill;
             this.rowNbutton.Text = "段数の参考";
             this.rowNbutton.Click += new System.EventHandler(this.rowNbutton_Click);
@@ -426,7 +426,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             this.sheetSymbolLabel.Text = "※";
             this.sheetLabel.AutoSize = true;
             this.sheetLabel.Location = new System.Drawing.Point(26, 20);
-            this.sheetLabel.Text = "点は最下段の点から順に入力";
+            this.sheetLabel.Text = "表の下の行から、低い点の順に入力";
             this.label16.AutoSize = true;
             this.label16.Location = new System.Drawing.Point(26, 38);
             this.label16.Text = "X, Y : 前面の下端からの距離 (m)";
@@ -444,7 +444,8 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             this.backBorderLineSpread_Sheet1.RowCount = 20;
             this.backBorderLineSpread_Sheet1.ColumnHeader.Cells.Get(0, 0).Value = "X (m)";
             this.backBorderLineSpread_Sheet1.ColumnHeader.Cells.Get(0, 1).Value = "Y (m)";
-            this.backBorderLineSpread_Sheet1.Columns[0, 1].Width = 80F;
+            this.backBorderLineSpread_Sheet1.Columns[0, 1].Width = 95F;
+            this.backBorderLineSpread_Sheet1.RowHeader.Visible = false;
             this.backBorderLineSpread_Sheet1.Columns[0, 1].CellType = new FarPoint.Win.Spread.CellType.NumberCellType() { DecimalPlaces = 3 };
             this.tabPage2.Controls.Add(this.addingBlocksSpread);
             this.tabPage2.Text = "追加するかご";
@@ -455,8 +456,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             this.addingBlocksSpread_Sheet1.Reset();
             this.addingBlocksSpread_Sheet1.ColumnCount = 1;
             this.addingBlocksSpread_Sheet1.RowCount = 20;
-            this.addingBlocksSpread_Sheet1.ColumnHeader.Cells.Get(0, 0).Value = "前面に追加する個数";
-            this.addingBlocksSpread_Sheet1.Columns.Get(0).Width = 140F;
+            this.addingBlocksSpread_Sheet1.ColumnHeader.Cells.Get(0, 0).Value = "追加個数（下の行が1段目）";
+            this.addingBlocksSpread_Sheet1.RowHeader.Visible = false;
+            this.addingBlocksSpread_Sheet1.Columns.Get(0).Width = 180F;
             this.addingBlocksSpread_Sheet1.Columns.Get(0).CellType = new FarPoint.Win.Spread.CellType.NumberCellType() { DecimalPlaces = 0, MinimumValue = 0, MaximumValue = 99 };
             this.cutTopBlockCheckBox.AutoSize = true;
             this.cutTopBlockCheckBox.Location = new System.Drawing.Point(10, 420);
@@ -474,8 +476,8 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             this.Controls.Add(this.existingBlocksGroupBox);
             this.Controls.Add(this.kagoTypeGroupBox);
             this.Controls.Add(this.quadrangleStyleGroupBox);
-            this.Controls.Add(this.kagoShapeGroupBox);
             this.Controls.Add(this.borderLineGroupBox);
+            this.Controls.Add(this.kagoShapeGroupBox);
             this.Name = "KagoLayoutForm";
             this.OkAndCancelButtonVisible = true;
             this.Text = "構造物";

@@ -29,6 +29,18 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
         }
 
         /// <summary>
+        /// 表示時: 表は下の行から入力するので、最下行を表示する
+        /// </summary>
+        protected override void onShow()
+        {
+            foreach (var spread in new[] { rowNSpread, backBorderLineSpread, addingBlocksSpread })
+            {
+                spread.ActiveSheet.SetActiveCell(spread.ActiveSheet.RowCount - 1, spread == rowNSpread ? 1 : 0);
+                spread.ShowActiveCell(VerticalPosition.Nearest, HorizontalPosition.Nearest);
+            }
+        }
+
+        /// <summary>
         /// 保存時: 計算できない配置なら保存しない
         /// </summary>
         protected override void onSavingApplicationData(FutonKagoApplicationData tempolaryAppData, FutonKagoApplicationResultData tempolaryResultData, ref bool cancelSaving)

@@ -13,18 +13,18 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
     /// </summary>
     public class ResultForm : ChildForm
     {
-        private readonly ListView _checkList = newList(new Rectangle(8, 8, 484, 230), "照査項目", 150, "値", 100, "許容値", 120, "判定", 80);
-        private readonly ListView _estyList = newList(new Rectangle(8, 270, 484, 190), "名称", 170, "規格", 100, "数量", 60, "単位", 40, "金額(円)", 90);
-        private readonly Label _totalLabel = new Label { Location = new Point(8, 246), Size = new Size(484, 20) };
-        private readonly Label _estyLabel = new Label { Location = new Point(8, 466), Size = new Size(484, 20) };
+        private readonly ListView _checkList = newList(new Rectangle(8, 32, 484, 230), "照査項目", 150, "値", 100, "許容値", 120, "判定", 80);
+        private readonly ListView _estyList = newList(new Rectangle(8, 294, 484, 190), "名称", 170, "規格", 100, "数量", 60, "単位", 40, "金額(円)", 90);
+        private readonly Label _totalLabel = new Label { Location = new Point(8, 270), Size = new Size(484, 20) };
+        private readonly Label _estyLabel = new Label { Location = new Point(8, 490), Size = new Size(484, 20) };
 
         public ResultForm()
         {
             Text = "計算結果";
             OkAndCancelButtonVisible = true;
-            ClientSize = new Size(500, 530);
-            var cadButton = new Button { Text = "材料表設定", Location = new Point(8, 497), Size = new Size(100, 25) };
-            var tankaButton = new Button { Text = "単価・歩掛設定", Location = new Point(114, 497), Size = new Size(110, 25) };
+            ClientSize = new Size(500, 554);
+            var cadButton = new Button { Text = "材料表設定", Location = new Point(8, 521), Size = new Size(100, 25) };
+            var tankaButton = new Button { Text = "単価・歩掛設定", Location = new Point(114, 521), Size = new Size(110, 25) };
             cadButton.Click += (s, e) =>
             {
                 var form = new CadSettingForm();

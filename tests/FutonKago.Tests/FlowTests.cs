@@ -1,0 +1,216 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
+using Dorlevel;
+using Dorlevel.Applications.FutonKago.Calc;
+using Dorlevel.Applications.FutonKago.Data;
+using Dorlevel.Applications.FutonKago.Esty;
+using Dorlevel.Applications.FutonKago.Files;
+using Dorlevel.Applications.FutonKago.Forms;
+using Dorlevel.Applications.FutonKago.Forms.ChildForms;
+using Xunit;
+
+namespace FutonKago.Tests
+{
+    /// <summary>
+    /// The 8-step input flow of the main window (ChildFormManager as MainForm builds it behind the licence check),
+    /// driven with the flow buttons and the controls of the step screens.
+    /// </summary>
+    public class FlowTests
+    {
+        static MainForm Start()
+        {
+            var settings = typeof(MainForm).Assembly.GetType("Dorlevel.Applications.FutonKago.Forms.Properties.Settings").GetProperty("Default").GetValue(null);
+            ((System.Configuration.ApplicationSettingsBase)settings)["RealtimeCalculation"] = true;
+            var f = new MainForm();
+            f.Show();
+            Application.DoEvents();
+            return f;
+        }
+
+        static T Get<T>(MainForm f, string field) => (T)typeof(MainForm).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+        static ChildFormManager Manager(MainForm f) => Get<ChildFormManager>(f, "_childFormManager");
+        static FutonKagoApplicationData Temp(MainForm f) => Get<SharedObject<FutonKagoApplicationData>>(f, "_tempolaryApplicationData").Value;
+        static FutonKagoApplicationResultData TempResult(MainForm f) => Get<SharedObject<FutonKagoApplicationResultData>>(f, "_tempolaryResultData").Value;
+        static SharedObject<FutonKagoApplicationData> Master(MainForm f) => Get<SharedObject<FutonKagoApplicationData>>(f, "_applicationData");
+        static ApplicationFileData FileData(MainForm f) => Get<SharedObject<ApplicationFileData>>(f, "_applicationFileData").Value;
+        static ChildForm Opened(MainForm f) => Manager(f).OpendChildForm as ChildForm;
+
+        static void Flow(MainForm f, int button)
+        {
+            Get<KryptonButton>(f, "kpFlowButton" + button).PerformClick();
+            Application.DoEvents();
+        }
+
+        // A file saved at the given step, opened: master data and progress as openFile leaves them.
+        static void Load(MainForm f, FutonKagoApplicationData data, InputFlowType step)
+        {
+            Master(f).Value = data;
+            FileData(f).CurrentInputFlowStep = step;
+            f.SetFlowButtons();
+        }
+
+        static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+        static KryptonNumericUpDown Box(Control form, string label) =>
+            All(form).OfType<Label>().Single(l => l.Text == label).Parent.Controls.OfType<KryptonNumericUpDown>().Single();
+
+        static FutonKagoApplicationData Wall(ReferencesBookType book)
+        {
+            var d = new FutonKagoApplicationData { KagoMethod = KagoMethodType.Manual, H = 0.5, B = 1.2 };
+            d.ReferenceBook = d.SlidingEvaluateMethod = d.OverturningEvaluateMethod = d.BearingCapacityEvaluateMethod =
+                d.CompressiveEvaluateMethod = d.TractiveEvaluateMethod = book;
+            return d;
+        }
+
+        [Fact]
+        public void Flow_EachStepOpensItsScreenAndOkMovesOn()
+        {
+            using (var f = Start())
+            {
+                var steps = new[]
+                {
+                    Tuple.Create(1, typeof(SelectionBookForm), InputFlowType.Structure),
+                    Tuple.Create(2, typeof(KagoLayoutForm), InputFlowType.CalculationModel),
+                    Tuple.Create(3, typeof(CalculationModelForm), InputFlowType.BackSoil),
+                    Tuple.Create(4, typeof(BackSoilForm), InputFlowType.Water),
+                    Tuple.Create(5, typeof(WaterForm), InputFlowType.Fluid),
+                    Tuple.Create(6, typeof(FluidAndTractiveForm), InputFlowType.CalculationConditions),
+                    Tuple.Create(7, typeof(CalculationConditionsForm), InputFlowType.CalculationResults),
+                };
+                foreach (var s in steps)
+                {
+                    Flow(f, s.Item1);
+                    Assert.IsType(s.Item2, Opened(f));
+                    if (s.Item1 == 3)
+                    {
+                        // 水位・流体力 on the model screen call for the water and fluid steps.
+                        All(Opened(f)).OfType<CheckBox>().Single(c => c.Text == "水位を考慮する").Checked = true;
+                        All(Opened(f)).OfType<CheckBox>().Single(c => c.Text == "流体力を考慮する").Checked = true;
+                    }
+                    Opened(f).SaveAndClose();
+                    Assert.Equal(s.Item3, FileData(f).CurrentInputFlowStep);
+                }
+                Flow(f, 8);
+                Assert.IsType<ResultForm>(Opened(f));
+                Assert.True(Manager(f).HasCalculated);
+            }
+        }
+
+        [Theory]
+        [InlineData(true, false, false, false, InputFlowType.BackSoil)]
+        [InlineData(false, true, false, false, InputFlowType.Water)]
+        [InlineData(false, false, true, false, InputFlowType.Fluid)]
+        [InlineData(false, false, false, true, InputFlowType.Fluid)]
+        [InlineData(false, false, false, false, InputFlowType.CalculationConditions)]
+        public void Flow_OkSkipsAndKeepsClosedTheStepsTheDataDoesNotCallFor(bool earth, bool water, bool fluid, bool tractive, InputFlowType next)
+        {
+            using (var f = Start())
+            {
+                Load(f, new FutonKagoApplicationData { ConsidersEarthPressure = earth, ConsidersFrontWater = water, ConsidersFruid = fluid, CalculatesTractive = tractive },
+                    InputFlowType.CalculationModel);
+                Flow(f, 3);
+                Opened(f).SaveAndClose();
+                Assert.Equal(next, FileData(f).CurrentInputFlowStep);
+
+                var optional = new[]
+                {
+                    Tuple.Create(4, InputFlowType.BackSoil, earth, typeof(BackSoilForm)),
+                    Tuple.Create(5, InputFlowType.Water, water, typeof(WaterForm)),
+                    Tuple.Create(6, InputFlowType.Fluid, fluid || tractive, typeof(FluidAndTractiveForm)),
+                };
+                foreach (var s in optional.Where(s => s.Item2 <= next))
+                {
+                    Flow(f, s.Item1);
+                    Assert.Equal(s.Item3, Get<KryptonButton>(f, "kpFlowButton" + s.Item1).Enabled);
+                    Assert.Equal(s.Item3, Opened(f)?.GetType() == s.Item4);
+                }
+            }
+        }
+
+        // What the checks depend on: each row's horizontal load and sliding verdict.
+        static string Loads(FutonKagoApplicationResultData r) => string.Join(";", r.EachRow.Select(e => e.Total.TotalHorizontalForce + "/" + e.Sliding.Safe));
+
+        [Theory]
+        [InlineData(4, "上載荷重 q", 30, "Q", 30)]
+        [InlineData(5, "前面水深 Hd", 2000, "Hd", 2.0)]
+        [InlineData(6, "前面流速 Vd1", 6, "Vd1", 6)]
+        [InlineData(7, "滑動", 9, "SlidingSafetyFactor", 9)]
+        public void StepScreen_EditChangesTheDataAndTheRecalculatedResult(int button, string label, decimal shown, string member, double value)
+        {
+            using (var f = Start())
+            {
+                var d = new FutonKagoApplicationData { ConsidersFrontWater = true, ConsidersWaterPressure = true, ConsidersFruid = true, Hd = 1 };
+                Load(f, d, InputFlowType.CalculationConditions);
+                Flow(f, button);
+                var before = Loads(TempResult(f));
+
+                Box(Opened(f), label).Value = shown;
+
+                var property = typeof(FutonKagoApplicationData).GetProperty(member);
+                Assert.Equal(value, (double)property.GetValue(Temp(f)), 9);
+                Assert.NotEqual(value, (double)property.GetValue(Master(f).Value), 9);
+                Assert.NotEqual(before, Loads(TempResult(f)));
+                Assert.Equal(Loads(new FutonKagoCalculator().Calc(DeepCopyUtils.DeepCopy(Temp(f)))), Loads(TempResult(f)));
+                Opened(f).SaveAndClose();
+                Assert.Equal(value, (double)property.GetValue(Master(f).Value), 9);
+            }
+        }
+
+        [Theory]
+        [InlineData(ReferencesBookType.Donou, 1.5)]
+        [InlineData(ReferencesBookType.Rubblenet, 1.5)]
+        [InlineData(ReferencesBookType.Jakago, 1.5)]
+        [InlineData(ReferencesBookType.Dourodokou, 100)]
+        public void ResultScreen_ShowsTheVerdictsAndTheEstimateOfTheData(ReferencesBookType book, double slidingFactor)
+        {
+            using (var f = Start())
+            {
+                var d = Wall(book);
+                d.SlidingSafetyFactor = slidingFactor;
+                Load(f, d, InputFlowType.CalculationResults);
+                Flow(f, 8);
+
+                Assert.True(Manager(f).HasCalculated);
+                var r = TempResult(f);
+                var rows = All(Opened(f)).OfType<ListView>().First().Items.Cast<ListViewItem>().ToDictionary(i => i.Text, i => i.SubItems[3].Text);
+                Func<bool, string> verdict = safe => safe ? "OK" : "OUT";
+                Assert.Equal(Enumerable.Range(0, 3).Select(i => verdict(r.EachRow[i].Sliding.Safe)), rows.Where(p => p.Key.StartsWith("滑動")).Select(p => p.Value));
+                Assert.Equal(verdict(r.Bearing.Safe), rows.Single(p => p.Key.StartsWith("支持力")).Value);
+                Assert.Equal(book == ReferencesBookType.Donou || book == ReferencesBookType.Rubblenet, rows.ContainsKey("圧縮 Fs"));
+                var labels = All(Opened(f)).OfType<Label>().Select(l => l.Text).ToList();
+                Assert.Contains("総合判定: " + verdict(rows.Values.All(v => v == "OK")), labels);
+                Assert.Equal(slidingFactor < 100, rows.Values.All(v => v == "OK"));
+                var estimate = book == ReferencesBookType.Dourodokou ? "" : string.Format("工事費 合計: {0:#,0} 円", new EstyCalc().GetEstyMoney(Temp(f)));
+                Assert.Contains(estimate, labels);
+            }
+        }
+
+        [Fact]
+        public void ResultScreen_MaterialTableSettingIsSavedToTheMasterData()
+        {
+            using (var f = Start())
+            {
+                Load(f, Wall(ReferencesBookType.Rubblenet), InputFlowType.CalculationResults);
+                Flow(f, 8);
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    var cad = Application.OpenForms.OfType<CadSettingForm>().FirstOrDefault();
+                    if (cad == null) return;
+                    timer.Stop();
+                    All(cad).OfType<RadioButton>().Single(b => b.Text.Contains("直線")).Checked = true;
+                    All(cad).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                };
+                timer.Start();
+                All(Opened(f)).OfType<Button>().Single(b => b.Text == "材料表設定").PerformClick();
+                timer.Dispose();
+
+                Assert.Equal(FrontStackingType.straight, Master(f).Value.FrontStacking);
+                Assert.IsType<ResultForm>(Opened(f));
+            }
+        }
+    }
+}

@@ -1,0 +1,310 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Ribbon;
+using ComponentFactory.Krypton.Toolkit;
+using Dorlevel;
+using Dorlevel.Applications.FutonKago.Data;
+using Dorlevel.Applications.FutonKago.Files;
+using Dorlevel.Applications.FutonKago.Forms;
+using Dorlevel.Applications.FutonKago.Forms.Billboard;
+using Dorlevel.Applications.FutonKago.Forms.ChildForms;
+using Xunit;
+
+namespace FutonKago.Tests
+{
+    // The main window is created as Program creates it behind the licence check (no G_ProchB.dll ships, so the check itself ends the program).
+    public class MainFormTests
+    {
+        static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
+
+        static MainForm Start(bool realtime = false)
+        {
+            // Properties.Settings is internal; its stored value is what the program reads at start.
+            var settings = typeof(MainForm).Assembly.GetType("Dorlevel.Applications.FutonKago.Forms.Properties.Settings").GetProperty("Default").GetValue(null);
+            ((System.Configuration.ApplicationSettingsBase)settings)["RealtimeCalculation"] = realtime;
+            var f = new MainForm();
+            f.Show();
+            Application.DoEvents();
+            return f;
+        }
+
+        static T Get<T>(object o, string name)
+        {
+            for (var t = o.GetType(); t != null; t = t.BaseType)
+            {
+                var fi = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                if (fi != null) return (T)fi.GetValue(o);
+            }
+            throw new MissingFieldException(name);
+        }
+
+        static FutonKagoApplicationData App(MainForm f) => Get<SharedObject<FutonKagoApplicationData>>(f, "_applicationData").Value;
+        static ApplicationFileData FileData(MainForm f) => Get<SharedObject<ApplicationFileData>>(f, "_applicationFileData").Value;
+        static ChildFormManager Manager(MainForm f) => Get<ChildFormManager>(f, "_childFormManager");
+
+        // Raises a ribbon or menu item's Click as the ribbon does when the user clicks it.
+        static void Click(MainForm f, string item)
+        {
+            object o = Get<object>(f, item);
+            try { Get<EventHandler>(o, "Click")(o, EventArgs.Empty); }
+            finally { Application.DoEvents(); }
+        }
+
+        static object Call(MainForm f, string method, params object[] args)
+        {
+            try { return typeof(MainForm).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, args); }
+            catch (TargetInvocationException e) { throw e.InnerException; }
+        }
+
+        // Runs act and answers every modal window it opens (message boxes, dialogs) by closing it; returns their texts or type names.
+        static List<string> Answering(Action act)
+        {
+            var seen = new List<string>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form w in Application.OpenForms.Cast<Form>().Where(w => w.Modal).ToArray())
+                {
+                    var text = w.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    seen.Add(text != null ? (string)text.GetValue(w) : w.GetType().Name);
+                    w.Close();
+                }
+            };
+            timer.Start();
+            try { act(); }
+            finally { timer.Dispose(); }
+            return seen;
+        }
+
+        // 基準書 → 計算結果 with the flow buttons, each input screen closed with OK.
+        static void RunFlow(MainForm f)
+        {
+            for (int i = 1; i <= 8; i++)
+            {
+                var button = Get<KryptonButton>(f, "kpFlowButton" + i);
+                if (!button.Enabled) continue;
+                button.PerformClick();
+                if (i < 8) Manager(f).OpendChildForm.SaveAndClose();
+                Application.DoEvents();
+            }
+        }
+
+        static Dictionary<string, string> Verdicts(MainForm f) =>
+            Get<TableDrawer>(f, "_tableDrawer").DrawingTable.Rows.Where(r => r.Visible).Skip(1).ToDictionary(r => r.Cells[0].Text, r => r.Cells[3].Text);
+
+        static string TempFile(string name) => Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + name);
+
+        [Fact]
+        public void Flow_FromBookToResult_DrawsTheComputedVerdicts()
+        {
+            using (var f = Start(realtime: true))
+            {
+                RunFlow(f);
+
+                Assert.True(Manager(f).HasCalculated);
+                Assert.IsType<ResultForm>(Manager(f).OpendChildForm);
+                var r = Get<SharedObject<FutonKagoApplicationResultData>>(f, "_tempolaryResultData").Value;
+                Func<bool, string> ok = safe => safe ? "OK" : "NG";
+                // The default input is a 道路土工 virtual wall: one sliding and overturning check, bearing; no compressive or tractive check.
+                Assert.Equal(new Dictionary<string, string> { { "滑動", ok(r.EachRow[0].Sliding.Safe) }, { "転倒", ok(r.EachRow[0].Overturning.Safe) }, { "支持力", ok(r.Bearing.Safe) } }, Verdicts(f));
+                Get<PictureBox>(f, "drawingPanel").Refresh();
+                Assert.False(Get<TableDrawer>(f, "_tableDrawer").TableRectangle.IsEmpty);
+            }
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void RealtimeSetting_DecidesWhetherInputScreensRecalculate(bool realtime)
+        {
+            using (var f = Start(realtime))
+            {
+                Get<KryptonButton>(f, "kpFlowButton1").PerformClick();
+                Assert.Equal(realtime, Get<KryptonRibbonGroupRadioButton>(f, "resultTableVislbleRadioButton").Checked);
+                Assert.Equal(realtime, Manager(f).OpendChildForm.HaveToRecalculate);
+            }
+        }
+
+        [Fact]
+        public void SaveFile_ThenDropOnPanel_GivesBackTheData()
+        {
+            string path = TempFile(".kag3");
+            try
+            {
+                FutonKagoApplicationData saved;
+                using (var f = Start())
+                {
+                    RunFlow(f);
+                    App(f).H1 = 5.5;
+                    Call(f, "saveFile", path);
+                    saved = App(f);
+                }
+                using (var f = Start(realtime: true))
+                {
+                    Call(f, "drawingPanel_DragDrop", null, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { path }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+
+                    Assert.Equal(5.5, App(f).H1);
+                    Assert.Equal(saved.RowN, App(f).RowN);
+                    Assert.Equal(InputFlowType.Calculated, FileData(f).CurrentInputFlowStep);
+                    Assert.Equal(Path.GetFileName(path) + " - " + ProductInfo.ApplicationName, f.Text);
+                    Assert.Equal(3, Verdicts(f).Count);
+                }
+            }
+            finally { File.Delete(path); File.Delete(Path.Combine(Bin, "recentfiles.dat")); }
+        }
+
+        [Fact]
+        public void OpenFile_NotAProjectFile_ShowsMessageAndKeepsData()
+        {
+            string path = TempFile(".kag3");
+            File.WriteAllText(path, "not a project file");
+            try
+            {
+                using (var f = Start())
+                {
+                    var before = App(f);
+                    var seen = Answering(() => Call(f, "openFile", path));
+
+                    Assert.Contains("このファイルは読み取れません。", Assert.Single(seen));
+                    Assert.Same(before, App(f));
+                }
+            }
+            finally { File.Delete(path); }
+        }
+
+        [Fact]
+        public void RecentFile_Missing_IsDroppedFromTheListWithItsMessage()
+        {
+            string path = TempFile(".kag3");
+            string list = Path.Combine(Bin, "recentfiles.dat");
+            try
+            {
+                using (var f = Start())
+                {
+                    Call(f, "saveFile", path);
+                    File.Delete(path);
+                    var docs = Get<KryptonRibbon>(f, "kryptonRibbon").RibbonAppButton.AppButtonRecentDocs;
+                    var doc = docs.Single(d => (string)d.Tag == path);
+
+                    var seen = Answering(() => Get<EventHandler>(doc, "Click")(doc, EventArgs.Empty));
+
+                    Assert.Equal(path + "は存在しませんでした。最近利用したファイルリストから削除します。", Assert.Single(seen));
+                    Assert.DoesNotContain(docs, d => (string)d.Tag == path);
+                }
+                using (var f = Start())
+                    Assert.DoesNotContain(Get<RecentFileInfo>(f, "_recentFileInfo").Items, i => i.FilePath == path);
+            }
+            finally { File.Delete(list); }
+        }
+
+        [Fact]
+        public void RecentFileInfo_KeepsNewestFirstWithoutDuplicates()
+        {
+            var info = new RecentFileInfo();
+            for (int i = 0; i <= RecentFileInfo.MaxCount; i++) info.Add(new RecentFileItem(i + ".kag3", "/d/" + i + ".kag3"));
+            info.Add(new RecentFileItem("3.kag3", "/D/3.KAG3"));
+
+            Assert.Equal(RecentFileInfo.MaxCount, info.Items.Count());
+            Assert.Equal(new[] { "/D/3.KAG3", "/d/10.kag3", "/d/9.kag3" }, info.Items.Take(3).Select(i => i.FilePath));
+            Assert.DoesNotContain(info.Items, i => i.FilePath == "/d/0.kag3" || i.FilePath == "/d/3.kag3");
+        }
+
+        [Fact]
+        public void ResultTable_ShowsEveryRowOfTheEditedInput()
+        {
+            var master = new FutonKagoApplicationData { KagoMethod = KagoMethodType.Manual, ReferenceBook = ReferencesBookType.Jakago, N = 3, RowN = new[] { 3, 2, 1 } };
+            var edited = new FutonKagoApplicationData { KagoMethod = KagoMethodType.Manual, ReferenceBook = ReferencesBookType.Jakago, N = 5, RowN = new[] { 5, 4, 3, 2, 1 } };
+            edited.ReferenceBook = edited.SlidingEvaluateMethod = edited.OverturningEvaluateMethod = edited.BearingCapacityEvaluateMethod = ReferencesBookType.Jakago;
+            var result = new Dorlevel.Applications.FutonKago.Calc.FutonKagoCalculator().Calc(edited);
+
+            var table = ResultDrawingTableCreator.Create(master, new FutonKagoApplicationResultData());
+            ResultDrawingTableCreator.UpadteCells(table, edited, result);
+
+            var names = table.Rows.Where(r => r.Visible).Select(r => r.Cells[0].Text).ToList();
+            Assert.Equal(Enumerable.Range(1, 5).Select(i => "滑動(" + i + "段目)"), names.Where(n => n.StartsWith("滑動")));
+            Assert.Equal(Enumerable.Range(1, 5).Select(i => result.EachRow[i - 1].Overturning.Safe ? "OK" : "NG"),
+                table.Rows.Where(r => r.Visible && r.Cells[0].Text.StartsWith("転倒")).Select(r => r.Cells[3].Text));
+        }
+
+        [Theory]
+        [InlineData("wordButton")]
+        [InlineData("xmlButton")]
+        [InlineData("cadButton")]
+        public void Outputs_NeedTheCalculationThenTheLicenceCheck(string button)
+        {
+            using (var f = Start(realtime: true))
+            {
+                Assert.Equal(new[] { "計算結果が出ていません。" }, Answering(() => Click(f, button)));
+
+                RunFlow(f);
+                var e = Assert.Throws<DllNotFoundException>(() => Click(f, button));
+                Assert.Contains("G_ProchB", e.Message);
+            }
+        }
+
+        [Theory]
+        [InlineData("saveFileMenuItem")]
+        [InlineData("saveFileAsMenuItem")]
+        [InlineData("saveFileQATButton")]
+        [InlineData("CheckUpdateButton")]
+        public void SaveAndUpdateCheck_StayBehindTheLicenceCheck(string item)
+        {
+            using (var f = Start())
+                Assert.Contains("G_ProchB", Assert.Throws<DllNotFoundException>(() => Click(f, item)).Message);
+        }
+
+        [Fact]
+        public void EarthPressureChecker_NeedsTheBackSoilStepThenOpens()
+        {
+            using (var f = Start(realtime: true))
+            {
+                Assert.Equal(new[] { "背面土の設定がありません。" }, Answering(() => Click(f, "showEarthPressureCheckerButton")));
+
+                RunFlow(f);
+                Assert.Equal(new[] { nameof(EarthPressureCheckForm) }, Answering(() => Click(f, "showEarthPressureCheckerButton")));
+                Assert.Null(FileData(f).SelectedEachRowIndexOnEarthPressureChecker);
+            }
+        }
+
+        [Theory]
+        [InlineData("earthPressureCheckBox")]
+        [InlineData("waterPressureCheckBox")]
+        [InlineData("trialWedgeCheckBox")]
+        [InlineData("fluidCheckBox")]
+        public void LayerCheckBox_IsStoredInTheFileAndNewFileStartsWithoutIt(string box)
+        {
+            using (var f = Start(realtime: true))
+            {
+                RunFlow(f);
+                Get<KryptonRibbonGroupCheckBox>(f, box).Checked = true;
+                var layers = new Func<ApplicationFileData, bool>[] { d => d.MaxEarthPressureLayerVisible, d => d.WaterPressureLayerVisible, d => d.TrialWedgeLayerVisible, d => d.FluidLayerVisible };
+                Assert.Equal(1, layers.Count(l => l(FileData(f))));
+
+                Get<KryptonContextMenuItem>(f, "newFileMenuItem").PerformClick();
+
+                Assert.Equal(InputFlowType.Start, FileData(f).CurrentInputFlowStep);
+                Assert.DoesNotContain(layers, l => l(FileData(f)));
+                Assert.False(Get<KryptonRibbonGroupCheckBox>(f, box).Checked);
+            }
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void DeveloperTab_ShowsOnlyWithDeveloperModeFile(bool present)
+        {
+            string marker = Path.Combine(Bin, "developer_mode");
+            if (present) File.WriteAllText(marker, "");
+            try
+            {
+                using (var f = Start())
+                    Assert.Equal(present, Get<KryptonRibbonTab>(f, "developToolRibbonTab").Visible);
+            }
+            finally { File.Delete(marker); }
+        }
+    }
+}
