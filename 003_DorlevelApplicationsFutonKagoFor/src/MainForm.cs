@@ -1227,6 +1227,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
             this._tempolaryApplicationData.Value = newFile.ApplicationData;
             this._resultData.Value = newFile.ResultData;
             this._tempolaryResultData.Value = newFile.ResultData;
+            this._applicationFileData.Value = newFile.FileData;
             this._applicationFileData.Value.CurrentInputFlowStep = InputFlowType.Start;
 
             _childFormManager.ResetCurrentChildForm();

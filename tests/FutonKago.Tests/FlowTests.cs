@@ -26,9 +26,19 @@ namespace FutonKago.Tests
             var settings = typeof(MainForm).Assembly.GetType("Dorlevel.Applications.FutonKago.Forms.Properties.Settings").GetProperty("Default").GetValue(null);
             ((System.Configuration.ApplicationSettingsBase)settings)["RealtimeCalculation"] = true;
             var f = new MainForm();
-            f.Show();
-            Application.DoEvents();
+            // Shown opens the file named on the command line, here the test runner's argument: its message is closed.
+            Answering(() => { f.Show(); Application.DoEvents(); }, w => w.Close());
             return f;
+        }
+
+        // Runs act; every modal window open meanwhile is handed to answer.
+        static void Answering(Action act, Action<Form> answer)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) => { foreach (var w in Application.OpenForms.Cast<Form>().Where(w => w.Modal && w.Visible).ToArray()) answer(w); };
+            timer.Start();
+            try { act(); }
+            finally { timer.Dispose(); }
         }
 
         static T Get<T>(MainForm f, string field) => (T)typeof(MainForm).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
@@ -45,9 +55,10 @@ namespace FutonKago.Tests
             Application.DoEvents();
         }
 
-        // A file saved at the given step, opened: master data and progress as openFile leaves them.
+        // A file saved at the given step, opened: master data, its result and progress as openFile leaves them.
         static void Load(MainForm f, FutonKagoApplicationData data, InputFlowType step)
         {
+            Get<SharedObject<FutonKagoApplicationResultData>>(f, "_resultData").Value = new FutonKagoCalculator().Calc(data);
             Master(f).Value = data;
             FileData(f).CurrentInputFlowStep = step;
             f.SetFlowButtons();
@@ -195,18 +206,11 @@ namespace FutonKago.Tests
             {
                 Load(f, Wall(ReferencesBookType.Rubblenet), InputFlowType.CalculationResults);
                 Flow(f, 8);
-                var timer = new Timer { Interval = 50 };
-                timer.Tick += (s, e) =>
+                Answering(() => All(Opened(f)).OfType<Button>().Single(b => b.Text == "材料表設定").PerformClick(), w =>
                 {
-                    var cad = Application.OpenForms.OfType<CadSettingForm>().FirstOrDefault();
-                    if (cad == null) return;
-                    timer.Stop();
-                    All(cad).OfType<RadioButton>().Single(b => b.Text.Contains("直線")).Checked = true;
-                    All(cad).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
-                };
-                timer.Start();
-                All(Opened(f)).OfType<Button>().Single(b => b.Text == "材料表設定").PerformClick();
-                timer.Dispose();
+                    All(w).OfType<RadioButton>().Single(b => b.Text.Contains("直線")).Checked = true;
+                    All(w).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                });
 
                 Assert.Equal(FrontStackingType.straight, Master(f).Value.FrontStacking);
                 Assert.IsType<ResultForm>(Opened(f));

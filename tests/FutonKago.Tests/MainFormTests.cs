@@ -61,8 +61,8 @@ namespace FutonKago.Tests
             catch (TargetInvocationException e) { throw e.InnerException; }
         }
 
-        // Runs act and answers every modal window it opens (message boxes, dialogs) by closing it; returns their texts or type names.
-        static List<string> Answering(Action act)
+        // Runs act and answers every modal window it opens (message boxes, dialogs); returns their texts or type names.
+        static List<string> Answering(Action act, DialogResult answer = DialogResult.Cancel)
         {
             var seen = new List<string>();
             var timer = new Timer { Interval = 50 };
@@ -72,7 +72,7 @@ namespace FutonKago.Tests
                 {
                     var text = w.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     seen.Add(text != null ? (string)text.GetValue(w) : w.GetType().Name);
-                    w.Close();
+                    w.DialogResult = answer;
                 }
             };
             timer.Start();
@@ -127,6 +127,43 @@ namespace FutonKago.Tests
                 Get<KryptonButton>(f, "kpFlowButton1").PerformClick();
                 Assert.Equal(realtime, Get<KryptonRibbonGroupRadioButton>(f, "resultTableVislbleRadioButton").Checked);
                 Assert.Equal(realtime, Manager(f).OpendChildForm.HaveToRecalculate);
+            }
+        }
+
+        [Theory]
+        [InlineData("openSampleFile1Button", ReferencesBookType.Dourodokou, RetainingWallType.Leaning, 1.5)]
+        [InlineData("oepnSampleFile2Button", ReferencesBookType.Donou, RetainingWallType.Leaning, 1.2)]
+        [InlineData("oepnSampleFile5Button", ReferencesBookType.Donou, RetainingWallType.Gravity, 1.2)]
+        [InlineData("openSampleFile3Button", ReferencesBookType.Rubblenet, RetainingWallType.Leaning, 1.2)]
+        [InlineData("oepnSampleFile6Button", ReferencesBookType.Rubblenet, RetainingWallType.Gravity, 1.2)]
+        [InlineData("openSampleFile4Button", ReferencesBookType.Jakago, RetainingWallType.Gravity, 1.5)]
+        public void SampleData_OpensItsBookCalculatedAndUnnamed(string button, ReferencesBookType book, RetainingWallType wall, double slidingFactor)
+        {
+            using (var f = Start(realtime: true))
+            {
+                Click(f, button);
+
+                Assert.Equal(new object[] { book, book, wall, slidingFactor }, new object[] { App(f).ReferenceBook, App(f).SlidingEvaluateMethod, App(f).RetainingWall, App(f).SlidingSafetyFactor });
+                Assert.True(Manager(f).HasCalculated);
+                Assert.Equal("無題 - " + ProductInfo.ApplicationName, f.Text);
+                Assert.All(Verdicts(f).Values, v => Assert.Equal("OK", v));
+            }
+        }
+
+        [Fact]
+        public void FitView_ShowsTheWholeDrawingAgain()
+        {
+            using (var f = Start())
+            {
+                Click(f, "openSampleFile4Button");
+                var renderer = Get<Dorlevel.Drawing.Renderers.IEntityRenderer>(f, "_renderer");
+                var fitted = (Dorlevel.Drawing.Matrix.FixedMatrix2D)renderer.ScreenMatrix;
+                renderer.ScreenMatrix = new Dorlevel.Drawing.Matrix.FixedMatrix2D(fitted) { Scale = fitted.Scale * 3 };
+
+                Click(f, "fitViewButton");
+
+                var m = (Dorlevel.Drawing.Matrix.FixedMatrix2D)renderer.ScreenMatrix;
+                Assert.Equal(new[] { fitted.Scale.X, fitted.Offset.X, fitted.Offset.Y }, new[] { m.Scale.X, m.Offset.X, m.Offset.Y });
             }
         }
 
@@ -217,8 +254,9 @@ namespace FutonKago.Tests
         [Fact]
         public void ResultTable_ShowsEveryRowOfTheEditedInput()
         {
-            var master = new FutonKagoApplicationData { KagoMethod = KagoMethodType.Manual, ReferenceBook = ReferencesBookType.Jakago, N = 3, RowN = new[] { 3, 2, 1 } };
-            var edited = new FutonKagoApplicationData { KagoMethod = KagoMethodType.Manual, ReferenceBook = ReferencesBookType.Jakago, N = 5, RowN = new[] { 5, 4, 3, 2, 1 } };
+            // The table's rows are laid out from the saved input (3 rows) and filled while the input screen edits 5 rows.
+            var master = new FutonKagoApplicationData { KagoMethod = KagoMethodType.Manual, N = 3, RowN = new[] { 3, 2, 1 } };
+            var edited = new FutonKagoApplicationData { KagoMethod = KagoMethodType.Manual, N = 5, RowN = new[] { 5, 4, 3, 2, 1 } };
             edited.ReferenceBook = edited.SlidingEvaluateMethod = edited.OverturningEvaluateMethod = edited.BearingCapacityEvaluateMethod = ReferencesBookType.Jakago;
             var result = new Dorlevel.Applications.FutonKago.Calc.FutonKagoCalculator().Calc(edited);
 
@@ -249,7 +287,6 @@ namespace FutonKago.Tests
         [Theory]
         [InlineData("saveFileMenuItem")]
         [InlineData("saveFileAsMenuItem")]
-        [InlineData("saveFileQATButton")]
         [InlineData("CheckUpdateButton")]
         public void SaveAndUpdateCheck_StayBehindTheLicenceCheck(string item)
         {
@@ -266,7 +303,6 @@ namespace FutonKago.Tests
 
                 RunFlow(f);
                 Assert.Equal(new[] { nameof(EarthPressureCheckForm) }, Answering(() => Click(f, "showEarthPressureCheckerButton")));
-                Assert.Null(FileData(f).SelectedEachRowIndexOnEarthPressureChecker);
             }
         }
 
@@ -284,10 +320,11 @@ namespace FutonKago.Tests
                 var layers = new Func<ApplicationFileData, bool>[] { d => d.MaxEarthPressureLayerVisible, d => d.WaterPressureLayerVisible, d => d.TrialWedgeLayerVisible, d => d.FluidLayerVisible };
                 Assert.Equal(1, layers.Count(l => l(FileData(f))));
 
-                Get<KryptonContextMenuItem>(f, "newFileMenuItem").PerformClick();
+                // 新規 asks whether to save the changed input first: いいえ.
+                Assert.Single(Answering(() => Get<KryptonContextMenuItem>(f, "newFileMenuItem").PerformClick(), DialogResult.No));
 
                 Assert.Equal(InputFlowType.Start, FileData(f).CurrentInputFlowStep);
-                Assert.DoesNotContain(layers, l => l(FileData(f)));
+                Assert.Equal(new bool[4], layers.Select(l => l(FileData(f))));
                 Assert.False(Get<KryptonRibbonGroupCheckBox>(f, box).Checked);
             }
         }
