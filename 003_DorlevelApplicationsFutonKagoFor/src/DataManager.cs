@@ -1,5 +1,3 @@
-using Dorlevel.Applications.FutonKago.Prints;
-using Dorlevel.Applications.FutonKago.DataWrapper;
 
 namespace Dorlevel.Applications.FutonKago.Forms
 {

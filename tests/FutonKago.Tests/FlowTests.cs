@@ -216,5 +216,30 @@ namespace FutonKago.Tests
                 Assert.IsType<ResultForm>(Opened(f));
             }
         }
+
+        [Fact]
+        public void ResultScreen_UnitPricesChangeTheEstimateAndAreSavedOnLeavingTheStep()
+        {
+            using (var f = Start())
+            {
+                Load(f, Wall(ReferencesBookType.Donou), InputFlowType.CalculationResults);
+                Flow(f, 8);
+                Func<string> estimate = () => All(Opened(f)).OfType<Label>().Single(l => l.Text.StartsWith("工事費")).Text;
+                var before = estimate();
+                Answering(() => All(Opened(f)).OfType<Button>().Single(b => b.Text == "単価・歩掛設定").PerformClick(), w =>
+                {
+                    var sheet = ((FarPoint.Win.Spread.FpSpread)w.GetType().GetField("SprdTanka", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(w)).ActiveSheet;
+                    for (int row = 0; row < sheet.RowCount; row++)
+                        if (sheet.Cells[row, 1].Value != null) sheet.Cells[row, 1].Value = Convert.ToDouble(sheet.Cells[row, 1].Value) + 100;
+                    All(w).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                });
+
+                var after = estimate();
+                Assert.NotEqual(before, after);
+                Assert.Equal(string.Format("工事費 合計: {0:#,0} 円", new EstyCalc().GetEstyMoney(Temp(f))), after);
+                Flow(f, 7);
+                Assert.Equal(after, string.Format("工事費 合計: {0:#,0} 円", new EstyCalc().GetEstyMoney(Master(f).Value)));
+            }
+        }
     }
 }

@@ -343,5 +343,26 @@ namespace FutonKago.Tests
             }
             finally { File.Delete(marker); }
         }
+        // 開発ツール → 青葉XML: the feature list of the exported section; a feature unticked there leaves the overlay.
+        [Fact]
+        public void DorlevelXmlLayer_ListsTheExportedFeaturesAndHidesTheUntickedOne()
+        {
+            using (var f = Start(realtime: true))
+            {
+                RunFlow(f);
+                Get<KryptonRibbonGroupCheckBox>(f, "dorlevelXmlLayerVisibleCheckbox").Checked = true;
+                var form = Application.OpenForms.OfType<Dorlevel.Applications.FutonKago.Forms.XmlExport.DorlevelXmlForm>().Single();
+                var list = (CheckedListBox)form.Controls["featureList"];
+                var global = new Dorlevel.Applications.FutonKago.Forms.XmlExport.DorlevelXmlExport(
+                    Get<SharedObject<FutonKagoApplicationData>>(f, "_tempolaryApplicationData"), Get<SharedObject<FutonKagoApplicationResultData>>(f, "_tempolaryResultData"),
+                    Get<SharedObject<ApplicationFileData>>(f, "_applicationFileData")).Export();
+                Assert.Equal(Enumerable.Range(0, global.GetSizeFeature()).Select(i => global.GetAtFeature(i).Name), list.Items.Cast<string>());
+
+                list.SetItemChecked(0, false);
+                Assert.Equal(new[] { false }.Concat(Enumerable.Repeat(true, list.Items.Count - 1)), Dorlevel.Applications.FutonKago.Forms.Drawers.DorlevelXmlFigureGenerator.CheckList);
+                form.Close();
+                Get<KryptonRibbonGroupCheckBox>(f, "dorlevelXmlLayerVisibleCheckbox").Checked = false;
+            }
+        }
     }
 }

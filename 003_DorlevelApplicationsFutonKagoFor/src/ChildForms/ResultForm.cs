@@ -27,14 +27,19 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             var tankaButton = new Button { Text = "単価・歩掛設定", Location = new Point(114, 521), Size = new Size(110, 25) };
             cadButton.Click += (s, e) =>
             {
-                var form = new CadSettingForm();
-                form.setData(_tempolaryAppData, _tempolaryResultData, this);
-                form.ShowDialog(this);
+                using (var form = new CadSettingForm())
+                {
+                    form.setData(_tempolaryAppData, _tempolaryResultData, this);
+                    form.ShowDialog(this);
+                }
                 showResults();
             };
             tankaButton.Click += (s, e) =>
             {
-                if (new TankaForm(_tempolaryAppData).ShowDialog(this) != DialogResult.OK) return;
+                using (var form = new TankaForm(_tempolaryAppData))
+                {
+                    if (form.ShowDialog(this) != DialogResult.OK) return;
+                }
                 HasChangedInputData = true;
                 showResults();
             };
