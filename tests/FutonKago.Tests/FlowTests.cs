@@ -12,6 +12,7 @@ using Dorlevel.Applications.FutonKago.Files;
 using Dorlevel.Applications.FutonKago.Forms;
 using Dorlevel.Applications.FutonKago.Forms.ChildForms;
 using Xunit;
+using static FutonKago.Tests.MainWindow;
 
 namespace FutonKago.Tests
 {
@@ -21,32 +22,9 @@ namespace FutonKago.Tests
     /// </summary>
     public class FlowTests
     {
-        static MainForm Start()
-        {
-            var settings = typeof(MainForm).Assembly.GetType("Dorlevel.Applications.FutonKago.Forms.Properties.Settings").GetProperty("Default").GetValue(null);
-            ((System.Configuration.ApplicationSettingsBase)settings)["RealtimeCalculation"] = true;
-            var f = new MainForm();
-            // Shown opens the file named on the command line, here the test runner's argument: its message is closed.
-            Answering(() => { f.Show(); Application.DoEvents(); }, w => w.Close());
-            return f;
-        }
-
-        // Runs act; every modal window open meanwhile is handed to answer.
-        static void Answering(Action act, Action<Form> answer)
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) => { foreach (var w in Application.OpenForms.Cast<Form>().Where(w => w.Modal && w.Visible).ToArray()) answer(w); };
-            timer.Start();
-            try { act(); }
-            finally { timer.Dispose(); }
-        }
-
-        static T Get<T>(MainForm f, string field) => (T)typeof(MainForm).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-        static ChildFormManager Manager(MainForm f) => Get<ChildFormManager>(f, "_childFormManager");
         static FutonKagoApplicationData Temp(MainForm f) => Get<SharedObject<FutonKagoApplicationData>>(f, "_tempolaryApplicationData").Value;
         static FutonKagoApplicationResultData TempResult(MainForm f) => Get<SharedObject<FutonKagoApplicationResultData>>(f, "_tempolaryResultData").Value;
         static SharedObject<FutonKagoApplicationData> Master(MainForm f) => Get<SharedObject<FutonKagoApplicationData>>(f, "_applicationData");
-        static ApplicationFileData FileData(MainForm f) => Get<SharedObject<ApplicationFileData>>(f, "_applicationFileData").Value;
         static ChildForm Opened(MainForm f) => Manager(f).OpendChildForm as ChildForm;
 
         static void Flow(MainForm f, int button)
@@ -79,7 +57,7 @@ namespace FutonKago.Tests
         [Fact]
         public void Flow_EachStepOpensItsScreenAndOkMovesOn()
         {
-            using (var f = Start())
+            using (var f = Start(realtime: true))
             {
                 var steps = new[]
                 {
@@ -118,7 +96,7 @@ namespace FutonKago.Tests
         [InlineData(false, false, false, false, InputFlowType.CalculationConditions)]
         public void Flow_OkSkipsAndKeepsClosedTheStepsTheDataDoesNotCallFor(bool earth, bool water, bool fluid, bool tractive, InputFlowType next)
         {
-            using (var f = Start())
+            using (var f = Start(realtime: true))
             {
                 Load(f, new FutonKagoApplicationData { ConsidersEarthPressure = earth, ConsidersFrontWater = water, ConsidersFruid = fluid, CalculatesTractive = tractive },
                     InputFlowType.CalculationModel);
@@ -151,7 +129,7 @@ namespace FutonKago.Tests
         [InlineData(7, "滑動", 9, "SlidingSafetyFactor", 9)]
         public void StepScreen_EditChangesTheDataAndTheRecalculatedResult(int button, string label, decimal shown, string member, double value)
         {
-            using (var f = Start())
+            using (var f = Start(realtime: true))
             {
                 var d = new FutonKagoApplicationData { ConsidersFrontWater = true, ConsidersWaterPressure = true, ConsidersFruid = true, Hd = 1 };
                 Load(f, d, InputFlowType.CalculationConditions);
@@ -177,7 +155,7 @@ namespace FutonKago.Tests
         [InlineData(ReferencesBookType.Dourodokou, 100)]
         public void ResultScreen_ShowsTheVerdictsAndTheEstimateOfTheData(ReferencesBookType book, double slidingFactor)
         {
-            using (var f = Start())
+            using (var f = Start(realtime: true))
             {
                 var d = Wall(book);
                 d.SlidingSafetyFactor = slidingFactor;
@@ -202,7 +180,7 @@ namespace FutonKago.Tests
         [Fact]
         public void ResultScreen_MaterialTableSettingIsSavedToTheMasterData()
         {
-            using (var f = Start())
+            using (var f = Start(realtime: true))
             {
                 Load(f, Wall(ReferencesBookType.Rubblenet), InputFlowType.CalculationResults);
                 Flow(f, 8);
@@ -220,7 +198,7 @@ namespace FutonKago.Tests
         [Fact]
         public void ResultScreen_UnitPricesChangeTheEstimateAndAreSavedOnLeavingTheStep()
         {
-            using (var f = Start())
+            using (var f = Start(realtime: true))
             {
                 Load(f, Wall(ReferencesBookType.Donou), InputFlowType.CalculationResults);
                 Flow(f, 8);

@@ -13,6 +13,7 @@ using Dorlevel.Applications.FutonKago.Forms;
 using Dorlevel.Applications.FutonKago.Forms.Billboard;
 using Dorlevel.Applications.FutonKago.Forms.ChildForms;
 using Xunit;
+using static FutonKago.Tests.MainWindow;
 
 namespace FutonKago.Tests
 {
@@ -21,31 +22,6 @@ namespace FutonKago.Tests
     public class MainFormTests
     {
         static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
-
-        static MainForm Start(bool realtime = false)
-        {
-            // Properties.Settings is internal; its stored value is what the program reads at start.
-            var settings = typeof(MainForm).Assembly.GetType("Dorlevel.Applications.FutonKago.Forms.Properties.Settings").GetProperty("Default").GetValue(null);
-            ((System.Configuration.ApplicationSettingsBase)settings)["RealtimeCalculation"] = realtime;
-            var f = new MainForm();
-            // Shown opens the first command-line argument (file association); under the test runner that is the test assembly, which it refuses with a message.
-            Answering(() => { f.Show(); Application.DoEvents(); });
-            return f;
-        }
-
-        static T Get<T>(object o, string name)
-        {
-            for (var t = o.GetType(); t != null; t = t.BaseType)
-            {
-                var fi = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-                if (fi != null) return (T)fi.GetValue(o);
-            }
-            throw new MissingFieldException(name);
-        }
-
-        static FutonKagoApplicationData App(MainForm f) => Get<SharedObject<FutonKagoApplicationData>>(f, "_applicationData").Value;
-        static ApplicationFileData FileData(MainForm f) => Get<SharedObject<ApplicationFileData>>(f, "_applicationFileData").Value;
-        static ChildFormManager Manager(MainForm f) => Get<ChildFormManager>(f, "_childFormManager");
 
         // Raises a ribbon or menu item's Click as the ribbon does when the user clicks it.
         static void Click(MainForm f, string item)
@@ -59,26 +35,6 @@ namespace FutonKago.Tests
         {
             try { return typeof(MainForm).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, args); }
             catch (TargetInvocationException e) { throw e.InnerException; }
-        }
-
-        // Runs act and answers every modal window it opens (message boxes, dialogs); returns their texts or type names.
-        static List<string> Answering(Action act, DialogResult answer = DialogResult.Cancel)
-        {
-            var seen = new List<string>();
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form w in Application.OpenForms.Cast<Form>().Where(w => w.Modal).ToArray())
-                {
-                    var text = w.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    seen.Add(text != null ? (string)text.GetValue(w) : w.GetType().Name);
-                    w.DialogResult = answer;
-                }
-            };
-            timer.Start();
-            try { act(); }
-            finally { timer.Dispose(); }
-            return seen;
         }
 
         // 基準書 → 計算結果 with the flow buttons, each input screen closed with OK.
