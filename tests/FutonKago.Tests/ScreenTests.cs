@@ -14,6 +14,7 @@ using Dorlevel.Applications.FutonKago.Forms.ChildForms;
 using Dorlevel.Applications.FutonKago.Forms.ReferenceForms;
 using FarPoint.Win.Spread;
 using Xunit;
+using static FutonKago.Tests.MainWindow;
 
 namespace FutonKago.Tests
 {
@@ -33,9 +34,6 @@ namespace FutonKago.Tests
             d.N = 3; d.TopN = 2; d.RowN = new[] { 2, 2, 2 };
             return d;
         }
-
-        static T Get<T>(object o, string field) =>
-            (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 
         static void Raise(Control c, string method, EventArgs e) =>
             typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
