@@ -2116,8 +2116,8 @@ namespace Dorlevel.Applications.FutonKago.Forms
 
             this.Cursor = Cursors.WaitCursor;
 
-			string tempReportImageDir = AppDomain.CurrentDomain.BaseDirectory + "\\"
-										+ ProductInfo.TempReportImage;
+			string tempReportImageDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+										ProductInfo.TempReportImage);
 			// 作業用画像フォルダがあるか、無かったら作成する
 			if (!Directory.Exists(tempReportImageDir))
 			{

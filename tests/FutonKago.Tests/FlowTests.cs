@@ -148,6 +148,28 @@ namespace FutonKago.Tests
             }
         }
 
+        [Fact]
+        public void StructureScreen_NewTrapezoidWallOfAManualBookTakesANewRowCount()
+        {
+            using (var f = Start(realtime: true))
+            {
+                Flow(f, 1);
+                // 耐候性大型土のう in the book table.
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(
+                    Get<FarPoint.Win.Spread.FpSpread>(Opened(f), "fpSpread1"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 360, 60, 0) });
+                Opened(f).SaveAndClose();
+                Flow(f, 2);
+                var n = Get<KryptonNumericUpDown>(Opened(f), "nBox");
+                var before = Loads(TempResult(f));
+
+                Assert.True(n.Enabled);
+                n.Value = Temp(f).N + 1;
+                Assert.Equal(Temp(f).N, Temp(f).RowN.Length);
+                Assert.NotEqual(before, Loads(TempResult(f)));
+                Assert.Equal(Loads(new FutonKagoCalculator().Calc(DeepCopyUtils.DeepCopy(Temp(f)))), Loads(TempResult(f)));
+            }
+        }
+
         [Theory]
         [InlineData(ReferencesBookType.Donou, 1.5)]
         [InlineData(ReferencesBookType.Rubblenet, 1.5)]

@@ -299,13 +299,21 @@ namespace FutonKago.Tests
             }
             finally { File.Delete(marker); }
         }
-        // 開発ツール → 青葉XML: the feature list of the exported section; a feature unticked there leaves the overlay.
+        static int Entities(Dorlevel.Drawing.Entities.IEntity e) =>
+            e is Dorlevel.Drawing.Entities.IEntityContainer<Dorlevel.Drawing.Entities.IEntity> c ? c.Entities.Sum(Entities) : 1;
+
+        // 開発ツール → 青葉XML: the feature list of the exported section, drawn at once; a feature unticked there leaves the overlay.
         [Fact]
         public void DorlevelXmlLayer_ListsTheExportedFeaturesAndHidesTheUntickedOne()
         {
             using (var f = Start(realtime: true))
             {
                 RunFlow(f);
+                // The program's first switch: no list yet.
+                Dorlevel.Applications.FutonKago.Forms.Drawers.DorlevelXmlFigureGenerator.CheckList.Clear();
+                Dorlevel.Applications.FutonKago.Forms.Drawers.DorlevelXmlFigureGenerator.Bousi = false;
+                var paper = Get<Dorlevel.Drawing.Renderers.IEntityRenderer>(f, "_renderer").PaperView;
+                var without = Entities(paper);
                 Get<KryptonRibbonGroupCheckBox>(f, "dorlevelXmlLayerVisibleCheckbox").Checked = true;
                 var form = Application.OpenForms.OfType<Dorlevel.Applications.FutonKago.Forms.XmlExport.DorlevelXmlForm>().Single();
                 var list = (CheckedListBox)form.Controls["featureList"];
@@ -313,8 +321,10 @@ namespace FutonKago.Tests
                     Get<SharedObject<FutonKagoApplicationData>>(f, "_tempolaryApplicationData"), Get<SharedObject<FutonKagoApplicationResultData>>(f, "_tempolaryResultData"),
                     Get<SharedObject<ApplicationFileData>>(f, "_applicationFileData")).Export();
                 Assert.Equal(Enumerable.Range(0, global.GetSizeFeature()).Select(i => global.GetAtFeature(i).Name), list.Items.Cast<string>());
+                Assert.Equal(without + list.Items.Count, Entities(paper));
 
                 list.SetItemChecked(0, false);
+                Assert.Equal(without + list.Items.Count - 1, Entities(paper));
                 Assert.Equal(new[] { false }.Concat(Enumerable.Repeat(true, list.Items.Count - 1)), Dorlevel.Applications.FutonKago.Forms.Drawers.DorlevelXmlFigureGenerator.CheckList);
                 form.Close();
                 Get<KryptonRibbonGroupCheckBox>(f, "dorlevelXmlLayerVisibleCheckbox").Checked = false;

@@ -102,6 +102,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             this.placementTypeGroupBox.Size = new System.Drawing.Size(250, 98);
             this.placementTypeGroupBox.Text = "配置の形式";
             this.trapezoidTypeRadioButton.AutoSize = true;
+            this.trapezoidTypeRadioButton.Checked = true;
             this.trapezoidTypeRadioButton.Location = new System.Drawing.Point(12, 20);
             this.trapezoidTypeRadioButton.Text = "台形（重力式）";
             this.trapezoidTypeRadioButton.CheckedChanged += new System.EventHandler(this.trapezoidTypeRadioButton_CheckedChanged);

@@ -29,6 +29,8 @@ namespace Dorlevel.Applications.FutonKago.Forms.XmlExport
             var count = global.GetSizeFeature();
             if (count < list.Count) list.RemoveRange(count, list.Count - count);
             while (list.Count < count) list.Add(true);
+            // The handler redraws before this form sizes the list, so the overlay of this data is drawn here.
+            _childFormManager.ReDraw();
             for (int i = 0; i < count; i++)
             {
                 _list.Items.Add(global.GetAtFeature(i).Name, list[i]);
