@@ -179,6 +179,9 @@ namespace ComponentFactory.Krypton.Ribbon
         public void BeginInit() { }
         public void EndInit() { BuildStrip(); FitHeight(); }
 
+        // The groups keep their own sizes when the form scales to its font.
+        protected override bool ScaleChildren => false;
+
         private int WantedHeight => _top.PreferredSize.Height + (_qatBelow.Items.Count > 0 ? _qatBelow.PreferredSize.Height : 0) + (_minimized ? 0 : BodyHeight);
 
         private void FitHeight() { if (Height != WantedHeight) Height = WantedHeight; }
@@ -278,10 +281,11 @@ namespace ComponentFactory.Krypton.Ribbon
 
     public abstract class KryptonRibbonGroupContainer : KryptonRibbonElement { }
 
-    /// <summary>Column of items (Triple or Lines); radio buttons in it exclude each other.</summary>
+    /// <summary>Items of a Triple or Lines, top-down in columns of the ribbon's height; radio buttons in it exclude each other.</summary>
     public abstract class KryptonRibbonGroupItemColumn : KryptonRibbonGroupContainer
     {
-        private readonly FlowLayoutPanel _view = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true, WrapContents = false, Margin = new Padding(1) };
+        private readonly FlowLayoutPanel _view = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true, MaximumSize = new Size(0, 72), Margin = new Padding(1) };
+        private GroupItemSize _size = GroupItemSize.Small;
 
         protected KryptonRibbonGroupItemColumn()
         {
@@ -290,7 +294,12 @@ namespace ComponentFactory.Krypton.Ribbon
 
         internal override Control View => _view;
         public KryptonCollection<KryptonRibbonGroupItem> Items { get; } = new KryptonCollection<KryptonRibbonGroupItem>();
-        public GroupItemSize MinimumSize { get; set; } = GroupItemSize.Small;
+        public GroupItemSize MinimumSize
+        {
+            get => _size;
+            // A triple of large items shows them side by side.
+            set { _size = value; if (this is KryptonRibbonGroupTriple) _view.FlowDirection = value == GroupItemSize.Large ? FlowDirection.LeftToRight : FlowDirection.TopDown; }
+        }
     }
 
     public class KryptonRibbonGroupTriple : KryptonRibbonGroupItemColumn { }
@@ -373,13 +382,17 @@ namespace ComponentFactory.Krypton.Ribbon
         public event EventHandler CheckedChanged;
         public string TextLine1 { get => _view.Text; set => _view.Text = value; }
 
+        // Mono checks a clicked radio button even without AutoCheck, so the state is kept here.
+        private bool _checked;
+
         public bool Checked
         {
-            get => _view.Checked;
+            get => _checked;
             set
             {
-                if (_view.Checked == value) return;
                 _view.Checked = value;
+                if (_checked == value) return;
+                _checked = value;
                 if (value && Container != null)
                     foreach (var other in Container.Items.OfType<KryptonRibbonGroupRadioButton>().Where(o => o != this)) other.Checked = false;
                 CheckedChanged?.Invoke(this, EventArgs.Empty);
@@ -401,7 +414,8 @@ namespace ComponentFactory.Krypton.Ribbon
             {
                 _view.Controls.Clear();
                 _control = value;
-                if (value != null) { value.Location = Point.Empty; _view.Controls.Add(value); }
+                // The ribbon places the control itself, whatever Location the caller gives it.
+                if (value != null) { value.Location = Point.Empty; value.LocationChanged += (s, e) => value.Location = Point.Empty; _view.Controls.Add(value); }
             }
         }
     }
