@@ -155,8 +155,7 @@ namespace FutonKago.Tests
             {
                 Flow(f, 1);
                 // 耐候性大型土のう in the book table.
-                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(
-                    Get<FarPoint.Win.Spread.FpSpread>(Opened(f), "fpSpread1"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 360, 60, 0) });
+                Raise(Get<FarPoint.Win.Spread.FpSpread>(Opened(f), "fpSpread1"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 360, 60, 0));
                 Opened(f).SaveAndClose();
                 Flow(f, 2);
                 var n = Get<KryptonNumericUpDown>(Opened(f), "nBox");

@@ -34,6 +34,10 @@ namespace FutonKago.Tests
             throw new MissingFieldException(name);
         }
 
+        // Raises a control's protected event method (OnMouseDown, OnKeyDown ...) as a user's input does.
+        public static void Raise(Control c, string method, EventArgs e) =>
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
+
         public static FutonKagoApplicationData App(MainForm f) => Get<SharedObject<FutonKagoApplicationData>>(f, "_applicationData").Value;
         public static ApplicationFileData FileData(MainForm f) => Get<SharedObject<ApplicationFileData>>(f, "_applicationFileData").Value;
         public static ChildFormManager Manager(MainForm f) => Get<ChildFormManager>(f, "_childFormManager");

@@ -35,9 +35,6 @@ namespace FutonKago.Tests
             return d;
         }
 
-        static void Raise(Control c, string method, EventArgs e) =>
-            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
-
         // Opens the step form in a host window the way ChildFormManager.ShowChildForm does; the manager's recalculation
         // is stood in for by the calculator.
         static Form Open(ChildForm form, FutonKagoApplicationData d, ApplicationFileData file, List<ChildFormEventArgs> closing = null)
