@@ -263,9 +263,9 @@ namespace Dorlevel.Applications.FutonKago.CadExport
 			m_gcr5.SetPropLayer((short)Layer.Table);
 			m_gcr5.SetPropLineType(m_linetype[(int)LineType.TableLine]);
 
-			// Drops each baseline half a text height below the row's top line, roughly centring
-			// the text in the 8-unit row.
-			double font_adj = cnvSizeFromMeter(TABLESTR / 2.0);
+			// Drops each baseline half of (row height + text height) below the row's top line,
+			// centring the text in the 8-unit row.
+			double font_adj = cnvSizeFromMeter((ROWHEIGHT + TABLESTR) / 2.0);
 			int colnum = 0;
             // 1行目
             double Cy = calcY(colnum) - font_adj;
