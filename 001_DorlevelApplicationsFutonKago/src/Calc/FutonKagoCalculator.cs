@@ -3327,9 +3327,15 @@ namespace Dorlevel.Applications.FutonKago.Calc
             {
                 case ReferencesBookType.Donou:
                 case ReferencesBookType.Rubblenet:
-                    // Parses the strings formatted above, so both fields must already hold
-                    // numbers.
-                    values.kagoContentsNotes = "1袋当りの中詰め材の体積 : " + (double.Parse(values.kagoContentsNumber) / double.Parse(values.kagoNumber)).ToString("0.000") + " (m³)";
+                    // Parses the strings formatted above, which only the Manual method formats.
+                    if (values.KagoMethod == KagoMethodType.Manual)
+                    {
+                        values.kagoContentsNotes = "1袋当りの中詰め材の体積 : " + (double.Parse(values.kagoContentsNumber) / double.Parse(values.kagoNumber)).ToString("0.000") + " (m³)";
+                    }
+                    else
+                    {
+                        values.kagoContentsNotes = "";
+                    }
                     break;
                 case ReferencesBookType.Jakago:
                     values.kagoContentsNotes = "1m当り(1ブロック分)の中詰め材の体積 : " + (values.B * values.H).ToString("0.000") + " (m³/m)";
