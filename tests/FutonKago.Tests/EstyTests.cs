@@ -82,6 +82,30 @@ namespace FutonKago.Tests
             Assert.Equal(without.GetEstyMoney() + removal.Money, with.GetEstyMoney());
         }
 
+        // A ラブルネット row given no backhoe (no driver, fuel or machine), or no daily output, prices the work without the
+        // backhoe table; removal included.
+        [Theory]
+        [InlineData(EstyRubblenetProcess.MakeSetting, false)]
+        [InlineData(EstyRubblenetProcess.Make, false)]
+        [InlineData(EstyRubblenetProcess.Make, true)]
+        public void Calc_RubblenetRowWithoutBackhoeLeavesOutItsTable(EstyRubblenetProcess process, bool noDailyOutput)
+        {
+            var d = Wall(ReferencesBookType.Rubblenet);
+            d.EstyInput.RubblenetProcess = process;
+            d.EstyInput.CalcRemoveCost = true;
+            var rubble = d.TankaSetting.Rubblenet;
+            for (int i = 0; i < rubble.Count; i++)
+            {
+                var row = rubble.GetCommonRow(i);
+                if (noDailyOutput) { row.ConstructPerDay = 0; row.BackhoeStaffDriverS = 1; row.BackhoeFuel = 117; row.BackhoeMachineCosts = 1.41; }
+                else row.BackhoeStaffDriverS = row.BackhoeFuel = row.BackhoeMachineCosts = 0;
+            }
+            var res = new EstyCalc().Calc(d);
+
+            Assert.DoesNotContain("バックホウ運転1日当り単価表", Tables(res.Table).Select(t => t.TableName2));
+            Assert.Equal(res.Table.Rows.Where(r => !r.IsSum()).Sum(r => r.Money), res.GetEstyMoney());
+        }
+
         // The price per bag / per m is the 10-unit table's 計 / 10 in whole yen, scaled to the real block
         // (Donou: H·B·L m³ over the 1 m³ bag; Jakago: H·B over the standard section of the height class).
         [Theory]

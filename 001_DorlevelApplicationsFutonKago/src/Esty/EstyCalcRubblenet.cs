@@ -105,9 +105,12 @@ namespace Dorlevel.Applications.FutonKago.Esty
             AddZappiRow(bugaRow, s1, ref tbl1);
 
             var tbl2 = GetBackhoeTable(bugaRow, setting);
-            rw3.Add(tbl2);
-            tbl2.TableName1 = "2号単価表";
-            rw3.Tanka = tbl2.Money;
+            if (rw3 != null && tbl2 != null)
+            {
+                rw3.Add(tbl2);
+                tbl2.TableName1 = "2号単価表";
+                rw3.Tanka = tbl2.Money;
+            }
 
             rw1.Tanka = tbl1.MoneyTanka(10); // 単価表の金額
 
@@ -118,8 +121,11 @@ namespace Dorlevel.Applications.FutonKago.Esty
             var rw4 = new EstyRow("計", "", "", 1, tbl1.Money, "", -1, 1);
             tbl1.Add(rw4);
             // 2.
-            var rw5 = new EstyRow("計", "", "", 1, tbl2.Money, "", -1, 1);
-            tbl2.Add(rw5);
+            if (tbl2 != null)
+            {
+                var rw5 = new EstyRow("計", "", "", 1, tbl2.Money, "", -1, 1);
+                tbl2.Add(rw5);
+            }
 
             // 3.
             rw1.Tanka = AddRubblenetTankaRow(rw4.Money, ref tbl1);
@@ -175,8 +181,11 @@ namespace Dorlevel.Applications.FutonKago.Esty
             AddZappiRow(bugaRow, s1, ref tbl1);
 
             var tbl2 = GetBackhoeTable(bugaRow, setting);
-            rw3a.Add(tbl2);
-            tbl2.TableName1 = "2号単価表";
+            if (rw3a != null && tbl2 != null)
+            {
+                rw3a.Add(tbl2);
+                tbl2.TableName1 = "2号単価表";
+            }
 
             //
             // 3号単価表
@@ -198,9 +207,9 @@ namespace Dorlevel.Applications.FutonKago.Esty
             if (tbl4 != null)
             {
                 var rw4 = AddBackhoeRow(bugaRow, "4号単価表", ref tbl3);
-                rw4.Add(tbl4);
+                rw4?.Add(tbl4);
                 tbl4.TableName1 = "4号単価表";
-                rw4.Tanka = tbl4.Money;
+                if (rw4 != null) rw4.Tanka = tbl4.Money;
 
                 var rw4sum = new EstyRow("計", "", "", 1, tbl4.Money, "", -1, 1);
                 tbl4.Add(rw4sum);
@@ -215,7 +224,10 @@ namespace Dorlevel.Applications.FutonKago.Esty
 
             // Set before tbl1.Money is read by "計" below. Otherwise table 1 would count the
             // backhoe at 0.
-            rw3a.Tanka = tbl2.Money;
+            if (rw3a != null && tbl2 != null)
+            {
+                rw3a.Tanka = tbl2.Money;
+            }
 
             rw1.Tanka = tbl1.MoneyTanka(10); // 単価表の金額
 
@@ -226,8 +238,11 @@ namespace Dorlevel.Applications.FutonKago.Esty
             var rw1_ = new EstyRow("計", "", "", 1, tbl1.Money, "", -1, 1);
             tbl1.Add(rw1_);
             // 2.
-            var rw3b = new EstyRow("計", "", "", 1, tbl2.Money, "", -1, 1);
-            tbl2.Add(rw3b);
+            if (tbl2 != null)
+            {
+                var rw3b = new EstyRow("計", "", "", 1, tbl2.Money, "", -1, 1);
+                tbl2.Add(rw3b);
+            }
             // 3.
             var rw4_ = new EstyRow("計", "", "", 1, tbl3.Money, "", -1, 1);
             tbl3.Add(rw4_);
@@ -271,9 +286,9 @@ namespace Dorlevel.Applications.FutonKago.Esty
             {
                 eststyle = (tblNo + 1).ToString() + "号単価表";
                 var rw3 = AddBackhoeRow(bugaRow, eststyle, ref tbl1);
-                rw3.Add(tbl2);
+                rw3?.Add(tbl2);
                 tbl2.TableName1 = eststyle;
-                rw3.Tanka = tbl2.Money;
+                if (rw3 != null) rw3.Tanka = tbl2.Money;
 
                 var rw2_ = new EstyRow("計", "", "", 1, tbl2.Money, "", -1, 1);
                 tbl2.Add(rw2_);
