@@ -104,8 +104,8 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             autoLRadioButton.Enabled = !(_tempolaryAppData.ReferenceBook == ReferencesBookType.Jakago);
             if (_tempolaryAppData.ReferenceBook == ReferencesBookType.Jakago)
             {
-                // For 底板レット the auto option is disabled, so the manual option is forced on. It may
-                // be overwritten below by AutoCalculateL.
+                // For 底板レット the auto option is disabled, so the manual option is forced on. It is
+                // not overwritten below by AutoCalculateL.
                 manualLRadioButton.Checked = true;
             }
 
@@ -196,7 +196,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
                 && _applicationData.RetainingWall == RetainingWallType.Leaning;
             addedBlockCheck.Checked = _applicationData.AddBottomBlock;
 
-            if (_applicationData.AutoCalculateL)
+            if (_applicationData.AutoCalculateL && _applicationData.ReferenceBook != ReferencesBookType.Jakago)
             {
                 // Checking this raises autoLRadioButton_CheckedChanged. That handler replaces the
                 // loaded L in lBox with workingData.B.
@@ -208,7 +208,8 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             }
             // Set explicitly because CheckedChanged does not fire when the radio button already
             // has the requested state.
-            lBox.Enabled = !_applicationData.AutoCalculateL;
+            workingData.AutoCalculateL = autoLRadioButton.Checked;
+            lBox.Enabled = !autoLRadioButton.Checked;
 
             if (_applicationData.AutoCalculateBagMaterialVolume)
             {
