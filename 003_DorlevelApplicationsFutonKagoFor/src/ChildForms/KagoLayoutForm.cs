@@ -291,7 +291,8 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
 
         private void updateCutTopBlockCheckBox()
         {
-            // The line must hold at least one point, since Last() throws on an empty list.
+            // A missing or empty line leaves the check box as it is, since Last() throws on an empty list.
+            if (_tempolaryAppData.BackBorderLine == null || _tempolaryAppData.BackBorderLine.Count == 0) { return; }
             var lastPoint = _tempolaryAppData.BackBorderLine.Last();
             // This is the part of the top point's height above the last full block. For example, Y
             // = 2.3 and H = 0.5 leave 0.3, which enables the check box. The 1e-10 tolerance treats
