@@ -281,6 +281,15 @@ namespace FutonKago.Tests
                 Assert.Equal(1, d.TankaSetting.Donou.GetCommonRow(0).StaffSewayaku);
                 Assert.Equal(4000, d.TankaSetting.GetTable(ETankaCategory.Donou).GetAt(0).Tanka);
             }
+            d = Blocks(ReferencesBookType.Jakago, RetainingWallType.Leaning);
+            using (var form = new TankaForm(d))
+            {
+                form.Show();
+                // じゃかご rows are entered in days, the backhoe hours among them.
+                Type(Get<FpSpread>(form, "SprdBuga"), 0, 11, "0.5");
+                Get<Button>(form, "okButton").PerformClick();
+                Assert.Equal(0.5, d.TankaSetting.Jakago.GetCommonRow(0).DaysBackhoe);
+            }
         }
 
         [Fact]

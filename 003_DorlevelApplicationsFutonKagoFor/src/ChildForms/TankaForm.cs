@@ -1338,6 +1338,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
                 bugaRow.DaysSewayaku = SprdUtils.GetText(SprdBuga, row, COL_DSWA);
                 bugaRow.DaysWorkerS = SprdUtils.GetText(SprdBuga, row, COL_DWKS);
                 bugaRow.DaysWorkerG = SprdUtils.GetText(SprdBuga, row, COL_DWKG);
+                bugaRow.DaysBackhoe = SprdUtils.GetText(SprdBuga, row, COL_DBHO);
             }
 
             // バックホウ運転
