@@ -93,6 +93,29 @@ namespace FutonKago.Tests
             Assert.Equal(all.Except(captions).OrderBy(k => k), images.Keys.OrderBy(k => k));
         }
 
+        // Without earth pressure the studied section is fitted to the wall's whole width, a wide low wall too.
+        [Fact]
+        public void CreateImageList_SectionWithoutEarthPressureHoldsTheWholeWall()
+        {
+            var d = Input();
+            d.ConsidersEarthPressure = false;
+            d.H1 = 1; d.B1 = 6;
+            var images = Images(d);
+            try
+            {
+                using (var bitmap = new Bitmap(images["検討断面図"]))
+                {
+                    var columns = Enumerable.Range(0, bitmap.Width).Where(x => Enumerable.Range(0, bitmap.Height).Any(y => Same(bitmap.GetPixel(x, y), Kago))).ToList();
+                    Assert.NotEmpty(columns);
+                    Assert.True(columns.Max() < bitmap.Width - 1, "the wall runs off the right edge");
+                }
+            }
+            finally
+            {
+                foreach (var path in images.Values) File.Delete(path);
+            }
+        }
+
         // The drawing panel at an input step as ChildFormManager first shows it: fitted (FitView2), then rebuilt at that zoom.
         static Bitmap MainView(FutonKagoApplicationData d, InputFlowType step, out IEntityRenderer renderer)
         {

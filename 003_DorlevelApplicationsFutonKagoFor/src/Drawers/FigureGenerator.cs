@@ -360,14 +360,13 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
                 return new SizeD(right.X - left, right.Y);
             }
 
-            // This branch can only be reached when the first condition has already returned,
-            // because it tests the same flag.
-            if (_isForReport && _applicationData.Value.ConsidersEarthPressure)
+            // Report figures without earth pressure use the block's right side and height.
+            if (_isForReport && !_applicationData.Value.ConsidersEarthPressure)
             {
                 return new SizeD(tool.GetRightSideX(), tool.GetBlockHeight());
             }
 
-            // Without earth pressure, the width is 1.5 times the left-side X at row 0.
+            // On screen without earth pressure, the width is 1.5 times the left-side X at row 0.
             return new SizeD(tool.GetLeftSideX(0) * 1.5, tool.GetBlockHeight());
         }
 
