@@ -96,7 +96,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
                 // Solves for where that line reaches Y = 0 using vertex 1's Y as the intercept
                 // term; for slant 2 and intercept 1 the result is x = -0.5.
                 double x = (0 - sabun)/slant;
-                bottomPoint = new Vector(x, 0);
+                bottomPoint = new Vector(linePoint1.X + x, 0);
             }
             else
             {
