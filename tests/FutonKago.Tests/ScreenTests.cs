@@ -319,7 +319,9 @@ namespace FutonKago.Tests
         [InlineData(ReferencesBookType.Dourodokou, 1, 0.6)]
         [InlineData(ReferencesBookType.Rubblenet, 0, 0.7)]
         [InlineData(ReferencesBookType.Rubblenet, 1, 0.3)]
-        public void My0Reference_SubstituteWritesTheChosenCoefficientIntoTheBox(ReferencesBookType book, int down, double my)
+        // The adhesion column beside the coefficients holds text: the cursor does not go there.
+        [InlineData(ReferencesBookType.Dourodokou, 0, 0.7, 1)]
+        public void My0Reference_SubstituteWritesTheChosenCoefficientIntoTheBox(ReferencesBookType book, int down, double my, int right = 0)
         {
             var box = new KryptonNumericUpDown { DecimalPlaces = 2 };
             using (var form = new my0ReferenceForm())
@@ -328,6 +330,7 @@ namespace FutonKago.Tests
                 form.Show();
                 var spread = Get<FpSpread>(form, book == ReferencesBookType.Dourodokou ? "douroSpread" : "rubblenetSpread");
                 for (int i = 0; i < down; i++) Raise(spread, "OnKeyDown", new KeyEventArgs(Keys.Down));
+                for (int i = 0; i < right; i++) Raise(spread, "OnKeyDown", new KeyEventArgs(Keys.Right));
                 Get<Button>(form, "button2").PerformClick();
                 Assert.Equal((decimal)my, box.Value);
             }

@@ -505,6 +505,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ReferenceForms
             this.sheetView1.Cells.Get(1, 2).VerticalAlignment = CellVerticalAlignment.Top;
             this.sheetView1.Cells.Get(1, 3).BackColor = Color.FromArgb(210, 234, 240);
             this.sheetView1.Cells.Get(1, 3).Border = complexBorder8;
+            this.sheetView1.Cells.Get(1, 3).CanFocus = false;
             this.sheetView1.Cells.Get(1, 3).CellType = textCellType6;
             this.sheetView1.Cells.Get(1, 3).Font = new Font("MS UI Gothic", 9.75f);
             this.sheetView1.Cells.Get(1, 3).HorizontalAlignment = CellHorizontalAlignment.Center;
@@ -542,6 +543,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ReferenceForms
             this.sheetView1.Cells.Get(2, 2).VerticalAlignment = CellVerticalAlignment.Top;
             this.sheetView1.Cells.Get(2, 3).BackColor = Color.FromArgb(210, 234, 240);
             this.sheetView1.Cells.Get(2, 3).Border = complexBorder12;
+            this.sheetView1.Cells.Get(2, 3).CanFocus = false;
             this.sheetView1.Cells.Get(2, 3).CellType = textCellType7;
             this.sheetView1.Cells.Get(2, 3).Font = new Font("MS UI Gothic", 9.75f);
             this.sheetView1.Cells.Get(2, 3).HorizontalAlignment = CellHorizontalAlignment.Center;
@@ -583,6 +585,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ReferenceForms
             this.sheetView1.Cells.Get(3, 2).VerticalAlignment = CellVerticalAlignment.Top;
             this.sheetView1.Cells.Get(3, 3).BackColor = Color.FromArgb(210, 234, 240);
             this.sheetView1.Cells.Get(3, 3).Border = complexBorder16;
+            this.sheetView1.Cells.Get(3, 3).CanFocus = false;
             this.sheetView1.Cells.Get(3, 3).CellType = textCellType9;
             this.sheetView1.Cells.Get(3, 3).Font = new Font("MS UI Gothic", 9.75f);
             this.sheetView1.Cells.Get(3, 3).HorizontalAlignment = CellHorizontalAlignment.Center;
@@ -622,6 +625,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ReferenceForms
             this.sheetView1.Cells.Get(4, 2).VerticalAlignment = CellVerticalAlignment.Top;
             this.sheetView1.Cells.Get(4, 3).BackColor = Color.FromArgb(210, 234, 240);
             this.sheetView1.Cells.Get(4, 3).Border = complexBorder20;
+            this.sheetView1.Cells.Get(4, 3).CanFocus = false;
             this.sheetView1.Cells.Get(4, 3).CellType = textCellType10;
             this.sheetView1.Cells.Get(4, 3).Font = new Font("MS UI Gothic", 9.75f);
             this.sheetView1.Cells.Get(4, 3).HorizontalAlignment = CellHorizontalAlignment.Center;
@@ -1331,6 +1335,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ReferenceForms
             this.jakagoSpread_Sheet1.Cells.Get(1, 2).VerticalAlignment = CellVerticalAlignment.Top;
             this.jakagoSpread_Sheet1.Cells.Get(1, 3).BackColor = Color.FromArgb(210, 234, 240);
             this.jakagoSpread_Sheet1.Cells.Get(1, 3).Border = complexBorder70;
+            this.jakagoSpread_Sheet1.Cells.Get(1, 3).CanFocus = false;
             this.jakagoSpread_Sheet1.Cells.Get(1, 3).CellType = textCellType24;
             this.jakagoSpread_Sheet1.Cells.Get(1, 3).Font = new Font("MS UI Gothic", 9.75f);
             this.jakagoSpread_Sheet1.Cells.Get(1, 3).HorizontalAlignment = CellHorizontalAlignment.Center;
@@ -1368,6 +1373,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ReferenceForms
             this.jakagoSpread_Sheet1.Cells.Get(2, 2).VerticalAlignment = CellVerticalAlignment.Top;
             this.jakagoSpread_Sheet1.Cells.Get(2, 3).BackColor = Color.FromArgb(210, 234, 240);
             this.jakagoSpread_Sheet1.Cells.Get(2, 3).Border = complexBorder74;
+            this.jakagoSpread_Sheet1.Cells.Get(2, 3).CanFocus = false;
             this.jakagoSpread_Sheet1.Cells.Get(2, 3).CellType = textCellType25;
             this.jakagoSpread_Sheet1.Cells.Get(2, 3).Font = new Font("MS UI Gothic", 9.75f);
             this.jakagoSpread_Sheet1.Cells.Get(2, 3).HorizontalAlignment = CellHorizontalAlignment.Center;
@@ -1409,6 +1415,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ReferenceForms
             this.jakagoSpread_Sheet1.Cells.Get(3, 2).VerticalAlignment = CellVerticalAlignment.Top;
             this.jakagoSpread_Sheet1.Cells.Get(3, 3).BackColor = Color.FromArgb(210, 234, 240);
             this.jakagoSpread_Sheet1.Cells.Get(3, 3).Border = complexBorder78;
+            this.jakagoSpread_Sheet1.Cells.Get(3, 3).CanFocus = false;
             this.jakagoSpread_Sheet1.Cells.Get(3, 3).CellType = textCellType27;
             this.jakagoSpread_Sheet1.Cells.Get(3, 3).Font = new Font("MS UI Gothic", 9.75f);
             this.jakagoSpread_Sheet1.Cells.Get(3, 3).HorizontalAlignment = CellHorizontalAlignment.Center;
@@ -1448,6 +1455,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ReferenceForms
             this.jakagoSpread_Sheet1.Cells.Get(4, 2).VerticalAlignment = CellVerticalAlignment.Top;
             this.jakagoSpread_Sheet1.Cells.Get(4, 3).BackColor = Color.FromArgb(210, 234, 240);
             this.jakagoSpread_Sheet1.Cells.Get(4, 3).Border = complexBorder82;
+            this.jakagoSpread_Sheet1.Cells.Get(4, 3).CanFocus = false;
             this.jakagoSpread_Sheet1.Cells.Get(4, 3).CellType = textCellType28;
             this.jakagoSpread_Sheet1.Cells.Get(4, 3).Font = new Font("MS UI Gothic", 9.75f);
             this.jakagoSpread_Sheet1.Cells.Get(4, 3).HorizontalAlignment = CellHorizontalAlignment.Center;
