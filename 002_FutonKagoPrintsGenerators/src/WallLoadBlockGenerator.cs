@@ -291,7 +291,7 @@ namespace FutonKago.Prints.Generators
                 page++;
             }
 
-            // The four PreciseCalculation cases cover each pairing of DividesKago and
+            // The four Manual cases cover each pairing of DividesKago and
             // ConsidersWaterShield. Changing one condition without the others can print two tables
             // or none.
             if (_applicationData.KagoMethod == KagoMethodType.Manual && _applicationData.DividesKago && !_applicationData.ConsidersWaterShield)
@@ -622,7 +622,7 @@ namespace FutonKago.Prints.Generators
             }
             else
             {
-                // Any method other than PreciseCalculation uses the simple block A/E table. It
+                // Any method other than Manual uses the simple block A/E table. It
                 // also shows area, unit weight and arm, again only from EachRow[0].
                 copyBLOCK(docX, template, "##BLOCK_A##");
 

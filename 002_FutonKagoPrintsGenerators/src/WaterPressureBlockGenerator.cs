@@ -67,7 +67,7 @@ namespace FutonKago.Prints.Generators
             var h = _applicationData.ConsidersWaterShield ? _applicationData.H2 : _applicationData.Df + _applicationData.Hd; //背面側の静水圧の算出に用いる高さ
             double l1 = 0;
             double l2 = 0;
-            // l1 and l2 are only needed by the Other wall type blocks (B3 and C7/C8). In every
+            // l1 and l2 are only needed by the Free wall type blocks (B3 and C7/C8). In every
             // other case they stay 0.
             if (_applicationData.RetainingWall == RetainingWallType.Free && _applicationData.ConsidersWaterPressureVerticalForce)
             {
@@ -217,7 +217,7 @@ namespace FutonKago.Prints.Generators
                 {
                     copyBLOCK(docX, templateDocX, "##BLOCK_M5##");
                 }
-                // The M3 and M6 blocks apply only when there is back water height. The WallAnchor
+                // The M3 and M6 blocks apply only when there is back water height. The Leaning
                 // type has no block here.
                 if (h != 0)
                 {
@@ -301,7 +301,7 @@ namespace FutonKago.Prints.Generators
                             {
                                 copyBLOCK(docX, templateDocX, "##BLOCK_C8##");
                             }
-                            // In the Other wall type blocks, l2 is printed with a minus sign and
+                            // In the Free wall type blocks, l2 is printed with a minus sign and
                             // in brackets when it is negative. For example, −0.350 becomes
                             // "(−0.350)".
                             docX.ReplaceText("#lw2#", customString(l2, "0.000", true));

@@ -15,7 +15,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
     /// <summary>
     /// Opens and closes the input forms, one per input step, and keeps the drawing, its zoom matrix
     /// and the saved progress step (CurrentInputFlowStep) in line with the form that is open.
-    /// A000Initial in the open-form and drawing fields means nothing is open.
+    /// None in the open-form and drawing fields means nothing is open.
     /// </summary>
     public class ChildFormManager
     {
@@ -131,8 +131,8 @@ namespace Dorlevel.Applications.FutonKago.Forms
         /// </summary>
         private void initChildForms(Control parentControl)
         {
-            // The two placeholder steps use EmptyForm. Only A001Confirmed gets a director, a
-            // starting one, so A000Initial has none.
+            // The two placeholder steps use EmptyForm. Only Start gets a director, a
+            // starting one, so None has none.
             _childForms.Add(InputFlowType.None, new EmptyForm());
             _childForms.Add(InputFlowType.Start, new EmptyForm());
             _drawingDirectors.Add(InputFlowType.Start, new StartingDrawingDirector(_drawingPanelClientRectangle
@@ -225,7 +225,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
                                                                                 , getInputFlowOrderFunc()
                                                                                 , getScreenMatrix()));
 
-            // A999Calculated has a director but no form, so ShowChildForm rejects it while the
+            // Calculated has a director but no form, so ShowChildForm rejects it while the
             // drawing can still switch to it.
             _drawingDirectors.Add(InputFlowType.Calculated, new AllDrawingDirector(_drawingPanelClientRectangle
                                                                                 , _flowsClientRectangle
@@ -339,7 +339,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
         /// </summary>
         private void backupCommonScreenMatrix()
         {
-            // Only steps from A020Block onward share a zoom. A copy is taken so later changes to
+            // Only steps from Structure onward share a zoom. A copy is taken so later changes to
             // the renderer's matrix do not alter the backup.
             switch (_currentInputFlowTypeOfDrawingDirector)
             {
@@ -369,7 +369,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
             if (_commonScreenMatrix == null)
                 return;
 
-            // A010TotalBook takes the shared zoom on restore but never saves it. Zoom changes made
+            // SelectionBook takes the shared zoom on restore but never saves it. Zoom changes made
             // on that step are dropped when leaving it.
             switch (_currentInputFlowTypeOfDrawingDirector)
             {
@@ -393,7 +393,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
         /// <summary>
         /// Rolls back the current input. The progress step returns to the value recorded when the
         /// form opened, if there was one. The temporary data is reset and the drawing rebuilt. The
-        /// result table is refreshed only when calculation had reached A999Calculated.
+        /// result table is refreshed only when calculation had reached Calculated.
         /// </summary>
         private void cancelValue()
         {
@@ -435,14 +435,14 @@ namespace Dorlevel.Applications.FutonKago.Forms
         /// <summary>
         /// Moves CurrentInputFlowStep forward after the form for inputFlowType closes with OK. It
         /// never moves it back, because the larger order of the current and new limits is kept.
-        /// Example: progress at A020Block, A030Model confirmed, earth pressure on: the limit is
-        /// A040BackSoil and progress becomes A040BackSoil.
+        /// Example: progress at Structure, CalculationModel confirmed, earth pressure on: the limit is
+        /// BackSoil and progress becomes BackSoil.
         /// </summary>
         private void MoveNextFlow(InputFlowType inputFlowType)
         {
             var limitFlowType = getFlowEnableList(inputFlowType, true);
 
-            // A limit of A001Confirmed leaves progress unchanged.
+            // A limit of Start leaves progress unchanged.
             if (limitFlowType != InputFlowType.Start)
             {
                 // Progress already on the last entry is left as is, so the lookup below stays
@@ -481,7 +481,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
                 if(nextFlow)
                 {
                     // With nextFlow the candidate is the step after value. Value must not be the
-                    // last entry, or the index runs past the array; A999Calculated is excluded
+                    // last entry, or the index runs past the array; Calculated is excluded
                     // above for that reason.
                     currentFlow = _inputFlowIndexArray[_inputFlowOrder[value] + 1];
                 }
@@ -504,8 +504,8 @@ namespace Dorlevel.Applications.FutonKago.Forms
             }
 
             // The three skips run in sequence so one step can skip the next. Example: with no
-            // earth pressure, no front water, and neither fluid nor tractive force, A040BackSoil
-            // goes to A050Water, then A051AndWaterForce, then A060Condition. Reordering these
+            // earth pressure, no front water, and neither fluid nor tractive force, BackSoil
+            // goes to Water, then Fluid, then CalculationConditions. Reordering these
             // checks would stop the chain partway.
             if (limitFlowType == InputFlowType.BackSoil && !_tempolaryApplicationData.Value.ConsidersEarthPressure)
             {
@@ -554,7 +554,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
         {
             // The rectangle is refreshed first because FitView below depends on it.
             UpdateDrawingRectangle();
-            // A000Initial has no director in the dictionary, so this guard only covers
+            // None has no director in the dictionary, so this guard only covers
             // ClearEntities. The calls below still expect a director for the current type.
             if (_currentInputFlowTypeOfDrawingDirector != InputFlowType.None)
                 _drawingDirectors[_currentInputFlowTypeOfDrawingDirector].ClearEntities();
@@ -695,7 +695,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
             _opendFormInputFlowType = inputFlowType;
             // Stores the step to restore when the form is cancelled. This applies only when the
             // opened step is at or beyond current progress, and never while progress sits on
-            // A060Condition. A000Initial means cancelling leaves the progress step alone.
+            // CalculationConditions. None means cancelling leaves the progress step alone.
             if (_inputFlowOrder[_applicationFileData.Value.CurrentInputFlowStep] <= _inputFlowOrder[_opendFormInputFlowType]
                 && _applicationFileData.Value.CurrentInputFlowStep != InputFlowType.CalculationConditions)
             {
@@ -744,7 +744,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
             // Publishes the active drawing director to the holders of the shared object passed in.
             _drawingDirector.FixedObject.Value = _drawingDirectors[inputFlowType];
 
-            // The first time a step from A020Block onward is opened, the current matrix becomes
+            // The first time a step from Structure onward is opened, the current matrix becomes
             // the shared zoom, then the view is refitted keeping that scale. Later steps reuse it
             // through restoreCommonScreenMatrix.
             if(_commonScreenMatrix == null

@@ -103,7 +103,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
         /// <returns></returns>
         public static Dictionary<InputFlowType, string> GetInputFlowDictionary()
         {
-            // CALCLATE is titled with the results screen and RESULT with the finished state; the
+            // CalculationResults is titled with the results screen and Calculated with the finished state; the
             // order follows GetInputFlowOrder.
             return new Dictionary<InputFlowType, string>() 
             { 

@@ -22,7 +22,7 @@ namespace Dorlevel.Applications.FutonKago.Calc
         /// </summary>
         public void SetInputValue(FutonKagoApplicationData value)
         {
-            // Normal stacks separate rows of blocks. Quadrangle treats the whole wall as one
+            // Manual stacks separate rows of blocks. Quadrangle treats the whole wall as one
             // trapezoid, so only B1, B2 and H1 are needed for it.
             switch(value.KagoMethod)
             {
@@ -138,7 +138,7 @@ namespace Dorlevel.Applications.FutonKago.Calc
         /// <param name="Values"></param>
         public void SetPoints(FutonKagoApplicationData Values, FutonKagoApplicationResultData result)
         {
-            // Builds the placement geometry. Normal produces one rectangle per block. Quadrangle
+            // Builds the placement geometry. Manual produces one rectangle per block. Quadrangle
             // produces the trapezoid split at the front water level.
             switch(Values.KagoMethod)
             {
@@ -3379,7 +3379,7 @@ namespace Dorlevel.Applications.FutonKago.Calc
             }
         }
         /// <summary>
-        /// Checks the row count limits for Normal stacking. Quadrangle always passes. When several
+        /// Checks the row count limits for Manual stacking. Quadrangle always passes. When several
         /// limits fail, the last message is the one returned.
         /// </summary>
         public static bool GetCalculatableBlockPlacement(FutonKagoApplicationData data, out string errorMessage)

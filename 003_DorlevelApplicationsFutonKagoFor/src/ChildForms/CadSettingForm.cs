@@ -104,7 +104,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             autoLRadioButton.Enabled = !(_tempolaryAppData.ReferenceBook == ReferencesBookType.Jakago);
             if (_tempolaryAppData.ReferenceBook == ReferencesBookType.Jakago)
             {
-                // For 底板レット the auto option is disabled, so the manual option is forced on. It is
+                // For Jakago the auto option is disabled, so the manual option is forced on. It is
                 // not overwritten below by AutoCalculateL.
                 manualLRadioButton.Checked = true;
             }

@@ -93,7 +93,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             // shape. Only the load options and wall type carry over.
             if (_appData.KagoMethod == KagoMethodType.Manual)
             {
-                // Reinforcing2 は Reinforcing1 として描画する
+                // Free は Leaning として描画する
                 if (_appData.RetainingWall == RetainingWallType.Free)
                 {
                     // SpecifyDoatsuRow is cleared along with the type change, in the copy only.
@@ -129,7 +129,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             }
             else
             {
-                // The non-Pair method sets B1 and H1 instead of H, B, N and RowN.
+                // The non-Manual method sets B1 and H1 instead of H, B, N and RowN.
                 if (_appData.RetainingWall == RetainingWallType.Gravity)
                 {
                     _appData.B1 = 1000;
@@ -272,7 +272,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             // 水位を考慮するチェックが入っているときはチェック項目を変更
             if (this.waterCheck.Checked)
             {
-                // Tractive calculation is switched on only for the Y2010 reference book.
+                // Tractive calculation is switched on only for the Jakago reference book.
                 // Unchecking water always switches it off.
                 if (_tempolaryAppData.ReferenceBook == ReferencesBookType.Jakago)
                 {

@@ -21,7 +21,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             // While this is true, CellClick returns at once, so setting up the cells cannot switch
             // the book.
             _cancelEvent = true;
-            // Column 6, rows 2–7, holds the Legacy item choices as "0"/"1"/"2" strings.
+            // Column 6, rows 2–7, holds the None book's item choices as "0"/"1"/"2" strings.
             divideCell = fpSpread1_Sheet1.Cells[2, 6];
             slidingCell = fpSpread1_Sheet1.Cells[3, 6];
             overturningCell = fpSpread1_Sheet1.Cells[4, 6];
@@ -29,7 +29,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             compressiveCell = fpSpread1_Sheet1.Cells[6, 6];
             tractiveCell = fpSpread1_Sheet1.Cells[7, 6];
 
-            // The Legacy item column is hidden from the user.
+            // The None book's item column is hidden from the user.
             fpSpread1_Sheet1.Columns[6].Visible = false;
             // 選択セルを非表示に
             fpSpread1.ActiveSheet.SelectionStyle = SelectionStyles.None;
@@ -60,7 +60,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             // book as loaded. The HasChangedInputData checks and the name restore below compare
             // against it.
             originData = (FutonKagoApplicationData)DeepCopyUtils.DeepCopy(_tempolaryAppData);
-            // A loaded Legacy book is shown as Konshin, so the form always opens on one of the
+            // A loaded None book is shown as Dourodokou, so the form always opens on one of the
             // fixed books.
             if (_tempolaryAppData.ReferenceBook == ReferencesBookType.None)
             {
@@ -165,7 +165,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             }
             if (selectingBook == ReferencesBookType.Dourodokou)
             {
-                // Konshin does not keep the Variable wall type; it is turned into Used.
+                // Dourodokou does not keep the Free wall type; it is turned into Leaning.
                 if (_tempolaryAppData.RetainingWall == RetainingWallType.Free)
                 {
                     _tempolaryAppData.RetainingWall = RetainingWallType.Leaning;
@@ -178,7 +178,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
                 case ReferencesBookType.Dourodokou:
                     _tempolaryAppData.DividesKago = boolFalse;
                     _tempolaryAppData.KagoMethod = KagoMethodType.Quadrangle;
-                    // Konshin, Grain and Soil overwrite both the default and the current sliding
+                    // Dourodokou, Rubblenet and Donou overwrite both the default and the current sliding
                     // factor, so a factor the user typed is replaced. Factors that only get a
                     // Default assignment keep their current value.
                     _tempolaryAppData.DefaultSlidingSafetyFactor = 1.5;
@@ -225,11 +225,11 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
                     _tempolaryAppData.DefaultBearingSafetyFactor = 0;
                     _tempolaryAppData.DefaultCompressiveSafetyFactor = 0;
                     _tempolaryAppData.CalculatesCompressive = false;
-                    // For Chocolat, the tractive check follows whether front water is considered.
+                    // For Jakago, the tractive check follows whether front water is considered.
                     _tempolaryAppData.CalculatesTractive = _tempolaryAppData.ConsidersFrontWater;
                     break;
                 case ReferencesBookType.None:
-                    // Legacy reads the hidden column 6 cells as the strings "0", "1" or "2".
+                    // None reads the hidden column 6 cells as the strings "0", "1" or "2".
                     // ToString needs a non-null value, which CanSaveAndClose checks through
                     // listItemAllSelected. An unknown value leaves that field unchanged.
                     switch (divideCell.Value.ToString())
@@ -237,7 +237,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
                         case "0":
                             _tempolaryAppData.DividesKago = boolFalse;
                             break;
-                        // Only dividing forces F1Value; "0" leaves KagoMethod as it was.
+                        // Only dividing forces Manual; "0" leaves KagoMethod as it was.
                         case "1":
                             _tempolaryAppData.DividesKago = boolTrue;
                             _tempolaryAppData.KagoMethod = KagoMethodType.Manual;
@@ -317,7 +317,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             #endregion
 
             #region 基礎幅等
-            // Po and DeltaMethod are reset only in the SecondBookSelected flow step. Legacy is not
+            // Po and DeltaMethod are reset only in the SelectionBook flow step. None is not
             // listed, so it keeps its values.
             if (_applicationFileData.CurrentInputFlowStep == InputFlowType.SelectionBook)
             {
@@ -340,9 +340,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
                 }
             }
 
-            // Dimension defaults are reset in the SecondBookSelected step, or when the switch
-            // above changed KagoMethod. For example, going from Grain (F1Value) to Konshin
-            // (Poisson) resets N1 = 0.5, H1 = 4, B1 = 2 and GammaC = 18. Konshin sets H1/B1, while
+            // Dimension defaults are reset in the SelectionBook step, or when the switch
+            // above changed KagoMethod. For example, going from Rubblenet (Manual) to Dourodokou
+            // (Quadrangle) resets N1 = 0.5, H1 = 4, B1 = 2 and GammaC = 18. Dourodokou sets H1/B1, while
             // the other books set H/B.
             if (_applicationFileData.CurrentInputFlowStep == InputFlowType.SelectionBook || tempKagoMethod != _tempolaryAppData.KagoMethod)
             {
@@ -372,7 +372,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
                         _tempolaryAppData.GammaC = 18;
                         break;
                 }
-                // The row layout matches N = 3: either TopN = 1 for a Legacy wall, or three rows
+                // The row layout matches N = 3: either TopN = 1 for a Gravity wall, or three rows
                 // of 2.
                 if (_tempolaryAppData.KagoMethod == KagoMethodType.Manual)
                 {
@@ -393,8 +393,8 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
 
             // 基準書の選択により変更が生じる部分
             _tempolaryAppData.ReferenceBook = selectingBook;
-            // Every book except Konshin gets fixed product names and unit, and automatic bag
-            // volume. Chocolat alone uses a fixed L of 2 instead of calculating it.
+            // Every book except Dourodokou gets fixed product names and unit, and automatic bag
+            // volume. Jakago alone uses a fixed L of 2 instead of calculating it.
             if (_tempolaryAppData.ReferenceBook != ReferencesBookType.Dourodokou)
             {
                 switch (_tempolaryAppData.ReferenceBook)
@@ -431,8 +431,8 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             }
             // When the chosen book is the same as the one loaded, the product names and notes are
             // restored from the snapshot. This undoes the overwrites above, so switching away and
-            // back keeps the user's text. For example, load Soil, click Grain, then click Soil:
-            // the names written for Grain are replaced by the loaded ones.
+            // back keeps the user's text. For example, load Donou, click Rubblenet, then click Donou:
+            // the names written for Rubblenet are replaced by the loaded ones.
             if(originData.ReferenceBook == _tempolaryAppData.ReferenceBook)
             {
                 _tempolaryAppData.kagoTypeName = originData.kagoTypeName;
@@ -443,9 +443,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
                 _tempolaryAppData.kagoContentsNotes = originData.kagoContentsNotes;
                 _tempolaryAppData.sheetNotes = originData.sheetNotes;
             }
-            // Soil allows at most 10 rows, so N is capped at 10 and RowN is cut to its first 10
+            // Donou allows at most 10 rows, so N is capped at 10 and RowN is cut to its first 10
             // entries. This expects RowN to hold at least 10 entries whenever N is 11 or more and
-            // the wall is Used.
+            // the wall is Leaning.
             if (_tempolaryAppData.N >= 11 && selectingBook == ReferencesBookType.Donou)
             {
                 _tempolaryAppData.N = 10;
@@ -522,7 +522,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
         }
         private bool listItemAllSelected()
         {
-            // Each cell must be non-null, because the Legacy write-back calls ToString on all six.
+            // Each cell must be non-null, because the None write-back calls ToString on all six.
             if (divideCell.Value != null && slidingCell.Value != null && overturningCell.Value != null && bearingCell.Value != null && compressiveCell.Value != null && tractiveCell.Value != null)
             {
                 return true;
@@ -569,7 +569,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
         {
             get
             { 
-                // Legacy can be saved only when all six item cells hold a value, because the
+                // None can be saved only when all six item cells hold a value, because the
                 // write-back reads every one of them.
                 if ((_tempolaryAppData.ReferenceBook != ReferencesBookType.None) || listItemAllSelected())
                 {
@@ -592,7 +592,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
         private bool canChangeBook(ReferencesBookType bookType)
         {
             // No prompt is shown once the user has confirmed during this showing, or during the
-            // SecondBookSelected step.
+            // SelectionBook step.
             if (_ignoreConfirmChangeBook || _applicationFileData.CurrentInputFlowStep == InputFlowType.SelectionBook)
             {
                 return true;
@@ -621,7 +621,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             {
                 return;
             }
-            // The columns map to books: 1–2 Konshin, 3 Soil, 4 Grain, 5 Chocolat, 6 Legacy. A
+            // The columns map to books: 1–2 Dourodokou, 3 Donou, 4 Rubblenet, 5 Jakago, 6 None. A
             // click on column 0 selects nothing but still redraws and recalculates.
             switch(e.Column)
             {
@@ -664,7 +664,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
                         HasChangedInputData = true;
                     }
                     break;
-                // Legacy is selected without the confirmation prompt.
+                // None is selected without the confirmation prompt.
                 case 6:
                     selectingBook = ReferencesBookType.None;
                     _tempolaryAppData.ReferenceBook = ReferencesBookType.None;

@@ -869,7 +869,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             }
             sheet_buga.ColumnHeader.Cells[1, COL_BDRV].Text = "特殊\n運転手\n(人)";
             sheet_buga.ColumnHeader.Cells[1, COL_BFUL].Text = "燃料\n(リットル)";
-            // Dounou labels the machine column as a rental fee; the other books label it as a loss
+            // Donou labels the machine column as a rental fee; the other books label it as a loss
             // cost.
             if (_referencesBook == ReferencesBookType.Donou)
             {

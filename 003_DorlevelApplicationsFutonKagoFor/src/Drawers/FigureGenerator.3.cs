@@ -69,7 +69,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             KagoDrawingTools tools = new KagoDrawingTools(ad, ard);
 
             Vector smallLeft;
-            // For a steel retaining wall the Bc line starts at the existing block width on the
+            // For a Free wall the Bc line starts at the existing block width on the
             // baseline; otherwise it starts at the bottom-right corner of the block.
             if (ad.RetainingWall == RetainingWallType.Free)
             {
