@@ -317,8 +317,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
             // marked uncalculated. The explanation message is not used here.
             if (FutonKagoCalculator.GetCalculatableBlockPlacement(_tempolaryApplicationData.Value, out message))
             {
-                FutonKagoApplicationResultData resultData = _calculator.Calc(_tempolaryApplicationData.Value);
-                _tempolaryResultData.Value = resultData;
+                _tempolaryResultData.Value = _calculator.Calc(_tempolaryApplicationData.Value);
                 // Progress is marked as calculated only when the calculation runs from the result
                 // step. Other steps refresh the results without completing the flow.
                 if (_opendFormInputFlowType == InputFlowType.CalculationResults)

@@ -25,7 +25,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
             SharedObject<Pen> pen,
             SharedObject<Brush> brush)
         {
-            EnPolygon polygon = new EnPolygon(new Vector[]
+            return new EnPolygon(new Vector[]
             {
                 new Vector(x, y),
                 new Vector(x, y + height),
@@ -33,8 +33,6 @@ namespace Dorlevel.Applications.FutonKago.Forms
                 new Vector(x + width, y),
                 new Vector(x, y)
             }.ToList(), pen, brush);
-
-            return polygon;
         }
 
     }
@@ -471,14 +469,14 @@ namespace Dorlevel.Applications.FutonKago.Forms
         private void addKagoEntity(IEntityContainer<IEntity> partialView)
         {
             double n1 = this.WorkData.N1;
-            int kagoBanChoSuU = 5;
+            int rowCount = 5;
 
             SharedObject<Pen> pen =
                 new SharedObject<Pen>(new Pen(Color.DarkSlateGray, 2.0f));
             SharedObject<Brush> brush =
                 new SharedObject<Brush>(
                     new SolidBrush(Color.FromArgb(255, Color.DarkGray)));
-            for (int i = 0; i < kagoBanChoSuU; i++)
+            for (int i = 0; i < rowCount; i++)
             {
                 for (int j = 0; j < 2; j++)
                 {

@@ -1036,8 +1036,8 @@ namespace Dorlevel.Applications.FutonKago.Forms
         public void UpdateMasterData(Data.FutonKagoApplicationData applicationData,
                               Data.FutonKagoApplicationResultData resultData)
         {
-            this._applicationData.Value = (FutonKagoApplicationData)DeepCopyUtils.DeepCopy(applicationData);
-            this._resultData.Value = (FutonKagoApplicationResultData)DeepCopyUtils.DeepCopy(resultData);
+            this._applicationData.Value = DeepCopyUtils.DeepCopy(applicationData);
+            this._resultData.Value = DeepCopyUtils.DeepCopy(resultData);
         }
 
 		#endregion
@@ -1462,8 +1462,8 @@ namespace Dorlevel.Applications.FutonKago.Forms
         /// </summary>
         public void ResetTempolaryData()
         {
-            this._tempolaryApplicationData.Value = (FutonKagoApplicationData)DeepCopyUtils.DeepCopy(this._applicationData.Value);
-            this._tempolaryResultData.Value = (FutonKagoApplicationResultData)DeepCopyUtils.DeepCopy(this._resultData.Value);
+            this._tempolaryApplicationData.Value = DeepCopyUtils.DeepCopy(this._applicationData.Value);
+            this._tempolaryResultData.Value = DeepCopyUtils.DeepCopy(this._resultData.Value);
         }
 
         /// <summary>
@@ -1827,8 +1827,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
                 drawingDirector.AddEntities();
                 drawingDirector.UpdateEntities();
 
-                Rectangle rect = drawingDirector.GetDrawingScreenRectangle();
-                drawingDirector.FitView(rect);
+                drawingDirector.FitView(drawingDirector.GetDrawingScreenRectangle());
 
                 var g = Graphics.FromImage(drawingDirector.OutputImage);
                 g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;

@@ -84,7 +84,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             _tempolaryAppResultData = _applicationResultData;
             // Work on a deep copy so that live recalculation never alters the caller's data. The
             // caller's object is written only in ok_Click; cancelling leaves it untouched.
-            workingData = (FutonKagoApplicationData)Dorlevel.Applications.FutonKago.Data.DeepCopyUtils.DeepCopy(_applicationData);
+            workingData = Dorlevel.Applications.FutonKago.Data.DeepCopyUtils.DeepCopy(_applicationData);
 
             //ラブルネット（大型土のう）のときにのみ体積を編集可能とする
             if (_tempolaryAppData.ReferenceBook == ReferencesBookType.Rubblenet)
@@ -126,7 +126,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             if (_applicationData.KagoMethod == KagoMethodType.Manual)
             {
                 kagoNameCell.Locked = true;
-                kagoNameCell.BackColor = System.Drawing.Color.FromArgb(255, 255, 210);
+                kagoNameCell.BackColor = ProductInfo.ReadOnlyBackColor;
             }
             else
             {

@@ -82,12 +82,10 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
         private void DrawModel()
         {
             // ディープコピーを作成。
-            _appData = (FutonKagoApplicationData)
-                DeepCopyUtils.DeepCopy(_tempolaryAppData);   
+            _appData = DeepCopyUtils.DeepCopy(_tempolaryAppData);   
             // Both copies belong to this form. The values overwritten below never reach
             // _tempolaryAppData.
-            _resultData = (FutonKagoApplicationResultData)
-                DeepCopyUtils.DeepCopy(_tempolaryResultData);
+            _resultData = DeepCopyUtils.DeepCopy(_tempolaryResultData);
 
             // The sample diagram uses fixed dimensions, so the user's sizes never change its
             // shape. Only the load options and wall type carry over.
@@ -166,11 +164,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             _appData.ConsidersEarthPressureCutting = false;
 
             // データを再計算
-            FutonKagoCalculator calculator =
-                new FutonKagoCalculator();
             // The result is recomputed from the sample copy so that the drawn forces match the
             // sample dimensions, not the user's own result.
-            _resultData = calculator.Calc(_appData);
+            _resultData = new FutonKagoCalculator().Calc(_appData);
 
 
 
@@ -194,9 +190,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             drawingDirector.AddEntities();          // エンティティの作成
             drawingDirector.UpdateEntities();       // エンティティの更新
 
-            Rectangle rectangle = drawingDirector.GetDrawingScreenRectangle();
-
-            drawingDirector.FitView(rectangle);
+            drawingDirector.FitView(drawingDirector.GetDrawingScreenRectangle());
             // Rendering goes into OutputImage, and that image is what the picture box shows.
             Graphics g = Graphics.FromImage(drawingDirector.OutputImage);
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;

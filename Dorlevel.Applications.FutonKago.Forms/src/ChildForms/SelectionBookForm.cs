@@ -55,11 +55,10 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
         /// </summary>
         private void setWorkApplicationDataInForm()
         {
-            bool boolTrue = true;
             // The snapshot is taken before anything is changed, so originData always holds the
             // book as loaded. The HasChangedInputData checks and the name restore below compare
             // against it.
-            originData = (FutonKagoApplicationData)DeepCopyUtils.DeepCopy(_tempolaryAppData);
+            originData = DeepCopyUtils.DeepCopy(_tempolaryAppData);
             // A loaded None book is shown as Dourodokou, so the form always opens on one of the
             // fixed books.
             if (_tempolaryAppData.ReferenceBook == ReferencesBookType.None)
@@ -75,7 +74,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
                 {
                     divideCell.Value = "0";
                 }
-                else if (_tempolaryAppData.DividesKago == boolTrue)
+                else if (_tempolaryAppData.DividesKago == true)
                 {
                     divideCell.Value = "1";
                 }
@@ -149,7 +148,6 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
         /// </summary>
         private void setFormInWorkApplicationData()
         {
-            bool boolTrue = true, boolFalse = false;
             // かごの型式の入力法を一時に保存
             KagoMethodType tempKagoMethod = _tempolaryAppData.KagoMethod;
             #region 基準書選択
@@ -176,7 +174,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             switch (selectingBook)
             {
                 case ReferencesBookType.Dourodokou:
-                    _tempolaryAppData.DividesKago = boolFalse;
+                    _tempolaryAppData.DividesKago = false;
                     _tempolaryAppData.KagoMethod = KagoMethodType.Quadrangle;
                     // Dourodokou, Rubblenet and Donou overwrite both the default and the current sliding
                     // factor, so a factor the user typed is replaced. Factors that only get a
@@ -235,11 +233,11 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
                     switch (divideCell.Value.ToString())
                     {
                         case "0":
-                            _tempolaryAppData.DividesKago = boolFalse;
+                            _tempolaryAppData.DividesKago = false;
                             break;
                         // Only dividing forces Manual; "0" leaves KagoMethod as it was.
                         case "1":
-                            _tempolaryAppData.DividesKago = boolTrue;
+                            _tempolaryAppData.DividesKago = true;
                             _tempolaryAppData.KagoMethod = KagoMethodType.Manual;
                             break;
                     }
@@ -456,7 +454,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
                     {
                         temp[i] = _tempolaryAppData.RowN[i];
                     }
-                    _tempolaryAppData.RowN = (int[])DeepCopyUtils.DeepCopy(temp);
+                    _tempolaryAppData.RowN = DeepCopyUtils.DeepCopy(temp);
                 }
             }            
         }

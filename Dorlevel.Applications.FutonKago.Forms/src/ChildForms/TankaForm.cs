@@ -798,7 +798,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             // The dialog writes straight into the caller's TankaSetting: grid reads, file loads
             // and factory reset all change it in place. This deep copy is the only state that
             // Cancel can restore.
-            _backSetting = (TankaSetting)DeepCopyUtils.DeepCopy(_tempolaryAppData.TankaSetting);  // 設定退避用
+            _backSetting = DeepCopyUtils.DeepCopy(_tempolaryAppData.TankaSetting);  // 設定退避用
 
             // イベント初期化
             SetControl();
@@ -850,7 +850,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             sheet_buga.ColumnHeader.Cells[0, COL_ZAPI].Text = "諸雑費\n(%)";
 
             // 蛇かごの場合は1時間当り
-            NumberCellType automt_max_cell = (NumberCellType)sheet_buga.Columns[COL_BDRV].CellType;
+            NumberCellType driverCellType = (NumberCellType)sheet_buga.Columns[COL_BDRV].CellType;
             // The same NumberCellType instance serves the whole driver column, so changing its
             // precision affects every row. Jakago works per hour and needs 3 decimals; the other
             // books work per day and use 1.
@@ -858,14 +858,14 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             {
                 sheet_buga.ColumnHeader.Cells[1, COL_DBHO].Text = "バックホウ\n運転\n(日)";
                 sheet_buga.ColumnHeader.Cells[0, COL_BDRV].Text = "バックホウ運転 1日当り";
-                automt_max_cell.DecimalPlaces = 1;
+                driverCellType.DecimalPlaces = 1;
 
             }
             else
             {
                 sheet_buga.ColumnHeader.Cells[1, COL_DBHO].Text = "バックホウ\n運転\n(h)";
                 sheet_buga.ColumnHeader.Cells[0, COL_BDRV].Text = "バックホウ運転 1時間当り";
-                automt_max_cell.DecimalPlaces = 3;
+                driverCellType.DecimalPlaces = 3;
             }
             sheet_buga.ColumnHeader.Cells[1, COL_BDRV].Text = "特殊\n運転手\n(人)";
             sheet_buga.ColumnHeader.Cells[1, COL_BFUL].Text = "燃料\n(リットル)";
@@ -882,7 +882,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             sheet_buga.ColumnHeader.Cells[1, COL_BZAP].Text = "諸雑費\n(%)";
 
             // 蛇かごの場合は編成人員を非表示
-            sheet_buga.Columns[3, 7].Visible = _referencesBook != ReferencesBookType.Jakago;  //世話役以下
+            sheet_buga.Columns[COL_SSWA, COL_DTEN].Visible = _referencesBook != ReferencesBookType.Jakago;  //世話役以下
 
             // The stone volume column is always hidden, whatever the book.
             sheet_buga.Columns[COL_TUME].Visible = false;
@@ -1544,7 +1544,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
         private void cancelButton_Click(object sender, EventArgs e)
         {
             // 設定を戻す
-            _tempolaryAppData.TankaSetting = (TankaSetting)DeepCopyUtils.DeepCopy(_backSetting);
+            _tempolaryAppData.TankaSetting = DeepCopyUtils.DeepCopy(_backSetting);
         }
 
     }
