@@ -495,10 +495,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 
             // A small panel can make the width or height zero or negative. No clamping is done
             // here.
-            Rectangle result = new Rectangle(left, marginTop
+            return new Rectangle(left, marginTop
                 , _drawingPanelClientRectangle.Value.Width - left - right
                 , _drawingPanelClientRectangle.Value.Height - marginTop - marginBottom);
-            return result;
         }
     }
 }

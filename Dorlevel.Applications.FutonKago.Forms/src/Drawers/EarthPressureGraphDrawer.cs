@@ -63,11 +63,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
         {
             var data = _applicationData.Value;
             var result = _resultData.Value;
-            var row = _eachRowIndex;
-
             // Rebuilds _graphValues from the row each time, so a later call reflects the current
             // result data.
-            makeData(row);
+            makeData(_eachRowIndex);
 
             // Start at the opposite extremes so the first non-NaN pressure sets both; if every
             // value is NaN they stay at these extremes.
@@ -212,8 +210,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 
 
             // 選択角度線
-            int selectIndex = _omegaIndex;
-            var position = _graphValues[selectIndex];
+            var position = _graphValues[_omegaIndex];
             var selecter = new EnLine(new Vector(position.Degrees, yorMin), new Vector(position.Degrees, position.EarthPressure), DrawTools2.GetPen("土圧関係図-選択ペン"));
             graphLayer.Add(selecter);
 

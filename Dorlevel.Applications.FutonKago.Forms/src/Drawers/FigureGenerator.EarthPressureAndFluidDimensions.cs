@@ -11,20 +11,20 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 		public void AddEarthPressureDimensionLineLayer(IEnLayer layer)
 		{
 			// データを受け取り
-			FutonKagoApplicationData affectData = _applicationData.Value;
-			FutonKagoApplicationResultData johoData = _resultData.Value;
-			KagoDrawingTools dt = new KagoDrawingTools(affectData, johoData);
+			FutonKagoApplicationData applicationData = _applicationData.Value;
+			FutonKagoApplicationResultData resultData = _resultData.Value;
+			KagoDrawingTools dt = new KagoDrawingTools(applicationData, resultData);
 
 			// 既設擁壁の場合の土圧作用位置線を引く
 			if (
-				affectData.RetainingWall == RetainingWallType.Free &&
-				0 < affectData.ExistingBlockWidth)
+				applicationData.RetainingWall == RetainingWallType.Free &&
+				0 < applicationData.ExistingBlockWidth)
 			{
 				// The trial-wedge point is shifted left by the existing block width, so the line
 				// starts at the existing wall rather than at the gabion.
 				EnLine trialWedgeLine = new EnLine(
-					dt.GetTrialWedgePoint() - new Vector(affectData.ExistingBlockWidth, 0),
-					affectData.BackBorderLine.Last(),
+					dt.GetTrialWedgePoint() - new Vector(applicationData.ExistingBlockWidth, 0),
+					applicationData.BackBorderLine.Last(),
 					DrawTools2.GetPen("土圧作用位置線ペン"));
 				layer.Add(trialWedgeLine);
 			}
@@ -33,14 +33,14 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 			this.getEarthPressurePoints();
 
 			// 壁高さと基礎高さの角度
-			if (0 < johoData.EachRow[0].Doatsu.MaxDoatsu().P)
+			if (0 < resultData.EachRow[0].Doatsu.MaxDoatsu().P)
 			{
 				EnAngleMeasure ad = new EnAngleMeasure(
 					_earthPressurePoints[0],
 					new Vector(100, 0),
 					_earthPressurePoints[_earthPressurePoints.Count - 2],
 					16 / ScreenScale / PaperScreen,
-					string.Format("ω={0:0.0}°", johoData.EachRow[0].Doatsu.MaxDoatsu().Omega),
+					string.Format("ω={0:0.0}°", resultData.EachRow[0].Doatsu.MaxDoatsu().Omega),
 					DrawTools2.Get<int>("角度寸法線フォントサイズ") + 2,
 					DrawTools2.GetFont("寸法線フォント2"),
 					DrawTools2.GetPen("角度寸法線ペン"),
@@ -60,14 +60,14 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 			}
 
 			// 底版と地面の角度
-			if (!affectData.SpecifyAlpha)
+			if (!applicationData.SpecifyAlpha)
 			{
 				Vector g = this.getBlockAreaPoints()[2];
-				if (affectData.RetainingWall == RetainingWallType.Free)
+				if (applicationData.RetainingWall == RetainingWallType.Free)
 				{
 					// For an existing-wall base, the ground-angle vertex is the last back-border
 					// point shifted right by the existing block width, not the block corner.
-					g = affectData.BackBorderLine.Last() + new Vector(affectData.ExistingBlockWidth, 0);
+					g = applicationData.BackBorderLine.Last() + new Vector(applicationData.ExistingBlockWidth, 0);
 				}
 				Vector g2 = g - new Vector(0, 40 / ScreenScale / PaperScreen);
 				EnLine f = new EnLine(
@@ -110,7 +110,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 				Vector arv1v4;
 				// When α is effectively zero the ground is flat, so the label is simply placed
 				// just right of and below the vertex.
-				if (johoData.EachRow[0].Alpha <= 0.0000000001)
+				if (resultData.EachRow[0].Alpha <= 0.0000000001)
 				{
 					arv1v4 = new Vector(
 						arv12.X + 4 / ScreenScale / PaperScreen,
@@ -147,12 +147,12 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 					new Vector(4, 6) / ScreenScale / PaperScreen;
 				}
 				EnFixedFontSizeText h = new EnFixedFontSizeText(
-					string.Format("α={0:0.000}°", johoData.EachRow[0].Doatsu.Alpha),
+					string.Format("α={0:0.000}°", resultData.EachRow[0].Doatsu.Alpha),
 					arv1v4,
 					DrawTools2.GetFont("角度寸法線フォント"),
 					DrawTools2.GetBrush("寸法線ブラシ"));
 				h.Alignment = System.Drawing.StringAlignment.Near;
-				h.LineAlignment = johoData.EachRow[0].Alpha <= 0.0000000001 ? System.Drawing.StringAlignment.Far : System.Drawing.StringAlignment.Center;
+				h.LineAlignment = resultData.EachRow[0].Alpha <= 0.0000000001 ? System.Drawing.StringAlignment.Far : System.Drawing.StringAlignment.Center;
 				// This unconditional assignment overrides the alignment chosen on the line above,
 				// so the label is always bottom-aligned whatever Alpha is.
 				h.LineAlignment = System.Drawing.StringAlignment.Far;
@@ -161,14 +161,14 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 
 			// 土圧作用位置（堅壁から）
 			Vector p = this.getBlockAreaPoints()[0];
-			if (affectData.RetainingWall == RetainingWallType.Free)
+			if (applicationData.RetainingWall == RetainingWallType.Free)
 			{
 				p = dt.GetBottomLeftOfBlock();
 			}
 			// XArm is measured from the block's bottom-left corner, while YArm is used as an
 			// absolute height, i.e. from y=0.
-			double x = johoData.EachRow[0].Doatsu.XArm + p.X;
-			double y = johoData.EachRow[0].Doatsu.YArm;
+			double x = resultData.EachRow[0].Doatsu.XArm + p.X;
+			double y = resultData.EachRow[0].Doatsu.YArm;
 
 			// y矢印
 			EnLine e = new EnLine(
@@ -225,7 +225,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 				u.Location + new Vector(14, 0) /
 				ScreenScale / PaperScreen,
 				newPoint.X + 120 / ScreenScale / PaperScreen,
-				string.Format("y={0}", System.Math.Round(johoData.EachRow[0].Doatsu.YArm * 1000)),
+				string.Format("y={0}", System.Math.Round(resultData.EachRow[0].Doatsu.YArm * 1000)),
 				DrawTools2.GetFont("寸法線フォント"),
 				DrawTools2.GetBrush("寸法線ブラシ"),
 				DrawTools2.GetPen("寸法線矢印ペン"),
@@ -238,7 +238,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 
 			// X寸法線
 			var xDimLine = new EnHorizontalDimensionLine(p, new Vector(x, 0), -60 / ScreenScale / PaperScreen,
-				string.Format("x={0}", System.Math.Round(johoData.EachRow[0].Doatsu.XArm * 1000)),
+				string.Format("x={0}", System.Math.Round(resultData.EachRow[0].Doatsu.XArm * 1000)),
 				DrawTools2.GetFont("寸法線フォント"),
 				DrawTools2.GetBrush("寸法線ブラシ"),
 				DrawTools2.GetPen("寸法線矢印ペン"),
@@ -252,16 +252,16 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 			var bqRight = Vector.Empty;
 			// Widths at or below 1E-05 are treated as zero and get no dimension, which also leaves
 			// bqLeft and bqRight as Vector.Empty for the Bq2 branch.
-			if (1E-05 < johoData.EachRow[0].Doatsu.MaxDoatsu().Bq)
+			if (1E-05 < resultData.EachRow[0].Doatsu.MaxDoatsu().Bq)
 			{
 				// The width is shown in thousandths of the model unit, e.g. Bq=0.35 gives
 				// "Bq=350". The inner Format yields the final text and the outer call only passes
 				// it through.
-				string s1 = string.Format(string.Format(affectData.ConsidersEarthPressureCutting ? "Bq1={0}" : "Bq={0}", johoData.EachRow[0].Doatsu.MaxDoatsu().Bq * 1000), new object[0]);
+				string s1 = string.Format(string.Format(applicationData.ConsidersEarthPressureCutting ? "Bq1={0}" : "Bq={0}", resultData.EachRow[0].Doatsu.MaxDoatsu().Bq * 1000), new object[0]);
 				// Both ends are lifted 29 screen units while the surcharge q is visible, so the
 				// extension lines start above the q drawing.
-				bqLeft = _backSoilUpperPoints[3] + new Vector(affectData.L1, 0) + new Vector(0, qVisible ? 29 / ScreenScale / PaperScreen : 0);
-				bqRight = _backSoilUpperPoints[3] + new Vector(affectData.L1 + _resultData.Value.EachRow[0].Doatsu.MaxDoatsu().Bq, 0) + new Vector(0, qVisible ? 29 / ScreenScale / PaperScreen : 0);
+				bqLeft = _backSoilUpperPoints[3] + new Vector(applicationData.L1, 0) + new Vector(0, qVisible ? 29 / ScreenScale / PaperScreen : 0);
+				bqRight = _backSoilUpperPoints[3] + new Vector(applicationData.L1 + _resultData.Value.EachRow[0].Doatsu.MaxDoatsu().Bq, 0) + new Vector(0, qVisible ? 29 / ScreenScale / PaperScreen : 0);
 				EnHorizontalDimensionLine bq = new EnHorizontalDimensionLine(bqLeft, bqRight, dimFixY, s1,
 					DrawTools2.GetFont("寸法線フォント"),
 					DrawTools2.GetBrush("寸法線ブラシ"),
@@ -277,23 +277,23 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 				}
 				layer.Add(bq);
 			}
-			if (1E-05 < johoData.EachRow[0].Doatsu.MaxDoatsu().Bq2)
+			if (1E-05 < resultData.EachRow[0].Doatsu.MaxDoatsu().Bq2)
 			{
 				Vector fromXBq2, toXBq2;
 				// Bq2 continues from the right end of Bq when Bq was drawn. Otherwise it starts at
 				// L1 from the back-soil point, the same place Bq would have started.
 				if (bqLeft.IsEmpty)
 				{
-					fromXBq2 = _backSoilUpperPoints[3] + new Vector(affectData.L1, 0) + new Vector(0, qVisible ? 29 / ScreenScale / PaperScreen : 0);
-					toXBq2 = _backSoilUpperPoints[3] + new Vector(affectData.L1 + _resultData.Value.EachRow[0].Doatsu.MaxDoatsu().Bq2, 0) + new Vector(0, qVisible ? 29 / ScreenScale / PaperScreen : 0);
+					fromXBq2 = _backSoilUpperPoints[3] + new Vector(applicationData.L1, 0) + new Vector(0, qVisible ? 29 / ScreenScale / PaperScreen : 0);
+					toXBq2 = _backSoilUpperPoints[3] + new Vector(applicationData.L1 + _resultData.Value.EachRow[0].Doatsu.MaxDoatsu().Bq2, 0) + new Vector(0, qVisible ? 29 / ScreenScale / PaperScreen : 0);
 				}
 				else
 				{
 					fromXBq2 = bqRight;
-					toXBq2 = fromXBq2 + new Vector(johoData.EachRow[0].Doatsu.MaxDoatsu().Bq2, 0);
+					toXBq2 = fromXBq2 + new Vector(resultData.EachRow[0].Doatsu.MaxDoatsu().Bq2, 0);
 				}
 
-				string s2 = string.Format(string.Format(this._isForReport ? "Bq2={0:0}" : "{0:0}", johoData.EachRow[0].Doatsu.MaxDoatsu().Bq2 * 1000), new object[0]);
+				string s2 = string.Format(string.Format(this._isForReport ? "Bq2={0:0}" : "{0:0}", resultData.EachRow[0].Doatsu.MaxDoatsu().Bq2 * 1000), new object[0]);
 				EnHorizontalDimensionLine bqBq = new EnHorizontalDimensionLine(fromXBq2, toXBq2, dimFixY, s2,
 					DrawTools2.GetFont("寸法線フォント"),
 					DrawTools2.GetBrush("寸法線ブラシ"),
@@ -322,10 +322,10 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 		/// </summary>
 		public void AddFluidDimensionLineLayer2(IEnLayer layer)
 		{
-			FutonKagoApplicationData affectData = this._applicationData.Value;
+			FutonKagoApplicationData applicationData = this._applicationData.Value;
 			KagoDrawingTools tool = new KagoDrawingTools(this._applicationData.Value, this._resultData.Value);
 			double marginX = 0;
-			if (affectData.RetainingWall == RetainingWallType.Free)
+			if (applicationData.RetainingWall == RetainingWallType.Free)
 			{
 				marginX = tool.GetBottomLeftOfBlock().X;
 			}
@@ -355,7 +355,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 				}
 			}
 
-			if (affectData.ConsidersFruid) //自動的に水位線を出いているなら
+			if (applicationData.ConsidersFruid) //自動的に水位線を出いているなら
 			{
 				// D1の寸法線
 				Vector d1Line1Point1 = new Vector(marginX - FrontFruidLineMarginWidth2 / ScreenScale, frontWaterSurface);
@@ -392,7 +392,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 
 				// D2 is drawn only without earth pressure, and either with no water shield or with
 				// a shield where the back level H2 is above Df.
-				if (!affectData.ConsidersEarthPressure && !affectData.ConsidersWaterShield || !affectData.ConsidersEarthPressure && affectData.ConsidersWaterShield && affectData.Df < affectData.H2)
+				if (!applicationData.ConsidersEarthPressure && !applicationData.ConsidersWaterShield || !applicationData.ConsidersEarthPressure && applicationData.ConsidersWaterShield && applicationData.Df < applicationData.H2)
 				{
 					Vector d2Line1Point1 = new Vector(tool.GetRightSideX() + BackFruidLineMarginWidth2 / ScreenScale, frontWaterSurface);
 					Vector d2Line1Point2 = new Vector(tool.GetRightSideX() + BackFruidLineMarginWidth2 / ScreenScale, backWaterSurface);

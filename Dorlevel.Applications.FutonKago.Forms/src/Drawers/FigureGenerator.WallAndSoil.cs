@@ -31,7 +31,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
                 foreach (var block in _applicationData.Value.ThirdAutoPlacementBlocks)
                 {
                     // 最初の座標を、最後の座標としてもう一度追加
-                    var points = (List<Vector>)DeepCopyUtils.DeepCopy(block.Points);
+                    var points = DeepCopyUtils.DeepCopy(block.Points);
                     // The copy keeps block.Points unchanged when the closing point is added. An
                     // empty Points list throws here.
                     points.Add(points[0]);
@@ -47,7 +47,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
                 foreach (var block in _applicationData.Value.SecondAutoPlacementBlocks)
                 {
                     // 最初の座標を、最後の座標としてもう一度追加
-                    var points = (List<Vector>)DeepCopyUtils.DeepCopy(block.Points);
+                    var points = DeepCopyUtils.DeepCopy(block.Points);
                     // The copy keeps block.Points unchanged when the closing point is added. An
                     // empty Points list throws here.
                     points.Add(points[0]);
@@ -63,7 +63,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
                 foreach (var block in _applicationData.Value.FirstAutoPlacementBlocks)
                 {
                     // 最初の座標を、最後の座標としてもう一度追加
-                    var points = (List<Vector>)DeepCopyUtils.DeepCopy(block.Points);
+                    var points = DeepCopyUtils.DeepCopy(block.Points);
                     // The copy keeps block.Points unchanged when the closing point is added. An
                     // empty Points list throws here.
                     points.Add(points[0]);
@@ -117,7 +117,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
                 foreach (var polygon in _resultData.Value.KagoPlacementPolygons)
                 {
                     // 座標データのコピーを作成します。
-                    var points = (List<Vector>)DeepCopyUtils.DeepCopy(polygon.Points);
+                    var points = DeepCopyUtils.DeepCopy(polygon.Points);
 
                     // 最初の座標を、最後の座標としてもう一度追加します。
                     points.Add(points[0]);
@@ -486,7 +486,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 				// レイヤーへ追加済みの地盤線と同じ高さに作成
 				double waterX = p1.X - WaterLeftWidth / ScreenScale / PaperScreen;
 
-				List<Vector> mizero = getBackSoilUpperPoints();
+				List<Vector> backSoilUpperPoints = getBackSoilUpperPoints();
 
                 // 填倉関連
                 double rightSoilX;
@@ -494,7 +494,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
                 // it uses GroundRightWidth if positive, or else the default margin width.
                 if (applicationData.ConsidersEarthPressure)
                 {
-                    rightSoilX = mizero[4].X;
+                    rightSoilX = backSoilUpperPoints[4].X;
                 }
                 else if (0 < GroundRightWidth)
                 {
@@ -539,7 +539,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 			}
 
 
-			List<Vector> mizero = getBackSoilUpperPoints();
+			List<Vector> backSoilUpperPoints = getBackSoilUpperPoints();
 
 
 			// 背面の土砂のポリゴンの作成
@@ -548,10 +548,10 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 
 			// 天端のブロック上を横切るもの
 			var gPoints = new Vector[]{
-				mizero[1],
-				mizero[2],
-				mizero[3],
-				mizero[4],
+				backSoilUpperPoints[1],
+				backSoilUpperPoints[2],
+				backSoilUpperPoints[3],
+				backSoilUpperPoints[4],
 			};
 			var wolyline = new EnPolyline();
 			wolyline.Points.AddRange(gPoints);
@@ -564,13 +564,13 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 		/// <param name="layer"></param>
 		public void AddBackSoilForCutting(IEnLayer layer)
         {
-			List<Vector> mizero = getBackSoilUpperPoints();
+			List<Vector> backSoilUpperPoints = getBackSoilUpperPoints();
 
 			var gPoints = new Vector[]{
-				mizero[1],
-				mizero[2],
-				mizero[3],
-				mizero[4],
+				backSoilUpperPoints[1],
+				backSoilUpperPoints[2],
+				backSoilUpperPoints[3],
+				backSoilUpperPoints[4],
 			};
 
 			FutonKagoApplicationData applicationData = _applicationData.Value;

@@ -388,14 +388,14 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
             {
                 // The polygon points are deep-copied, so appending the closing point does not
                 // change the result data.
-                _kagoPoints = (List<Vector>)DeepCopyUtils.DeepCopy(_resultData.Value.KagoPolygons[0].Points);
+                _kagoPoints = DeepCopyUtils.DeepCopy(_resultData.Value.KagoPolygons[0].Points);
                 _kagoPoints.Add(_kagoPoints[0]);
             }
             else
             {
                 // 置換え設置
-                var kago1 = (List<Vector>)DeepCopyUtils.DeepCopy(_resultData.Value.KagoPolygons[0].Points);
-                var kago2 = (List<Vector>)DeepCopyUtils.DeepCopy(_resultData.Value.KagoPolygons[1].Points);
+                var kago1 = DeepCopyUtils.DeepCopy(_resultData.Value.KagoPolygons[0].Points);
+                var kago2 = DeepCopyUtils.DeepCopy(_resultData.Value.KagoPolygons[1].Points);
 
                 _kagoPoints = new List<Vector>();
                 _kagoPoints.Add(kago2[0]);

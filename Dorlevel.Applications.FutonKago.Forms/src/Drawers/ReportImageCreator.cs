@@ -45,10 +45,10 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
                 {
                     // A random file name keeps saved images from overwriting each other. The name
                     // has no image extension, and Save writes PNG when no format is given.
-                    string num = Path.GetRandomFileName();
-                    earthPressureDrawer.OutputImage.Save(System.IO.Path.Combine(saveDirectory, num));
+                    string fileName = Path.GetRandomFileName();
+                    earthPressureDrawer.OutputImage.Save(System.IO.Path.Combine(saveDirectory, fileName));
                     // Dictionary.Add throws on a repeated key; each caption is used once per call.
-                    picturePaths.Add("土圧作用位置図", System.IO.Path.Combine(saveDirectory, num));
+                    picturePaths.Add("土圧作用位置図", System.IO.Path.Combine(saveDirectory, fileName));
                 }
             }
 
@@ -71,9 +71,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 
                 if (Directory.Exists(saveDirectory))
                 {
-                    string num = Path.GetRandomFileName();
-                    fruildPressureDrawer.OutputImage.Save(System.IO.Path.Combine(saveDirectory, num));
-                    picturePaths.Add("流体力作用位置図", System.IO.Path.Combine(saveDirectory, num));
+                    string fileName = Path.GetRandomFileName();
+                    fruildPressureDrawer.OutputImage.Save(System.IO.Path.Combine(saveDirectory, fileName));
+                    picturePaths.Add("流体力作用位置図", System.IO.Path.Combine(saveDirectory, fileName));
                 }
             }
 
@@ -97,9 +97,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 
                 if (Directory.Exists(saveDirectory))
                 {
-                    string num = Path.GetRandomFileName();
-                    reportWaterProfileDrawer.OutputImage.Save(System.IO.Path.Combine(saveDirectory, num));
-                    picturePaths.Add("水圧作用位置図", System.IO.Path.Combine(saveDirectory, num));
+                    string fileName = Path.GetRandomFileName();
+                    reportWaterProfileDrawer.OutputImage.Save(System.IO.Path.Combine(saveDirectory, fileName));
+                    picturePaths.Add("水圧作用位置図", System.IO.Path.Combine(saveDirectory, fileName));
                 }
             }
 
@@ -120,9 +120,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
 
             if (Directory.Exists(saveDirectory))
             {
-                string num = Path.GetRandomFileName();
-                reportCalculationProfileDrawer.OutputImage.Save(System.IO.Path.Combine(saveDirectory, num));
-                picturePaths.Add("検討断面図", System.IO.Path.Combine(saveDirectory, num));
+                string fileName = Path.GetRandomFileName();
+                reportCalculationProfileDrawer.OutputImage.Save(System.IO.Path.Combine(saveDirectory, fileName));
+                picturePaths.Add("検討断面図", System.IO.Path.Combine(saveDirectory, fileName));
             }
 
             //土圧関係図
@@ -144,9 +144,9 @@ namespace Dorlevel.Applications.FutonKago.Forms.Drawers
                 if (Directory.Exists(saveDirectory))
                 {
 
-                    var num = Path.GetRandomFileName();
-                    reportEarthPressureGraphDrawer.OutputImage.Save(System.IO.Path.Combine(saveDirectory, num));
-                    picturePaths.Add("土圧関係図", System.IO.Path.Combine(saveDirectory, num));
+                    var fileName = Path.GetRandomFileName();
+                    reportEarthPressureGraphDrawer.OutputImage.Save(System.IO.Path.Combine(saveDirectory, fileName));
+                    picturePaths.Add("土圧関係図", System.IO.Path.Combine(saveDirectory, fileName));
                 }
             }
 
