@@ -67,7 +67,7 @@ namespace FutonKago.Prints.Generators
                     if (_applicationData.ConsidersEarthPressure)
                     {
                         docX.ReplaceText("#doatsuV#", t.SoilVerticalForce.ToString("0.000"));
-                        docX.ReplaceText("#doatsuH#", ((double)t.SoilHorizontalForce).ToString("0.000"));
+                        docX.ReplaceText("#doatsuH#", t.SoilHorizontalForce.ToString("0.000"));
                     }
                     else
                     {
@@ -171,7 +171,7 @@ namespace FutonKago.Prints.Generators
                     docX.ReplaceText("#doatsuV#", t.SoilVerticalForce.ToString("0.000"));
                     docX.ReplaceText("#doatsuMr#", t.SoilResistingMoment.ToString("0.000"));
                     docX.ReplaceText("#doatsuMo#", t.SoilOverturningMoment.ToString("0.000"));
-                    docX.ReplaceText("#doatsuH#", ((double)t.SoilHorizontalForce).ToString("0.000"));
+                    docX.ReplaceText("#doatsuH#", t.SoilHorizontalForce.ToString("0.000"));
                 }
                 else
                 {

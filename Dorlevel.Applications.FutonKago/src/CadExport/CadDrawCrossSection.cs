@@ -99,8 +99,8 @@ namespace Dorlevel.Applications.FutonKago.CadExport
             drawWaterLeft();
             drawWaterRight();
 
-            gcr5.SetPropLayer((short)5);
-            gcr5.SetPropLineType(m_linetype[6]);
+            gcr5.SetPropLayer((short)Layer.Frame);
+            gcr5.SetPropLineType(m_linetype[(int)LineType.Text]);
             double titleX = m_ox + w / 2.0;
             double titleY = m_oy + h + 1.0 + TITLEUNDERSPACE;
             m_gcr5.CreateText("断面図", titleX, titleY, TITLESTRSIZE, TITLESTRSIZE, TextOffset.BottomCenter, 0, 0);
@@ -556,8 +556,8 @@ namespace Dorlevel.Applications.FutonKago.CadExport
 
         private void drawWall_RoadLeaning()
         {
-            m_gcr5.SetPropLayer((short)0);
-            m_gcr5.SetPropLineType(m_linetype[0]);
+            m_gcr5.SetPropLayer((short)Layer.Structure);
+            m_gcr5.SetPropLineType(m_linetype[(int)LineType.Structure]);
             double xx = m_data.H1 * m_data.N1;
             Cad.PosD p1 = new PosD(m_ox, m_oy);
             Cad.PosD p2 = new PosD(m_ox + xx, m_oy + m_data.H1);
@@ -573,8 +573,8 @@ namespace Dorlevel.Applications.FutonKago.CadExport
             m_gcr5.EntryShape();
 
             //寸法線
-            m_gcr5.SetPropLayer((short)3);
-            m_gcr5.SetPropLineType(m_linetype[3]);
+            m_gcr5.SetPropLayer((short)Layer.DimLine);
+            m_gcr5.SetPropLineType(m_linetype[(int)LineType.DimLine]);
             m_gcr5.DrawSizeLineHspecY(p2.Y, p2.X, p3.X, DimensionTextUnit.Millimeter, DEGITNUM, workDimLineH);
             m_gcr5.DrawSizeLineV(m_ox, m_oy, p2.Y, DIMLINE_LEN, DimensionTextUnit.Millimeter, DEGITNUM);
 
@@ -590,8 +590,8 @@ namespace Dorlevel.Applications.FutonKago.CadExport
         }
         private void drawWall_RoadGravity()
         {
-            m_gcr5.SetPropLayer((short)0);
-            m_gcr5.SetPropLineType(m_linetype[0]);
+            m_gcr5.SetPropLayer((short)Layer.Structure);
+            m_gcr5.SetPropLineType(m_linetype[(int)LineType.Structure]);
             double xx = m_data.H1 * m_data.N1;
             Cad.PosD p1 = new Cad.PosD(m_ox, m_oy);
             Cad.PosD p2 = new Cad.PosD(m_ox + xx, m_oy + m_data.H1);
@@ -607,8 +607,8 @@ namespace Dorlevel.Applications.FutonKago.CadExport
             m_gcr5.EntryShape();
 
             //寸法線
-            m_gcr5.SetPropLayer((short)3);
-            m_gcr5.SetPropLineType(m_linetype[3]);
+            m_gcr5.SetPropLayer((short)Layer.DimLine);
+            m_gcr5.SetPropLineType(m_linetype[(int)LineType.DimLine]);
             m_gcr5.DrawSizeLineHspecY(p2.Y, p2.X, p3.X, DimensionTextUnit.Millimeter, DEGITNUM, workDimLineH);
             m_gcr5.DrawSizeLineH(p1.Y, p1.X, p4.X, -DIMLINE_LEN, DimensionTextUnit.Millimeter, DEGITNUM);
             m_gcr5.DrawSizeLineV(m_ox, m_oy, p2.Y, DIMLINE_LEN, DimensionTextUnit.Millimeter, DEGITNUM);
@@ -624,8 +624,8 @@ namespace Dorlevel.Applications.FutonKago.CadExport
 
         private void drawWall_BlockLeaning()
         {
-            m_gcr5.SetPropLayer((short)0);
-            m_gcr5.SetPropLineType(m_linetype[0]);
+            m_gcr5.SetPropLayer((short)Layer.Structure);
+            m_gcr5.SetPropLineType(m_linetype[(int)LineType.Structure]);
             // Invalid dimensions leave the wall undrawn, but the layer has already been switched.
             if (m_data.H <= 0.0 || m_data.B <= 0.0 || m_data.N1 < 0.0 || m_data.N <= 0)
                 return;
@@ -650,8 +650,8 @@ namespace Dorlevel.Applications.FutonKago.CadExport
             }
 
             //寸法線
-            m_gcr5.SetPropLayer((short)3);
-            m_gcr5.SetPropLineType(m_linetype[3]);
+            m_gcr5.SetPropLayer((short)Layer.DimLine);
+            m_gcr5.SetPropLineType(m_linetype[(int)LineType.DimLine]);
             //寸法線 幅
             double hight_ = m_ox + (m_data.N - 1) * m_data.H * m_data.N1;
             m_gcr5.DrawSizeLineHspecY(m_oy + m_data.N * m_data.H, hight_, hight_ + m_data.RowN[m_data.N - 1] * m_data.B, DimensionTextUnit.Millimeter, DEGITNUM, workDimLineH);
@@ -698,8 +698,8 @@ namespace Dorlevel.Applications.FutonKago.CadExport
         }
         private void drawWall_BlockGravity()
         {
-            m_gcr5.SetPropLayer((short)0);
-            m_gcr5.SetPropLineType(m_linetype[0]);
+            m_gcr5.SetPropLayer((short)Layer.Structure);
+            m_gcr5.SetPropLineType(m_linetype[(int)LineType.Structure]);
             if (m_data.H <= 0.0 || m_data.B <= 0.0 || m_data.TopN <= 0 || m_data.N <= 0)
                 return;
 
@@ -723,8 +723,8 @@ namespace Dorlevel.Applications.FutonKago.CadExport
             }
 
             //寸法線
-            m_gcr5.SetPropLayer((short)3);
-            m_gcr5.SetPropLineType(m_linetype[3]);
+            m_gcr5.SetPropLayer((short)Layer.DimLine);
+            m_gcr5.SetPropLineType(m_linetype[(int)LineType.DimLine]);
             //寸法線 幅
             double hight_ = m_ox + (m_data.N - 1) * m_data.B * 0.5;
             // After the loop cntN equals TopN - 1, so cntN + 1 is the top row's block count.
@@ -762,8 +762,8 @@ namespace Dorlevel.Applications.FutonKago.CadExport
 
         private void drawWall_BlockFree()
         {
-            m_gcr5.SetPropLayer((short)0);
-            m_gcr5.SetPropLineType(m_linetype[0]);
+            m_gcr5.SetPropLayer((short)Layer.Structure);
+            m_gcr5.SetPropLineType(m_linetype[(int)LineType.Structure]);
             if (m_data.H <= 0.0 || m_data.B <= 0.0 || m_data.N1 < 0.0 || m_data.N <= 0)
                 return;
 
@@ -783,13 +783,13 @@ namespace Dorlevel.Applications.FutonKago.CadExport
             m_gcr5.DrawLine(adjustX + m_ox + m_data.BackBorderLine[0].X, m_oy + m_data.BackBorderLine[0].Y, adjustX + m_ox + m_data.BackBorderLine[0].X + m_data.ExistingBlockWidth, m_oy + m_data.BackBorderLine[0].Y);
             m_gcr5.DrawLine(adjustX + m_ox + m_data.BackBorderLine.Last().X, m_oy + m_data.BackBorderLine.Last().Y, adjustX + m_ox + m_data.BackBorderLine.Last().X + m_data.ExistingBlockWidth, m_oy + m_data.BackBorderLine.Last().Y);
 
-            m_gcr5.SetPropLayer((short)1);
-            m_gcr5.SetPropLineType(m_linetype[1]);
+            m_gcr5.SetPropLayer((short)Layer.Ground);
+            m_gcr5.SetPropLineType(m_linetype[(int)LineType.Ground]);
             m_gcr5.DrawLine(adjustX + m_ox + m_data.BackBorderLine.Last().X, m_oy + m_data.BackBorderLine.Last().Y, adjustX + m_ox + m_resultData.KagoPlacementPolygons.Last()[3].X, m_oy + m_data.BackBorderLine.Last().Y);
 
             //寸法線
-            m_gcr5.SetPropLayer((short)3);
-            m_gcr5.SetPropLineType(m_linetype[3]);
+            m_gcr5.SetPropLayer((short)Layer.DimLine);
+            m_gcr5.SetPropLineType(m_linetype[(int)LineType.DimLine]);
 
             int rowTotalNum = 0;
             // Sums the block counts of rows 0 to N-2 to get the index of the first block in the
@@ -831,8 +831,8 @@ namespace Dorlevel.Applications.FutonKago.CadExport
                 return;
 
             //土
-            m_gcr5.SetPropLayer((short)1);
-            m_gcr5.SetPropLineType(m_linetype[1]);
+            m_gcr5.SetPropLayer((short)Layer.Ground);
+            m_gcr5.SetPropLineType(m_linetype[(int)LineType.Ground]);
 
             m_gcr5.CreateLine();
             m_gcr5.AddPoint(m_ox - LEFT_GROUND_LEN, m_oy);
@@ -861,8 +861,8 @@ namespace Dorlevel.Applications.FutonKago.CadExport
             m_gcr5.EntryShape();
 
             //寸法線
-            m_gcr5.SetPropLayer((short)3);
-            m_gcr5.SetPropLineType(m_linetype[3]);
+            m_gcr5.SetPropLayer((short)Layer.DimLine);
+            m_gcr5.SetPropLineType(m_linetype[(int)LineType.DimLine]);
             m_gcr5.DrawSizeLineV(grd.X, m_oy, grd.Y, -DIMLINE_LEN, DimensionTextUnit.Millimeter, DEGITNUM);
             if (grd.Y > grb.Y)
                 m_gcr5.DrawSizeLineV(grd.X, grb.Y, grd.Y, -DIMLINE_LEN * 0.5, DimensionTextUnit.Millimeter, DEGITNUM);
@@ -895,8 +895,8 @@ namespace Dorlevel.Applications.FutonKago.CadExport
 
         private void drawGrapundLeftSide()
         {
-            m_gcr5.SetPropLayer((short)1);
-            m_gcr5.SetPropLineType(m_linetype[1]);
+            m_gcr5.SetPropLayer((short)Layer.Ground);
+            m_gcr5.SetPropLineType(m_linetype[(int)LineType.Ground]);
             // The front ground is drawn only when front water is considered and Df is positive.
             if (m_data.Df <= 0.0 || !m_data.ConsidersFrontWater)
                 return;
@@ -916,8 +916,8 @@ namespace Dorlevel.Applications.FutonKago.CadExport
             m_gcr5.EntryShape();
 
             //寸法線
-            m_gcr5.SetPropLayer((short)3);
-            m_gcr5.SetPropLineType(m_linetype[3]);
+            m_gcr5.SetPropLayer((short)Layer.DimLine);
+            m_gcr5.SetPropLineType(m_linetype[(int)LineType.DimLine]);
             m_gcr5.DrawSizeLineV(xr.X, m_oy, m_oy + m_data.Df, DIMLINE_LEN*0.4, DimensionTextUnit.Millimeter, DEGITNUM);
         }
 
@@ -926,8 +926,8 @@ namespace Dorlevel.Applications.FutonKago.CadExport
             if (!m_data.ConsidersFrontWater)
                 return;
 
-            m_gcr5.SetPropLayer((short)2);
-            m_gcr5.SetPropLineType(m_linetype[2]);
+            m_gcr5.SetPropLayer((short)Layer.Water);
+            m_gcr5.SetPropLineType(m_linetype[(int)LineType.Water]);
 
             if (m_data.Hd <= 0.0)
                 return;
@@ -948,8 +948,8 @@ namespace Dorlevel.Applications.FutonKago.CadExport
             m_gcr5.EntryShape();
 
             //寸法線
-            m_gcr5.SetPropLayer((short)3);
-            m_gcr5.SetPropLineType(m_linetype[3]);
+            m_gcr5.SetPropLayer((short)Layer.DimLine);
+            m_gcr5.SetPropLineType(m_linetype[(int)LineType.DimLine]);
             m_gcr5.DrawSizeLineV(xr.X, m_oy + m_data.Df, xr.Y, DIMLINE_LEN*0.4, DimensionTextUnit.Millimeter, DEGITNUM);
         }
 
@@ -979,8 +979,8 @@ namespace Dorlevel.Applications.FutonKago.CadExport
             if (!calcGroundRight(ref ground.X))
                 return;
 
-            m_gcr5.SetPropLayer((short)2);
-            m_gcr5.SetPropLineType(m_linetype[2]);
+            m_gcr5.SetPropLayer((short)Layer.Water);
+            m_gcr5.SetPropLineType(m_linetype[(int)LineType.Water]);
 
             m_gcr5.CreateLine();
             m_gcr5.AddPoint(cross);
@@ -988,8 +988,8 @@ namespace Dorlevel.Applications.FutonKago.CadExport
             m_gcr5.EntryShape();
 
             //寸法線
-            m_gcr5.SetPropLayer((short)3);
-            m_gcr5.SetPropLineType(m_linetype[3]);
+            m_gcr5.SetPropLayer((short)Layer.DimLine);
+            m_gcr5.SetPropLineType(m_linetype[(int)LineType.DimLine]);
 
             m_gcr5.DrawSizeLineV(ground.X, m_oy, m_oy+h, -DIMLINE_LEN*0.5, DimensionTextUnit.Millimeter, DEGITNUM);
         }

@@ -20,7 +20,7 @@ namespace Dorlevel.Applications.FutonKago.CadExport
 		public const double TITLESTRSIZE = 6.0;         //タイトル文字の高さ
 		/// <summary>
 		/// Fixed width of the front view in sheet units. It does not depend on the wall data. The
-		/// horizontal dimension also uses a literal 5, which equals this value.
+		/// horizontal dimension spans it too.
 		/// </summary>
 		public const double FRONTLEN = 5.0;				//基本100の時の寸法（この値が元になる)
 		public const double EXTENDLEN = 0.1; // 寸法線の延長
@@ -143,7 +143,7 @@ namespace Dorlevel.Applications.FutonKago.CadExport
 			m_gcr5.SetPropLineType(m_linetype[(int)CadExport.LineType.DimLine]);
 			m_gcr5.DrawSizeLineV(m_ox + FRONTLEN, m_oy, m_oy + m_data.H1, -1 * DIMLINE_LEN, DimensionTextUnit.Millimeter, DEGITNUM);
 			//寸法(H)
-			m_gcr5.DrawSizeLineH(m_oy + m_data.H1 + EXTENDLEN, m_ox, m_ox + 5, DIMLINE_LEN, DimensionTextUnit.Millimeter, DEGITNUM);
+			m_gcr5.DrawSizeLineH(m_oy + m_data.H1 + EXTENDLEN, m_ox, m_ox + FRONTLEN, DIMLINE_LEN, DimensionTextUnit.Millimeter, DEGITNUM);
 
 
 		}
@@ -238,13 +238,13 @@ namespace Dorlevel.Applications.FutonKago.CadExport
 			// leader's three points run from there to a short horizontal tail that underlines the
 			// standard name.
 			double y = m_oy + m_data.H / 4;
-			this.m_gcr5.CreateArrow((m_data.kagoTypeName), 3.0, 3.0, 0.0);
+			this.m_gcr5.CreateArrow((m_data.kagoTypeName), STRSIZE, STRSIZE, 0.0);
 			// 配置点
 			m_gcr5.AddPoint(x, y);
 			m_gcr5.AddPoint(x + 0.25, y - 0.5 + 0.05);
 			m_gcr5.AddPoint(x + 2.0, y - 0.5 + 0.05);
 			this.m_gcr5.EntryShape();
-			this.m_gcr5.CreateText((m_data.kagoStandardName), x + 0.25, y - 0.5, 3.0, 3.0, TextOffset.BottomLeft, 0.0, 0.0);
+			this.m_gcr5.CreateText((m_data.kagoStandardName), x + 0.25, y - 0.5, STRSIZE, STRSIZE, TextOffset.BottomLeft, 0.0, 0.0);
 			this.m_gcr5.EntryShape();
 		}
 	}

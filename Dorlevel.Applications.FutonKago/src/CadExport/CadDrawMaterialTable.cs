@@ -270,19 +270,19 @@ namespace Dorlevel.Applications.FutonKago.CadExport
             // 1行目
             double Cy = calcY(colnum) - font_adj;
 			double Cx = calcXcenter(0);
-			m_gcr5.CreateText("工　種", Cx, Cy, 4, 4, TextOffset.CenterBaseline, 0, 0);
+			m_gcr5.CreateText("工　種", Cx, Cy, TABLESTR, TABLESTR, TextOffset.CenterBaseline, 0, 0);
 			m_gcr5.EntryShape();
 			Cx = calcXcenter(1);
-			m_gcr5.CreateText("規　格", Cx, Cy, 4, 4, TextOffset.CenterBaseline, 0, 0);
+			m_gcr5.CreateText("規　格", Cx, Cy, TABLESTR, TABLESTR, TextOffset.CenterBaseline, 0, 0);
 			m_gcr5.EntryShape();
 			Cx = calcXcenter(2);
-			m_gcr5.CreateText("単　位", Cx, Cy, 4, 4, TextOffset.CenterBaseline, 0, 0);
+			m_gcr5.CreateText("単　位", Cx, Cy, TABLESTR, TABLESTR, TextOffset.CenterBaseline, 0, 0);
 			m_gcr5.EntryShape();
 			Cx = calcXcenter(3);
-			m_gcr5.CreateText("数　量", Cx, Cy, 4, 4, TextOffset.CenterBaseline, 0, 0);
+			m_gcr5.CreateText("数　量", Cx, Cy, TABLESTR, TABLESTR, TextOffset.CenterBaseline, 0, 0);
 			m_gcr5.EntryShape();
 			Cx = calcXcenter(4);
-			m_gcr5.CreateText("備　考", Cx, Cy, 4, 4, TextOffset.CenterBaseline, 0, 0);
+			m_gcr5.CreateText("備　考", Cx, Cy, TABLESTR, TABLESTR, TextOffset.CenterBaseline, 0, 0);
 			m_gcr5.EntryShape();
 			colnum++;
 

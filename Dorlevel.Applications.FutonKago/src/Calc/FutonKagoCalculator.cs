@@ -211,12 +211,9 @@ namespace Dorlevel.Applications.FutonKago.Calc
         {
             // Placement is built in three passes, each reading the previous result from appData.
             // The passes must stay in this order.
-            List<Polygon> placement1st = FreeBlocksMaker.MakePlacement1st(appData);
-            appData.FirstAutoPlacementBlocks = placement1st;
-            List<Polygon> placement2nd = FreeBlocksMaker.MakePlacement2nd(appData);
-            appData.SecondAutoPlacementBlocks = placement2nd;
-            List<Polygon> placement3nd = FreeBlocksMaker.AddBlocks(appData);
-            appData.ThirdAutoPlacementBlocks = placement3nd;
+            appData.FirstAutoPlacementBlocks = FreeBlocksMaker.MakePlacement1st(appData);
+            appData.SecondAutoPlacementBlocks = FreeBlocksMaker.MakePlacement2nd(appData);
+            appData.ThirdAutoPlacementBlocks = FreeBlocksMaker.AddBlocks(appData);
             resultData.KagoPlacementPolygons = appData.ThirdAutoPlacementBlocks;
             List<int> newList = new List<int>();
             // RowN is rebuilt from the final placement so that SetInputValue and the per-row loops

@@ -120,7 +120,7 @@ namespace Dorlevel.Applications.FutonKago.Esty
             EstyRow row1 = new EstyRow("耐候性大型土のう製作・設置工", "", "袋", num, 0.0, "1号単価表", -1);
             tbl.Add(row1);
 
-            tbl.Add(new EstyRow("中詰め材", "土砂", "m3", dosha, donou.GetTanka(BugaDonou.ETanka.Dosha), "", 3));
+            tbl.Add(new EstyRow("中詰め材", "土砂", "m3", dosha, donou.GetTanka(BugaDonou.ETanka.Dosha), "", EstyCalc.DECP_DONOU_DOSHA));
 
             if (this._applicationData.ConsidersWaterShield)
             {
@@ -187,7 +187,7 @@ namespace Dorlevel.Applications.FutonKago.Esty
             EstyRow row1 = new EstyRow("耐候性大型土のう製作・設置工", "", "袋", num, 0.0, "1号単価表", -1);
             tbl.Add(row1);
 
-            tbl.Add(new EstyRow("中詰め材", "土砂", "m3", dosha, donou.GetTanka(BugaDonou.ETanka.Dosha), "", 3));
+            tbl.Add(new EstyRow("中詰め材", "土砂", "m3", dosha, donou.GetTanka(BugaDonou.ETanka.Dosha), "", EstyCalc.DECP_DONOU_DOSHA));
 
             if (this._applicationData.ConsidersWaterShield)
             {
@@ -244,7 +244,7 @@ namespace Dorlevel.Applications.FutonKago.Esty
             EstyRow row1 = new EstyRow("耐候性大型土のう製作工", "", "袋", num, 0.0, "1号単価表", -1);
             tbl.Add(row1);
 
-            tbl.Add(new EstyRow("中詰め材", "土砂", "m3", dosha, donou.GetTanka(BugaDonou.ETanka.Dosha), "", 3));
+            tbl.Add(new EstyRow("中詰め材", "土砂", "m3", dosha, donou.GetTanka(BugaDonou.ETanka.Dosha), "", EstyCalc.DECP_DONOU_DOSHA));
 
             if (this._applicationData.ConsidersWaterShield)
             {
@@ -337,7 +337,7 @@ namespace Dorlevel.Applications.FutonKago.Esty
             EstyRow row1 = new EstyRow("耐候性大型土のう製作工", "", "袋", num, 0.0, "1号単価表", -1);
             tbl.Add(row1);
 
-            tbl.Add(new EstyRow("中詰め材", "土砂", "m3", dosha, donou.GetTanka(BugaDonou.ETanka.Dosha), "", 3));
+            tbl.Add(new EstyRow("中詰め材", "土砂", "m3", dosha, donou.GetTanka(BugaDonou.ETanka.Dosha), "", EstyCalc.DECP_DONOU_DOSHA));
 
             if (this._applicationData.ConsidersWaterShield)
             {
@@ -668,7 +668,7 @@ namespace Dorlevel.Applications.FutonKago.Esty
             retTbl.Add(row);
 
             retTbl.Add(new EstyRow("燃料費", "軽油", "リットル", bugaRow.BackhoeFuel,
-                setting.GetTanka(TankaSetting.ETanka.Fuel), "", 1));
+                setting.GetTanka(TankaSetting.ETanka.Fuel), "", EstyCalc.DECP_FUEL));
 
             retTbl.Add(new EstyRow("機械賃料", KikakuBackhoe, 
                 "日", bugaRow.BackhoeMachineCosts, setting.Donou.GetTanka(BugaDonou.ETanka.MachineRental),

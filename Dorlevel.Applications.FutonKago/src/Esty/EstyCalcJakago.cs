@@ -78,7 +78,7 @@ namespace Dorlevel.Applications.FutonKago.Esty
                                   "1号単価表", -1, 1);
             tbl.Add(rw1);
             var rw2 = new EstyRow("詰石", "割ぐり石 150～200mm", "m3", tumeishiQ, jakago.GetTanka(BugaJakago.ETanka.Tumeishi),
-                                  "", 3, 1);
+                                  "", EstyCalc.DECP_JAKAGO_TUMEISHIQ, 1);
             tbl.Add(rw2);
 
             if ( _applicationData.ConsidersWaterShield )
@@ -204,7 +204,7 @@ namespace Dorlevel.Applications.FutonKago.Esty
                                   "1号単価表", -1, 1);
             tbl.Add(rw1);
             var rw2 = new EstyRow("詰石", "割ぐり石 150～200mm", "m3", tumeishiQ, jakago.GetTanka(BugaJakago.ETanka.Tumeishi),
-                                  "", 3, 1);
+                                  "", EstyCalc.DECP_JAKAGO_TUMEISHIQ, 1);
             tbl.Add(rw2);
 
             if ( _applicationData.ConsidersWaterShield )
@@ -382,13 +382,13 @@ namespace Dorlevel.Applications.FutonKago.Esty
             double tanka = 0.0;
             string kikaku = "φ4.0(#8)-13×{0:D}×120";
             string note = "";
-            EstyJakagoCondition ast = (EstyJakagoCondition)bugaRow.Condition;
-            if (ast == EstyJakagoCondition.Height40cm)
+            EstyJakagoCondition condition = (EstyJakagoCondition)bugaRow.Condition;
+            if (condition == EstyJakagoCondition.Height40cm)
             {
                 tanka = jakago.GetTanka(BugaJakago.ETanka.FutonkagoH40);
                 note = string.Format(kikaku, 40);
             }
-            else if (ast == EstyJakagoCondition.Height50cm)
+            else if (condition == EstyJakagoCondition.Height50cm)
             {
                 tanka = jakago.GetTanka(BugaJakago.ETanka.FutonkagoH50);
                 note = string.Format(kikaku, 50);
@@ -405,11 +405,9 @@ namespace Dorlevel.Applications.FutonKago.Esty
 
         private EstyRow AddBackhoeRow(BugaJakagoRow bugaRow, string summary, ref EstyTable tbl)
         {
-            string kikaku = KikakuBackhoe;
-            string name = NameBackhoe;
             // The quantity is in hours. The price is left at 0 for the caller to fill in from the
             // backhoe table.
-            var rw = new EstyRow(name, kikaku, "h", bugaRow.DaysBackhoe, 
+            var rw = new EstyRow(NameBackhoe, KikakuBackhoe, "h", bugaRow.DaysBackhoe, 
                                  0.0, summary, -1, 2);
             tbl.Add(rw);
             return rw;
@@ -440,7 +438,7 @@ namespace Dorlevel.Applications.FutonKago.Esty
             sum += rw.Money;
             tbl.Add(rw);
             rw = new EstyRow("燃料費", "軽油", "リットル", bugaRow.BackhoeFuel, 
-                             setting.GetTanka(TankaSetting.ETanka.Fuel), "", 1, 1);
+                             setting.GetTanka(TankaSetting.ETanka.Fuel), "", EstyCalc.DECP_FUEL, 1);
             tbl.Add(rw);
             rw = new EstyRow("機械損料", KikakuBackhoe, "h", bugaRow.BackhoeMachineCosts,
                              setting.Jakago.GetTanka(BugaJakago.ETanka.MachineLoss), "", -1, 2);

@@ -77,7 +77,7 @@ namespace Dorlevel.Applications.FutonKago.Esty
             var rw1 = new EstyRow("ラブルネット製作・据付", "", "袋", num, 0.0,
                                   "1号単価表", -1, 1);
             tbl.Add(rw1);
-            tbl.Add(new EstyRow("中詰め石", "50～200mm", "m3", nakazume, rubble.GetTanka(BugaRubblenet.ETanka.Nakazume), "", 3, 1));
+            tbl.Add(new EstyRow("中詰め石", "50～200mm", "m3", nakazume, rubble.GetTanka(BugaRubblenet.ETanka.Nakazume), "", EstyCalc.DECP_RUBBLE_NAKAZUME, 1));
             if ( _applicationData.ConsidersWaterShield )
             {
                 var rw8 = new EstyRow( "遮水シート", _applicationData.sheetStandardName, "m2", Double.Parse(_applicationData.sheetNumber),
@@ -145,7 +145,7 @@ namespace Dorlevel.Applications.FutonKago.Esty
             var rw1 = new EstyRow("ラブルネット 製作", "", "袋", num, 0.0,
                                   "1号単価表", -1, 1);
             tbl.Add(rw1);
-            tbl.Add(new EstyRow("中詰め石", "50～200mm", "m3", nakazume, rubble.GetTanka(BugaRubblenet.ETanka.Nakazume), "", 3, 1));
+            tbl.Add(new EstyRow("中詰め石", "50～200mm", "m3", nakazume, rubble.GetTanka(BugaRubblenet.ETanka.Nakazume), "", EstyCalc.DECP_RUBBLE_NAKAZUME, 1));
             if ( _applicationData.ConsidersWaterShield )
             {
                 var rw8 = new EstyRow( "遮水シート", _applicationData.sheetStandardName, "m2", Double.Parse(_applicationData.sheetNumber),
@@ -262,9 +262,9 @@ namespace Dorlevel.Applications.FutonKago.Esty
             var tbl = res.Table;
 
             // The table number continues after those already used by the making or setting tables.
-            string eststyle = tblNo.ToString() + "号単価表";
+            string summary = tblNo.ToString() + "号単価表";
             var rw1_ = new EstyRow("ラブルネット 撤去", "(撤去・積込)", "袋", num, 0.0,
-                                  eststyle, -1, 1);
+                                  summary, -1, 1);
             tbl.Add(rw1_);
             //
             // 1号単価表
@@ -275,7 +275,7 @@ namespace Dorlevel.Applications.FutonKago.Esty
 
             var tbl1 = new EstyTable();
             rw1_.Add(tbl1);
-            tbl1.TableName1 = eststyle;
+            tbl1.TableName1 = summary;
             tbl1.TableName2 = "ラブルネット 撤去・積込10袋当り単価表";
             tbl1.TableNote = string.Format("日当り施工量：D={0:D}袋", (int)(bugaRow.ConstructPerDay));
             // 人夫
@@ -284,10 +284,10 @@ namespace Dorlevel.Applications.FutonKago.Esty
             // 据付機械
             if (tbl2 != null)
             {
-                eststyle = (tblNo + 1).ToString() + "号単価表";
-                var rw3 = AddBackhoeRow(bugaRow, eststyle, ref tbl1);
+                summary = (tblNo + 1).ToString() + "号単価表";
+                var rw3 = AddBackhoeRow(bugaRow, summary, ref tbl1);
                 rw3?.Add(tbl2);
-                tbl2.TableName1 = eststyle;
+                tbl2.TableName1 = summary;
                 if (rw3 != null) rw3.Tanka = tbl2.Money;
 
                 var rw2_ = new EstyRow("計", "", "", 1, tbl2.Money, "", -1, 1);
@@ -355,18 +355,18 @@ namespace Dorlevel.Applications.FutonKago.Esty
             double tanka = 0.0;
             string kikaku = "{0:D}t用";
             string note = "";
-            EstyRubblenetCondition ast = (EstyRubblenetCondition)bugaRow.Condition;
-            if (ast == EstyRubblenetCondition.Weight1ton)
+            EstyRubblenetCondition condition = (EstyRubblenetCondition)bugaRow.Condition;
+            if (condition == EstyRubblenetCondition.Weight1ton)
             {
                 tanka = rubble.GetTanka(BugaRubblenet.ETanka.FukuroZai1t);
                 note = string.Format(kikaku, 1);
             }
-            else if (ast == EstyRubblenetCondition.Weight2ton)
+            else if (condition == EstyRubblenetCondition.Weight2ton)
             {
                 tanka = rubble.GetTanka(BugaRubblenet.ETanka.FukuroZai2t);
                 note = string.Format(kikaku, 2);
             }
-            else if (ast == EstyRubblenetCondition.Weight3ton)
+            else if (condition == EstyRubblenetCondition.Weight3ton)
             {
                 tanka = rubble.GetTanka(BugaRubblenet.ETanka.FukuroZai3t);
                 note = string.Format(kikaku, 3);
@@ -388,9 +388,7 @@ namespace Dorlevel.Applications.FutonKago.Esty
             // only use the returned row inside a tbl2/tbl4 null check.
             if (bugaRow.DaysConstructTen > 0.0)
             {
-                string kikaku = KikakuBackhoe;
-                string name = NameBackhoe;
-                rw = new EstyRow(name, kikaku, "日", bugaRow.DaysBackhoe,
+                rw = new EstyRow(NameBackhoe, KikakuBackhoe, "日", bugaRow.DaysBackhoe,
                                     0.0, summary, -1, 1);
                 tbl.Add(rw);
             }
@@ -399,9 +397,7 @@ namespace Dorlevel.Applications.FutonKago.Esty
 
         private EstyRow AddCraneRow(BugaRubblenetRow bugaRow, TankaSetting setting, ref EstyTable tbl)
         {
-            string kikaku = KikakuRoughCrane;
-            string name = NameRoughCrane;
-            var rw = new EstyRow(name, kikaku, "日", bugaRow.DaysConstructTen,
+            var rw = new EstyRow(NameRoughCrane, KikakuRoughCrane, "日", bugaRow.DaysConstructTen,
                                  setting.GetTanka(TankaSetting.ETanka.RoughTerrainCraneRental), "", -1, 1);
             tbl.Add(rw);
             return rw;
@@ -428,7 +424,7 @@ namespace Dorlevel.Applications.FutonKago.Esty
             sum += rw.Money;
             tbl.Add(rw);
             rw = new EstyRow("燃料費", "軽油", "リットル", bugaRow.BackhoeFuel, 
-                             setting.GetTanka(TankaSetting.ETanka.Fuel), "", 1, 1);
+                             setting.GetTanka(TankaSetting.ETanka.Fuel), "", EstyCalc.DECP_FUEL, 1);
             tbl.Add(rw);
             rw = new EstyRow("機械損料", KikakuBackhoe, "日", bugaRow.BackhoeMachineCosts,
                              setting.Rubblenet.GetTanka(BugaRubblenet.ETanka.MachineLoss), "", -1, 1);

@@ -96,9 +96,9 @@ namespace Dorlevel.Applications.FutonKago.Esty
         {
             this._tanka = new TankaTable();
             // Added in ETanka order: Donou, Dosha, MachineRental.
-            this.Tanka.AddDonou("耐候性大型土のう", (double)3400.0, "円/袋");
-            this.Tanka.AddDonou("中詰め材(土砂)", (double)3750.0, "円/m3");
-            this.Tanka.AddDonou("機械賃料(バックホウ)", (double)15300.0, "円/日");
+            this.Tanka.AddDonou("耐候性大型土のう", 3400.0, "円/袋");
+            this.Tanka.AddDonou("中詰め材(土砂)", 3750.0, "円/m3");
+            this.Tanka.AddDonou("機械賃料(バックホウ)", 15300.0, "円/日");
         }
         /// <summary>
         /// 積算データと準備データの初期化.

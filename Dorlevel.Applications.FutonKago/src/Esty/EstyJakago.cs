@@ -114,11 +114,11 @@ namespace Dorlevel.Applications.FutonKago.Esty
             this._tanka = new TankaTable();
             // Added in ETanka order. The backhoe entry here is priced per hour, while the other
             // books price the backhoe per day.
-            this.Tanka.AddJakago("ふとんかご(40-120cm)", (double)3050.0, "円/m");
-            this.Tanka.AddJakago("ふとんかご(50-120cm)", (double)3180.0, "円/m");
-            this.Tanka.AddJakago("ふとんかご(60-120cm)", (double)3340.0, "円/m");
-            this.Tanka.AddJakago("詰石", (double)5750.0, "円/m3");
-            this.Tanka.AddJakago("機械損料(バックホウ)", (double)4810.0, "円/h");
+            this.Tanka.AddJakago("ふとんかご(40-120cm)", 3050.0, "円/m");
+            this.Tanka.AddJakago("ふとんかご(50-120cm)", 3180.0, "円/m");
+            this.Tanka.AddJakago("ふとんかご(60-120cm)", 3340.0, "円/m");
+            this.Tanka.AddJakago("詰石", 5750.0, "円/m3");
+            this.Tanka.AddJakago("機械損料(バックホウ)", 4810.0, "円/h");
         }
         /// <summary>
         /// 積算データと準備データの初期化.
@@ -126,11 +126,11 @@ namespace Dorlevel.Applications.FutonKago.Esty
         private void InitSet()
         {
             // パラメータ
-            this.PrmTable.Add("詰石材の補正係数K", -0.05, (int)EstyCalc.DECP_HOSEIK, "", "");
+            this.PrmTable.Add("詰石材の補正係数K", -0.05, EstyCalc.DECP_HOSEIK, "", "");
             // The parameters are added as TumeK, then RemovePerSetting, and are read back by the
             // integer value of EPrmJakago. The third argument is the decimal-place constant from
             // EstyCalc: 2 for the coefficient, 0 for the percentage.
-            this.PrmTable.Add("撤去歩掛(設置歩掛の)", 50.0, (int)EstyCalc.DECP_NUMBER, "%", "");
+            this.PrmTable.Add("撤去歩掛(設置歩掛の)", 50.0, EstyCalc.DECP_NUMBER, "%", "");
 
             // 設置
             this.AddList(EstyJakagoProcess.Setting, EstyJakagoCondition.Height40cm, 0.18, 0.25, 0.96, 1.4, 4.6, 0, 0.16, 16, 1);

@@ -98,12 +98,12 @@ namespace Dorlevel.Applications.FutonKago.Esty
             this._tanka = new TankaTable();
             // Added in ETanka order. Bag material is priced per bag for each capacity from 1t to
             // 4t.
-            this.Tanka.AddRubblenet("袋材(1t用)", (double)6800.0, "円/袋");
-            this.Tanka.AddRubblenet("袋材(2t用)", (double)8500.0, "円/袋");
-            this.Tanka.AddRubblenet("袋材(3t用)", (double)13600.0, "円/袋");
-            this.Tanka.AddRubblenet("袋材(4t用)", (double)14400.0, "円/袋");
-            this.Tanka.AddRubblenet("中詰め石", (double)5750.0, "円/m3");
-            this.Tanka.AddRubblenet("機械損料(バックホウ)", (double)18500.0, "円/日");
+            this.Tanka.AddRubblenet("袋材(1t用)", 6800.0, "円/袋");
+            this.Tanka.AddRubblenet("袋材(2t用)", 8500.0, "円/袋");
+            this.Tanka.AddRubblenet("袋材(3t用)", 13600.0, "円/袋");
+            this.Tanka.AddRubblenet("袋材(4t用)", 14400.0, "円/袋");
+            this.Tanka.AddRubblenet("中詰め石", 5750.0, "円/m3");
+            this.Tanka.AddRubblenet("機械損料(バックホウ)", 18500.0, "円/日");
         }
         /// <summary>
         /// 積算データと準備データの初期化.

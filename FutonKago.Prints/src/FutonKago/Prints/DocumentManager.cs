@@ -130,13 +130,11 @@ namespace FutonKago.Prints
                 nameDot += "･";
             }
 
-            DocumentRow row = new DocumentRow(new object[][]
+            return new DocumentRow(new object[][]
             {
                 new object[]{ "col1", chapterNumberString + ".  " + name.ToString() + "  " + nameDot },
                 new object[]{ "col2", page }
             });
-
-            return row;
         }
 
         /// <summary>
