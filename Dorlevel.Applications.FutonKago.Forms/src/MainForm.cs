@@ -1274,7 +1274,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
 		{
 			try
 			{
-				BinaryFormatter serializer = new BinaryFormatter();
+				BinaryFormatter serializer = new BinaryFormatter { Binder = new ApplicationFileBinder() };
 
 				using (var file = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read))
 				{
@@ -1310,7 +1310,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
 			FutonKagoApplicationFile newFile;
 			BinaryFormatter serializer;
 
-			serializer = new BinaryFormatter();
+			serializer = new BinaryFormatter { Binder = new ApplicationFileBinder() };
 			stream = new FileStream(filePath, System.IO.FileMode.Open,
 										System.IO.FileAccess.Read,
 										System.IO.FileShare.Read);

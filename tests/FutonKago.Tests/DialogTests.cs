@@ -135,6 +135,11 @@ namespace FutonKago.Tests
                 Assert.False(TankaSettingFile.Load(path, ref setting));
                 Assert.Same(kept, setting);
                 Assert.False(TankaSettingFile.Load(path + ".missing", ref setting));
+
+                ForeignObject.WriteTo(path);
+                Assert.False(TankaSettingFile.Load(path, ref setting));
+                Assert.False(ForeignObject.Read, "the file's own type was built");
+                Assert.Same(kept, setting);
             }
             finally { File.Delete(path); }
         }

@@ -151,11 +151,14 @@ namespace FutonKago.Tests
             finally { File.Delete(path); File.Delete(Path.Combine(Bin, "recentfiles.dat")); }
         }
 
-        [Fact]
-        public void OpenFile_NotAProjectFile_ShowsMessageAndKeepsData()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void OpenFile_NotAProjectFile_ShowsMessageAndKeepsData(bool foreignObject)
         {
             string path = TempFile(".kag3");
-            File.WriteAllText(path, "not a project file");
+            if (foreignObject) ForeignObject.WriteTo(path);
+            else File.WriteAllText(path, "not a project file");
             try
             {
                 using (var f = Start())
@@ -165,6 +168,7 @@ namespace FutonKago.Tests
 
                     Assert.Contains("このファイルは読み取れません。", Assert.Single(seen));
                     Assert.Same(before, App(f));
+                    Assert.False(ForeignObject.Read, "the file's own type was built");
                 }
             }
             finally { File.Delete(path); }

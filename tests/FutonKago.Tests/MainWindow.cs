@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using Dorlevel;
 using Dorlevel.Applications.FutonKago.Data;
@@ -63,6 +66,22 @@ namespace FutonKago.Tests
                 w.DialogResult = answer;
             });
             return seen;
+        }
+    }
+
+    // A serializable type outside the program's data, written as a whole file; Read tells whether a reader of that file built it.
+    [Serializable]
+    public class ForeignObject
+    {
+        public static bool Read;
+
+        [OnDeserialized]
+        void OnRead(StreamingContext context) => Read = true;
+
+        public static void WriteTo(string path)
+        {
+            Read = false;
+            using (var stream = File.Create(path)) new BinaryFormatter().Serialize(stream, new ForeignObject());
         }
     }
 }

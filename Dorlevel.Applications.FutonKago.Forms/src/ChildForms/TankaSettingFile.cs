@@ -66,7 +66,7 @@ namespace Dorlevel.Applications.FutonKago.Forms.ChildForms
             {
                 using (var stream = File.OpenRead(path))
                 {
-                    content = (Content)new BinaryFormatter().Deserialize(stream);
+                    content = (Content)new BinaryFormatter { Binder = new ApplicationFileBinder() }.Deserialize(stream);
                 }
             }
             catch (Exception e) when (e is IOException || e is UnauthorizedAccessException || e is SerializationException || e is InvalidCastException)
