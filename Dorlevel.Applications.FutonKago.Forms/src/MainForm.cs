@@ -1100,8 +1100,7 @@ namespace Dorlevel.Applications.FutonKago.Forms
 				{
 					case DialogResult.Yes:
                         this._childFormManager.CloseChildForm();
-                        this.onSaveFile(this._currentFileName);
-						ret = DialogResult.OK;
+                        ret = this.onSaveFile(this._currentFileName) == DialogResult.Cancel ? DialogResult.Cancel : DialogResult.OK;
 						break;
 					case DialogResult.No:
 						ret = DialogResult.OK;
